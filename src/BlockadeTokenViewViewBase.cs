@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UFSoft;
+using UFSoft.MVCToolKit;
+
+/// <summary>
+/// Adds no bindings; requests its model through DistrictController.
+/// </summary>
+public class BlockadeTokenViewViewBase : DistrictViewBase
+{
+	public BlockadeTokenViewViewBase() {}
+
+
+	public override ViewModel CreateModel()
+	{
+		return RequestViewModel(GameManager.Container.Resolve<DistrictController>());
+	}
+	
+	public override void Bind() {
+		base.Bind();
+	}
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using Vectrosity;
+
+/// <summary>
+/// Auto generated view bindings for the CandidateInfoPanelView View.
+/// Bind to viewmodel <see cref="CandidatesManagerController"/>.<see cref="CandidatesManager"/>
+/// </summary>
+public class CandidateInfoPanelViewViewBase : CandidatesManagerViewBase
+{
+	/// <summary>
+    /// Bind to this field to receive value change notification for CurrentCandidate
+    ///
+    /// Editor category: CurrentCandidate
+    /// </summary>
+    [HideInInspector]
+    [UFToggleGroup("CurrentCandidate")]
+    public bool _BindCurrentCandidate = true;
+    
+    /// <summary>
+    /// requests a view model from the candidates manager controller
+    /// </summary>
+    public override ViewModel CreateModel()
+    {
+        // CandidatesManagerController must be registered in GameManager.Container.
+        return RequestViewModel(GameManager.Container.Resolve<CandidatesManagerController>());
+    }
+
+    /// <summary>
+    /// When overriding this method you must first call the base method!
+    /// </summary>
+    /// <param name="value">new property value</param>
+    public virtual void CurrentCandidateChanged(CandidateViewModel value)
+	{
+	}
+	
+	/// <summary>
+	/// This is called to bind the view view model
+	/// </summary>
+	public override void Bind()
+	{
+		base.Bind();
+		// This binds the same CurrentCandidate property as the money and command point views. It
+		// fires only when the candidate itself is replaced.
+		if (_BindCurrentCandidate)
+		{
+			this.BindProperty(CandidatesManager._CurrentCandidateProperty, CurrentCandidateChanged);
+		}
+	}
+}

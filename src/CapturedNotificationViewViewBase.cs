@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UFSoft;
+using UFSoft.MVCToolKit;
+
+/// <summary>
+/// Adds no bindings; uses the shared NotificationCenterController model.
+/// </summary>
+public class CapturedNotificationViewViewBase : NotificationCenterViewBase
+{
+	public CapturedNotificationViewViewBase() {}
+
+
+	public override ViewModel CreateModel()
+	{
+		return RequestViewModel(GameManager.Container.Resolve<NotificationCenterController>());
+	}
+	
+	public override void Bind() {
+		base.Bind();
+	}
+}

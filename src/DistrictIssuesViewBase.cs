@@ -1,0 +1,84 @@
+using System;
+using Invert.Data;
+using UFrame.DragonUI.ViewModels.Nodes.Connections;
+using UFrame.DragonUI.ViewModels.Nodes.Commands;
+using UFrame.DragonUI.ViewModels.Nodes.Fields.Properties.Connections;
+using UFrame.DragonUI.ViewModels.Nodes.Fields.Properties.Textbox;
+using UFrame.DragonUI.ViewModels.Nodes.FlowNodes;
+using UFrame.DragonUI.ViewModels.Nodes.StateNodes;
+using UnityEngine;
+using UFrame.MVVM;
+using UFrame.MVVM.Commands;
+using UFrame.MVVM.Databinding;
+using UFrame.MVVM.Events;
+using UFrame.MVVM.Views;
+
+/// <summary>
+/// Editor-set values for a district's seven issues, one int each, copied onto a
+/// DistrictIssuesViewModel on initialization.
+/// </summary>
+[DiagramInfo("PartyAnimals")]
+public abstract class DistrictIssuesViewBase : ViewBase 
+{
+
+    [HideInInspector]
+    [UFGroup("View Model Properties")]
+    public  System.Int32 _Employment;
+    [HideInInspector]
+    [UFGroup("View Model Properties")]
+    public  System.Int32 _Environment;
+    [HideInInspector]
+    [UFGroup("View Model Properties")]
+    public  System.Int32 _LawOrder;
+    [HideInInspector]
+    [UFGroup("View Model Properties")]
+    public  System.Int32 _PublicWorks;
+    [HideInInspector]
+    [UFGroup("View Model Properties")]
+    public  System.Int32 _Education;
+    [HideInInspector]
+    [UFGroup("View Model Properties")]
+    public  System.Int32 _Health;
+    [HideInInspector]
+    [UFGroup("View Model Properties")]
+    public  System.Int32 _Religion;
+
+    public override Type ViewModelType
+    {
+        get { return typeof (DistrictIssuesViewModel); }
+    }
+
+    /// <summary>
+    /// This is a direct cast, so a view model of another type throws. Null passes through as null.
+    /// </summary>
+    public DistrictIssuesViewModel DistrictIssues
+    {
+        get { return (DistrictIssuesViewModel)ViewModelObject; }
+        set { ViewModelObject = value; }
+    }
+
+    /// <summary>
+    /// Creates the view model for DistrictIssuesView.
+    /// </summary>
+    public override ViewModel CreateModel()
+    {
+        return RequestViewModel(GameManager.Container.Resolve<DistrictIssuesController>());
+    }
+
+    /// <summary>
+    /// Initializes the view with the instance of its viewmodel
+    /// </summary>
+    protected override void InitializeViewModel(ViewModel viewModel)
+    {
+        // All seven issues are copied. Removing a line leaves that issue at whatever the view
+        // model already held.
+        var d = (DistrictIssuesViewModel)viewModel;
+        d.Employment = _Employment;
+        d.Environment = _Environment;
+        d.LawOrder = _LawOrder;
+        d.PublicWorks = _PublicWorks;
+        d.Education = _Education;
+        d.Health = _Health;
+        d.Religion = _Religion;
+    }
+}

@@ -1,0 +1,21 @@
+using Common.Query;
+
+namespace Game {
+
+    internal class InspireExecution : ITaskExecution {
+        
+        public void Execute(TaskActor actor) {
+            ITask task = actor.Task;
+            // The task must be an Inspire task. Only the staff and district are sent.
+            Assertion.Assert(task.Id.Equals("Inspire"));
+            
+            Common.Signal.Signal e = GameSignals.EXECUTE_INSPIRE;
+            e.ClearParameters();
+            e.AddParameter("StaffViewModel", actor.Staff);
+            DistrictViewModel district = (DistrictViewModel) task.GetParameter("District");
+            e.AddParameter("District", district);
+            e.Dispatch(); 
+        }
+    }
+
+}

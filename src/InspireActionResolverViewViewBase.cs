@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UFSoft;
+using UFSoft.MVCToolKit;
+
+/// <summary>
+/// No bindings of its own; uses the InspireController model.
+/// </summary>
+public class InspireActionResolverViewViewBase : InspireViewBase
+{
+	public InspireActionResolverViewViewBase() {}
+
+
+	public override ViewModel CreateModel()
+	{
+		return RequestViewModel(GameManager.Container.Resolve<InspireController>());
+	}
+	
+	public override void Bind() {
+		base.Bind();
+	}
+}

@@ -1,0 +1,6 @@
+using Common;
+
+/// <summary>
+/// Empty class. All behaviour comes from ModelCenterResolverViewBase.
+/// </summary>
+public class ModelCenterResolver : ModelCenterResolverViewBase {}

@@ -1,0 +1,6 @@
+using Common;
+
+/// <summary>
+/// Empty class. All behaviour comes from ModelCenterViewViewBase.
+/// </summary>
+public class ModelCenterView : ModelCenterViewViewBase {}

@@ -1,0 +1,6 @@
+using Common;
+
+/// <summary>
+/// Empty class. All behaviour comes from MoralCompassAchievementResolverViewViewBase.
+/// </summary>
+public class MoralCompassAchievementResolverView : MoralCompassAchievementResolverViewViewBase {}

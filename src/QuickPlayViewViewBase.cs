@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UFSoft;
+using UFSoft.MVCToolKit;
+
+/// <summary>
+/// Adds no bindings; its model comes from ModelCenterController.
+/// </summary>
+public class QuickPlayViewViewBase : ModelCenterViewBase
+{
+	public QuickPlayViewViewBase() {}
+
+
+	public override ViewModel CreateModel()
+	{
+		return RequestViewModel(GameManager.Container.Resolve<ModelCenterController>());
+	}
+	
+	public override void Bind() {
+		base.Bind();
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using UrbanFolk.Framework;
+
+[DiagramInfo("PartyAnimals")]
+public abstract class RaiseFundsViewBase : StaffActionViewBase
+{
+    [UFGroup("View Model Properties"), UnityEngine.HideInInspector]
+    public int _ExpectedFundsRaised;
+
+    public override Type ViewModelType
+    {
+        get { return typeof(RaiseFundsViewModel); }
+    }
+
+    public RaiseFundsViewModel RaiseFunds
+    {
+        get { return (RaiseFundsViewModel)ViewModelObject; }
+        set { ViewModelObject = value; }
+    }
+
+    public override ViewModel CreateModel()
+    {
+        return RequestViewModel(GameManager.Container.Resolve<RaiseFundsController>());
+    }
+
+    protected override void InitializeViewModel(ViewModel viewModel)
+    {
+        // Base setup runs first, so the shared staff-action values are in place before the
+        // fund-specific one is written.
+        base.InitializeViewModel(viewModel);
+        RaiseFundsViewModel _viewModel = (RaiseFundsViewModel)viewModel;
+        // The designer's starting estimate is copied as is. Nothing here recalculates or bounds
+        // it.
+        _viewModel.ExpectedFundsRaised = _ExpectedFundsRaised;
+    }
+
+    public virtual void ExecuteDoRaiseFunds()
+    {
+        ExecuteCommand(RaiseFunds.DoRaiseFunds);
+    }
+
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UFSoft;
+using UFSoft.MVCToolKit;
+
+/// <summary>
+/// No bindings of its own; uses the ReportController model.
+/// </summary>
+public class ReportActionResolverViewViewBase : ReportViewBase
+{
+	public ReportActionResolverViewViewBase() {}
+
+
+	public override ViewModel CreateModel()
+	{
+		return RequestViewModel(GameManager.Container.Resolve<ReportController>());
+	}
+	
+	public override void Bind() {
+		base.Bind();
+	}
+}

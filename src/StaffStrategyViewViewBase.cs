@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UFSoft;
+using UFSoft.MVCToolKit;
+
+/// <summary>
+/// Adds no bindings; its model comes from CandidatesManagerController.
+/// </summary>
+public class StaffStrategyViewViewBase : CandidatesManagerViewBase
+{
+	public StaffStrategyViewViewBase() {}
+
+
+	public override ViewModel CreateModel()
+	{
+		return RequestViewModel(GameManager.Container.Resolve<CandidatesManagerController>());
+	}
+	
+	public override void Bind() {
+		base.Bind();
+	}
+}

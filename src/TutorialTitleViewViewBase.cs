@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UFSoft;
+using UFSoft.MVCToolKit;
+
+/// <summary>
+/// Adds no bindings; shares the TutorialManagerController model.
+/// </summary>
+public class TutorialTitleViewViewBase : TutorialManagerViewBase
+{
+	public TutorialTitleViewViewBase() {}
+
+
+	public override ViewModel CreateModel()
+	{
+		return RequestViewModel(GameManager.Container.Resolve<TutorialManagerController>());
+	}
+	
+	public override void Bind() {
+		base.Bind();
+	}
+}
