@@ -1,10 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Collections.Specialized;
-using RSG;
-using DarkTonic.MasterAudio;
-using UnityEngine.Assertions;
 using UnityEngine;
-using OrbCreationExtensions;
 
 
 /// <summary>

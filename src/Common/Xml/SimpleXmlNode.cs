@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+
+namespace Common.Xml
+{
+	public class SimpleXmlNode
+	{
+		private readonly string tagName;
+		private readonly List<SimpleXmlNode> children = new List<SimpleXmlNode>();
+		private readonly Dictionary<string, string> attributes = new Dictionary<string, string>();
+
+		public SimpleXmlNode(string tagName)
+		{
+			this.tagName = tagName;
+		}
+
+		public string TagName
+		{
+			get
+			{
+				return tagName;
+			}
+		}
+
+		public List<SimpleXmlNode> Children
+		{
+			get
+			{
+				return children;
+			}
+		}
+
+		internal Dictionary<string, string> Attributes
+		{
+			get
+			{
+				return attributes;
+			}
+		}
+
+		/// <summary>
+		/// A missing attribute asserts and gives null.
+		/// </summary>
+		public string GetAttribute(string name)
+		{
+			string value;
+			bool found = attributes.TryGetValue(name, out value);
+			Assertion.Assert(found, tagName + " has no attribute " + name);
+			return value;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+namespace Game
+{
+	public enum HorizontalAnchor
+	{
+		Left,
+		Center,
+		Right
+	}
+
+	public enum VerticalAnchor
+	{
+		Top,
+		Middle,
+		Bottom
+	}
+}

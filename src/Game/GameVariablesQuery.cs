@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+
+using UnityEngine;
+
+using Common.Xml;
+
+namespace Game
+{
+	/// <summary>
+	/// Reads the game variables from GameVariables.xml in the streaming assets, once, at the first
+	/// request.
+	/// </summary>
+	public static class GameVariablesQuery
+	{
+		private const string FILE_NAME = "GameVariables.xml";
+
+		private static Dictionary<string, string> variables;
+
+		public static string Get(string key)
+		{
+			if(variables == null) {
+				Load();
+			}
+			string value;
+			bool found = variables.TryGetValue(key, out value);
+			Assertion.Assert(found, "Unknown game variable " + key);
+			return value;
+		}
+
+		public static int GetInt(string key)
+		{
+			return int.Parse(Get(key), CultureInfo.InvariantCulture);
+		}
+
+		public static float GetFloat(string key)
+		{
+			return float.Parse(Get(key), CultureInfo.InvariantCulture);
+		}
+
+		public static bool GetBool(string key)
+		{
+			return bool.Parse(Get(key));
+		}
+
+		private static void Load()
+		{
+			string text = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, FILE_NAME));
+			SimpleXmlNode root = new SimpleXmlReader().Read(text).Children[0];
+
+			variables = new Dictionary<string, string>();
+			foreach(SimpleXmlNode node in root.Children) {
+				variables[node.GetAttribute("key")] = node.GetAttribute("value");
+			}
+		}
+	}
+}

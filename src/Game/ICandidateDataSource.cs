@@ -1,0 +1,9 @@
+namespace Game
+{
+	public interface ICandidateDataSource
+	{
+		CandidateData GetCandidate1();
+
+		CandidateData GetCandidate2();
+	}
+}

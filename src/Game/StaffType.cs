@@ -1,0 +1,16 @@
+namespace Game
+{
+	public enum StaffType
+	{
+		NONE,
+		Activist,
+		Agent,
+		Courier,
+		Lawyer,
+		Politico,
+		Preacher,
+		Reporter,
+		Security,
+		Thug
+	}
+}

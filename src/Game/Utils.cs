@@ -1,0 +1,19 @@
+using UnityEngine;
+
+namespace Game
+{
+	public static class Utils
+	{
+		/// <summary>
+		/// The component on the active object of that name; asserts that both exist.
+		/// </summary>
+		public static T GetRequiredComponent<T>(string gameObjectName) where T : Component
+		{
+			GameObject gameObject = GameObject.Find(gameObjectName);
+			Assertion.AssertNotNull(gameObject);
+			T component = gameObject == null ? null : gameObject.GetComponent<T>();
+			Assertion.AssertNotNull(component);
+			return component;
+		}
+	}
+}

@@ -1,0 +1,84 @@
+// Stand-in for LeanTween: tweens advanced by the frame loop, calling back when they complete.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public enum LeanTweenType
+{
+	linear,
+	easeOutQuad
+}
+
+public class LTDescr
+{
+	internal float from;
+	internal float to;
+	internal float time;
+	internal float elapsed;
+	internal Action<float> onUpdate;
+	internal Action onComplete;
+
+	public LTDescr setEase(LeanTweenType easeType)
+	{
+		return this;
+	}
+
+	public LTDescr setOnComplete(Action onComplete)
+	{
+		this.onComplete = onComplete;
+		return this;
+	}
+}
+
+public class LeanTween : MonoBehaviour
+{
+	private static readonly List<LTDescr> tweens = new List<LTDescr>();
+	private static LeanTween runner;
+
+	public static LTDescr alpha(RectTransform rectTransform, float to, float time)
+	{
+		Graphic graphic = rectTransform.GetComponent<Graphic>();
+		LTDescr tween = Add(graphic.color.a, to, time);
+		tween.onUpdate = value => {
+			Color color = graphic.color;
+			color.a = value;
+			graphic.color = color;
+		};
+		return tween;
+	}
+
+	private static LTDescr Add(float from, float to, float time)
+	{
+		if (runner == null) {
+			runner = new GameObject("~LeanTween").AddComponent<LeanTween>();
+		}
+		LTDescr tween = new LTDescr();
+		tween.from = from;
+		tween.to = to;
+		tween.time = time;
+		tweens.Add(tween);
+		return tween;
+	}
+
+	private void Update()
+	{
+		foreach (LTDescr tween in tweens.ToArray()) {
+			tween.elapsed += Time.deltaTime;
+			float ratio = tween.time > 0 ? Mathf.Clamp(tween.elapsed / tween.time, 0, 1) : 1;
+			tween.onUpdate(tween.from + (tween.to - tween.from) * ratio);
+			if (ratio >= 1) {
+				tweens.Remove(tween);
+				if (tween.onComplete != null) {
+					tween.onComplete();
+				}
+			}
+		}
+	}
+
+	private void OnDestroy()
+	{
+		runner = null;
+		tweens.Clear();
+	}
+}

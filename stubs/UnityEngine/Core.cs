@@ -1,0 +1,204 @@
+// Stand-in for the Unity engine's core types: maths, time, randomness, logging, the application, cameras and attributes.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+	}
+
+	public struct Vector3
+	{
+		public float x;
+		public float y;
+		public float z;
+
+		public Vector3(float x, float y, float z)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+	}
+
+	public struct Rect
+	{
+		public Rect(float x, float y, float width, float height)
+		{
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+
+		public float x { get; set; }
+
+		public float y { get; set; }
+
+		public float width { get; set; }
+
+		public float height { get; set; }
+	}
+
+	public struct Color
+	{
+		public float r;
+		public float g;
+		public float b;
+		public float a;
+
+		public Color(float r, float g, float b, float a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+	}
+
+	public static class Mathf
+	{
+		public static float Clamp(float value, float min, float max)
+		{
+			return value < min ? min : (value > max ? max : value);
+		}
+
+		public static int Clamp(int value, int min, int max)
+		{
+			return value < min ? min : (value > max ? max : value);
+		}
+	}
+
+	public static class Random
+	{
+		private static System.Random generator = new System.Random();
+
+		public static int seed
+		{
+			set { generator = new System.Random(value); }
+		}
+
+		/// <summary>
+		/// From 0 to 1, both included.
+		/// </summary>
+		public static float value
+		{
+			get { return generator.Next(0x1000001) / (float)0x1000000; }
+		}
+
+		/// <summary>
+		/// The maximum is excluded, unless it equals the minimum.
+		/// </summary>
+		public static int Range(int min, int max)
+		{
+			return max <= min ? min : generator.Next(min, max);
+		}
+
+		/// <summary>
+		/// Both ends included.
+		/// </summary>
+		public static float Range(float min, float max)
+		{
+			return min + (max - min) * value;
+		}
+	}
+
+	public static class Time
+	{
+		public static float time { get; internal set; }
+
+		public static float deltaTime { get; internal set; }
+
+		public static float unscaledDeltaTime { get; internal set; }
+
+		public static int frameCount { get; internal set; }
+
+		public static float timeScale { get; set; } = 1;
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message)
+		{
+			Console.Error.WriteLine(message);
+		}
+
+		public static void LogError(object message)
+		{
+			Console.Error.WriteLine("Error: " + message);
+		}
+	}
+
+	public static class Screen
+	{
+		public static int width { get; set; } = 1366;
+
+		public static int height { get; set; } = 768;
+	}
+
+	public static class Application
+	{
+		public static string streamingAssetsPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+
+		public static int targetFrameRate { get; set; }
+
+		/// <summary>
+		/// Set by Quit; the host program ends when it sees it.
+		/// </summary>
+		public static bool QuitRequested { get; set; }
+
+		public static void Quit()
+		{
+			QuitRequested = true;
+		}
+	}
+
+	public class Camera : Behaviour
+	{
+		public bool orthographic { get; set; } = true;
+
+		public float orthographicSize { get; set; } = 5;
+	}
+
+	public class WaitForSeconds
+	{
+		internal readonly float seconds;
+
+		public WaitForSeconds(float seconds)
+		{
+			this.seconds = seconds;
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class SerializeField : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class HideInInspector : Attribute
+	{
+	}
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class TooltipAttribute : Attribute
+	{
+		public TooltipAttribute(string tooltip)
+		{
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class ExecuteInEditMode : Attribute
+	{
+	}
+}

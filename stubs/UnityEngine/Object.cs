@@ -1,0 +1,191 @@
+// Stand-in for the Unity engine's objects and components: GameObjects holding components in a transform hierarchy.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		public string name { get; set; }
+
+		internal bool destroyed;
+
+		public static void Destroy(Object obj)
+		{
+			Engine.Destroy(obj);
+		}
+
+		public override string ToString()
+		{
+			return name;
+		}
+	}
+
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		private bool active = true;
+
+		public GameObject() : this("New Game Object")
+		{
+		}
+
+		public GameObject(string name)
+		{
+			this.name = name;
+			transform = new RectTransform();
+			Attach(transform);
+			Engine.Register(this);
+		}
+
+		public Transform transform { get; private set; }
+
+		public bool activeSelf
+		{
+			get { return active; }
+		}
+
+		public bool activeInHierarchy
+		{
+			get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+		}
+
+		public void SetActive(bool value)
+		{
+			active = value;
+			if (value) {
+				Engine.AwakeActivated(this);
+			}
+		}
+
+		public T AddComponent<T>() where T : Component
+		{
+			T component = Activator.CreateInstance<T>();
+			Attach(component);
+			Engine.Added(component);
+			return component;
+		}
+
+		public T GetComponent<T>() where T : class
+		{
+			foreach (Component component in components) {
+				if (!component.destroyed && component is T) {
+					return component as T;
+				}
+			}
+			return null;
+		}
+
+		public T GetComponentInChildren<T>() where T : class
+		{
+			T found = GetComponent<T>();
+			for (int i = 0; found == null && i < transform.childCount; ++i) {
+				found = transform.GetChild(i).gameObject.GetComponentInChildren<T>();
+			}
+			return found;
+		}
+
+		public static GameObject Find(string name)
+		{
+			return Engine.Find(name);
+		}
+
+		private void Attach(Component component)
+		{
+			component.gameObject = this;
+			component.name = name;
+			components.Add(component);
+		}
+	}
+
+	public class Component : Object
+	{
+		public GameObject gameObject { get; internal set; }
+
+		public Transform transform
+		{
+			get { return gameObject.transform; }
+		}
+
+		public T GetComponent<T>() where T : class
+		{
+			return gameObject.GetComponent<T>();
+		}
+	}
+
+	public class Transform : Component
+	{
+		private readonly List<Transform> children = new List<Transform>();
+		private Transform parentTransform;
+
+		public Vector3 position { get; set; }
+
+		public Vector3 localPosition { get; set; }
+
+		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
+
+		public Transform parent
+		{
+			get { return parentTransform; }
+			set { SetParent(value); }
+		}
+
+		public int childCount
+		{
+			get { return children.Count; }
+		}
+
+		public Transform GetChild(int index)
+		{
+			return children[index];
+		}
+
+		public void SetParent(Transform newParent)
+		{
+			if (parentTransform != null) {
+				parentTransform.children.Remove(this);
+			}
+			parentTransform = newParent;
+			if (newParent != null) {
+				newParent.children.Add(this);
+			}
+		}
+	}
+
+	public class RectTransform : Transform
+	{
+		public enum Axis
+		{
+			Horizontal,
+			Vertical
+		}
+
+		public Vector2 sizeDelta { get; set; }
+
+		public Rect rect
+		{
+			get { return new Rect(0, 0, sizeDelta.x, sizeDelta.y); }
+		}
+
+		public void SetSizeWithCurrentAnchors(Axis axis, float size)
+		{
+			sizeDelta = axis == Axis.Horizontal ? new Vector2(size, sizeDelta.y) : new Vector2(sizeDelta.x, size);
+		}
+	}
+
+	public class Behaviour : Component
+	{
+		public bool enabled { get; set; } = true;
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken;
+		internal bool started;
+
+		public Coroutine StartCoroutine(System.Collections.IEnumerator routine)
+		{
+			return Engine.StartCoroutine(this, routine);
+		}
+	}
+}

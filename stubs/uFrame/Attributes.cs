@@ -1,0 +1,18 @@
+// Stand-in for the uFrame MVVM runtime: the attributes its generated code carries (metadata only).
+using System;
+
+[AttributeUsage(AttributeTargets.Class)]
+public sealed class DiagramInfoAttribute : Attribute
+{
+	public DiagramInfoAttribute(string diagramName)
+	{
+	}
+}
+
+[AttributeUsage(AttributeTargets.Field)]
+public sealed class UFGroupAttribute : Attribute
+{
+	public UFGroupAttribute(string groupName)
+	{
+	}
+}

@@ -1,0 +1,95 @@
+// Stand-in for the uFrame MVVM runtime: views, which share one view model per element and send its commands.
+using System;
+using UnityEngine;
+
+public interface IBindable
+{
+}
+
+public abstract class ViewBase : MonoBehaviour, IBindable
+{
+	[SerializeField]
+	private string _Identifier;
+
+	private ViewModel viewModel;
+	private bool bound;
+
+	public abstract Type ViewModelType { get; }
+
+	public virtual ViewModel ViewModelObject
+	{
+		get { return viewModel ?? (viewModel = CreateModel()); }
+		set { viewModel = value; }
+	}
+
+	/// <summary>
+	/// Views of one element share the view model registered under this; by default, the element's name.
+	/// </summary>
+	public virtual string Identifier
+	{
+		get { return string.IsNullOrEmpty(_Identifier) ? ViewModelType.Name : _Identifier; }
+		set { _Identifier = value; }
+	}
+
+	public abstract ViewModel CreateModel();
+
+	protected abstract void InitializeViewModel(ViewModel viewModel);
+
+	public virtual void Awake()
+	{
+	}
+
+	public virtual void Start()
+	{
+		if (!bound && ViewModelObject != null) {
+			bound = true;
+			Bind();
+		}
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnDestroy()
+	{
+	}
+
+	public virtual void Bind()
+	{
+	}
+
+	protected ViewModel RequestViewModel(Controller controller)
+	{
+		ViewModel shared;
+		if (GameManager.ViewModels.TryGetValue(Identifier, out shared)) {
+			return shared;
+		}
+		shared = controller.CreateEmpty();
+		shared.Identifier = Identifier;
+		InitializeViewModel(shared);
+		controller.Initialize(shared);
+		GameManager.ViewModels[Identifier] = shared;
+		return shared;
+	}
+
+	public void ExecuteCommand(ICommand command)
+	{
+		command.Parameter = null;
+		Run(command);
+	}
+
+	public void ExecuteCommand<TArgument>(ICommandWith<TArgument> command, TArgument argument)
+	{
+		command.Parameter = argument;
+		Run(command);
+	}
+
+	private void Run(ICommand command)
+	{
+		System.Collections.IEnumerator routine = command.Execute();
+		if (routine != null) {
+			StartCoroutine(routine);
+		}
+	}
+}
