@@ -2,10 +2,6 @@ using System;
 
 namespace Example
 {
-	/// <summary>
-	/// The start: builds the main scene, then runs the typed commands read from the input until
-	/// the game quits or the input ends.
-	/// </summary>
 	public static class Start
 	{
 		public static int Main()

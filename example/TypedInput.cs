@@ -5,9 +5,6 @@ using UnityEngine.UI;
 
 namespace Example
 {
-	/// <summary>
-	/// One command per kind of input: look, click &lt;object&gt;, wait &lt;seconds&gt;, quit.
-	/// </summary>
 	public class TypedInput
 	{
 		private const float FRAME = 1.0f / 30.0f;
@@ -45,9 +42,6 @@ namespace Example
 			}
 		}
 
-		/// <summary>
-		/// The text of every visible Text, after the name of its object.
-		/// </summary>
 		private static string Look()
 		{
 			StringBuilder output = new StringBuilder();

@@ -11,9 +11,7 @@ namespace I2.Loc
 
 		private static Dictionary<string, string[]> terms;
 
-		/// <summary>
-		/// The term's text in the table's first language; null for an unknown term.
-		/// </summary>
+		// The term's text in the table's first language; null for an unknown term.
 		public static string GetTermTranslation(string term)
 		{
 			if (terms == null) {

@@ -2,9 +2,7 @@ using UnityEngine;
 
 namespace Common
 {
-	/// <summary>
-	/// A failed assertion is logged with where it failed, and execution goes on.
-	/// </summary>
+	// A failed assertion is logged with its stack, and execution goes on.
 	public static class Assertion
 	{
 		public static void Assert(bool expression)
@@ -31,9 +29,7 @@ namespace Common
 	}
 }
 
-/// <summary>
-/// Reaches Common.Assertion from files that do not use Common.
-/// </summary>
+// Reaches Common.Assertion from files that do not use Common.
 public static class Assertion
 {
 	public static void Assert(bool expression)

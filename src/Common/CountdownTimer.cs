@@ -1,8 +1,5 @@
 using Common.Time;
 
-/// <summary>
-/// Counts down on a named time reference, so it follows that reference's scale.
-/// </summary>
 public class CountdownTimer
 {
 	private readonly TimeReference timeReference;

@@ -4,9 +4,6 @@ using Common.Signal;
 
 namespace Game
 {
-	/// <summary>
-	/// Every signal of the game, each registered under its own name.
-	/// </summary>
 	public static class GameSignals
 	{
 		private static readonly Dictionary<string, Signal> signals = new Dictionary<string, Signal>();
@@ -203,9 +200,7 @@ namespace Game
 			Register("Tutorial.CandidateGeneration");
 		}
 
-		/// <summary>
-		/// An unknown name asserts, then gets a new signal registered under it.
-		/// </summary>
+		// An unknown name asserts, then gets a new signal registered under it.
 		public static Signal GetSignal(string name)
 		{
 			Assertion.Assert(HasSignal(name), "Unknown signal " + name);

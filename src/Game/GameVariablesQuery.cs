@@ -8,10 +8,7 @@ using Common.Xml;
 
 namespace Game
 {
-	/// <summary>
-	/// Reads the game variables from GameVariables.xml in the streaming assets, once, at the first
-	/// request.
-	/// </summary>
+	// Read from the streaming assets once, at the first request.
 	public static class GameVariablesQuery
 	{
 		private const string FILE_NAME = "GameVariables.xml";

@@ -2,10 +2,7 @@ using System.Collections.Generic;
 
 namespace Game
 {
-	/// <summary>
-	/// A stack of named input layers; the layer on top takes the input. Layers are pushed and
-	/// popped in pairs under the same name.
-	/// </summary>
+	// A stack of named input layers, pushed and popped in pairs under the same name.
 	public static class InputLayerUtils
 	{
 		private static readonly Stack<string> layers = new Stack<string>();

@@ -4,9 +4,6 @@ namespace Game
 {
 	public static class Utils
 	{
-		/// <summary>
-		/// The component on the active object of that name; asserts that both exist.
-		/// </summary>
 		public static T GetRequiredComponent<T>(string gameObjectName) where T : Component
 		{
 			GameObject gameObject = GameObject.Find(gameObjectName);

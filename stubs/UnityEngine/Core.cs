@@ -34,15 +34,9 @@ namespace UnityEngine
 	{
 		public Rect(float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
 			this.width = width;
 			this.height = height;
 		}
-
-		public float x { get; set; }
-
-		public float y { get; set; }
 
 		public float width { get; set; }
 
@@ -87,25 +81,19 @@ namespace UnityEngine
 			set { generator = new System.Random(value); }
 		}
 
-		/// <summary>
-		/// From 0 to 1, both included.
-		/// </summary>
+		// From 0 to 1, both included.
 		public static float value
 		{
 			get { return generator.Next(0x1000001) / (float)0x1000000; }
 		}
 
-		/// <summary>
-		/// The maximum is excluded, unless it equals the minimum.
-		/// </summary>
+		// The maximum is excluded, unless it equals the minimum.
 		public static int Range(int min, int max)
 		{
 			return max <= min ? min : generator.Next(min, max);
 		}
 
-		/// <summary>
-		/// Both ends included.
-		/// </summary>
+		// Both ends included.
 		public static float Range(float min, float max)
 		{
 			return min + (max - min) * value;
@@ -151,9 +139,7 @@ namespace UnityEngine
 
 		public static int targetFrameRate { get; set; }
 
-		/// <summary>
-		/// Set by Quit; the host program ends when it sees it.
-		/// </summary>
+		// Set by Quit; the host program ends when it sees it.
 		public static bool QuitRequested { get; set; }
 
 		public static void Quit()

@@ -27,17 +27,12 @@ namespace UnityEngine
 
 		internal static event Action BeforeFrame;
 
-		/// <summary>
-		/// Every live object, in the order they were made.
-		/// </summary>
 		public static IEnumerable<GameObject> Objects
 		{
 			get { return objects.ToArray(); }
 		}
 
-		/// <summary>
-		/// Runs a scene builder: the components it adds get Awake once it has set their fields.
-		/// </summary>
+		// Runs a scene builder: the components it adds get Awake once it has set their fields.
 		public static List<GameObject> Build(Action builder)
 		{
 			List<GameObject> outer = recorder;
@@ -97,9 +92,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Destroys every object and restarts the clock, for a fresh scene.
-		/// </summary>
 		public static void Reset()
 		{
 			foreach (GameObject gameObject in objects.ToArray()) {
@@ -269,10 +261,7 @@ namespace UnityEngine
 			coroutine.done = true;
 		}
 
-		/// <summary>
-		/// Calls a lifecycle message by name, public or private, as the engine does; an exception is
-		/// logged and the frame goes on.
-		/// </summary>
+		// An exception is logged and the frame goes on, as in the engine.
 		private static void Send(MonoBehaviour behaviour, string message)
 		{
 			Type type = behaviour.GetType();

@@ -31,9 +31,7 @@ namespace UnityEngine.SceneManagement
 			return loaded.ContainsKey(sceneName);
 		}
 
-		/// <summary>
-		/// Loads at the start of the next frame, as the engine does.
-		/// </summary>
+		// Loads at the start of the next frame, as the engine does.
 		public static void LoadScene(string sceneName, LoadSceneMode mode)
 		{
 			if (!builders.ContainsKey(sceneName)) {

@@ -41,9 +41,6 @@ public interface IViewResolver
 {
 }
 
-/// <summary>
-/// Starts its scene manager: Setup, then OnLoading, Load and OnLoaded.
-/// </summary>
 public class GameManager : MonoBehaviour
 {
 	[SerializeField]

@@ -22,9 +22,7 @@ public abstract class ViewBase : MonoBehaviour, IBindable
 		set { viewModel = value; }
 	}
 
-	/// <summary>
-	/// Views of one element share the view model registered under this; by default, the element's name.
-	/// </summary>
+	// Views of one element share the view model registered under this, by default the element's name.
 	public virtual string Identifier
 	{
 		get { return string.IsNullOrEmpty(_Identifier) ? ViewModelType.Name : _Identifier; }

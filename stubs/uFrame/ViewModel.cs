@@ -15,14 +15,11 @@ public abstract class ViewModel
 
 	protected ViewModel(Controller controller, bool initialize = true) : this()
 	{
-		Controller = controller;
 		WireCommands(controller);
 		if (initialize) {
 			controller.Initialize(this);
 		}
 	}
-
-	public Controller Controller { get; set; }
 
 	public virtual string Identifier
 	{
@@ -50,9 +47,7 @@ public class P<T>
 
 	internal event Action<T> Changed;
 
-	/// <summary>
-	/// The value stored before the latest one; null until a second value is stored.
-	/// </summary>
+	// The value stored before the latest one; null until a second value is stored.
 	public object LastValue { get; private set; }
 
 	public T Value
@@ -129,9 +124,7 @@ public class ModelCollection<T> : IList<T>
 		Notify(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item, index));
 	}
 
-	/// <summary>
-	/// Reports every removed item, so views free what they made for each.
-	/// </summary>
+	// Reports every removed item, so views free what they made for each.
 	public void Clear()
 	{
 		List<T> old = new List<T>(items);

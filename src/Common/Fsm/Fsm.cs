@@ -2,10 +2,7 @@ using System.Collections.Generic;
 
 namespace Common.Fsm
 {
-	/// <summary>
-	/// A state machine ticked by its owner's Update. An event moves it at once along the current
-	/// state's transition for that event; an event with no such transition is ignored.
-	/// </summary>
+	// An event moves it at once along the current state's transition; one with none is ignored.
 	public class Fsm
 	{
 		private readonly string name;

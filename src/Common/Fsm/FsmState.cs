@@ -9,7 +9,7 @@ namespace Common.Fsm
 		private readonly List<FsmAction> actions = new List<FsmAction>();
 		private readonly Dictionary<string, FsmState> transitions = new Dictionary<string, FsmState>();
 
-		public FsmState(string name, Fsm owner)
+		internal FsmState(string name, Fsm owner)
 		{
 			this.name = name;
 			this.owner = owner;
@@ -20,7 +20,7 @@ namespace Common.Fsm
 			return name;
 		}
 
-		public IEnumerable<FsmAction> Actions
+		internal IEnumerable<FsmAction> Actions
 		{
 			get
 			{
@@ -38,7 +38,7 @@ namespace Common.Fsm
 			transitions[eventId] = destination;
 		}
 
-		public FsmState GetTransition(string eventId)
+		internal FsmState GetTransition(string eventId)
 		{
 			FsmState destination;
 			transitions.TryGetValue(eventId, out destination);

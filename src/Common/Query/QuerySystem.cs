@@ -6,16 +6,11 @@ namespace Common.Query
 {
 	public delegate void QueryResultResolver(IQueryRequest request, IMutableQueryResult result);
 
-	/// <summary>
-	/// Answers a query at once with what the resolver registered under its id sets.
-	/// </summary>
 	public static class QuerySystem
 	{
 		private static readonly Dictionary<string, QueryResultResolver> resolvers = new Dictionary<string, QueryResultResolver>();
 
-		/// <summary>
-		/// A scene loaded again registers its resolvers again, so the newer one replaces the older.
-		/// </summary>
+		// A scene loaded again registers its resolvers again: the newer replaces the older.
 		public static void RegisterResolver(string id, QueryResultResolver resolver)
 		{
 			if(resolvers.ContainsKey(id)) {

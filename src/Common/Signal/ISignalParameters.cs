@@ -2,9 +2,7 @@ namespace Common.Signal
 {
 	public interface ISignalParameters
 	{
-		/// <summary>
-		/// Null when the key is missing.
-		/// </summary>
+		// Null when the key is missing.
 		object GetParameter(string key);
 
 		bool HasParameter(string key);

@@ -4,10 +4,7 @@ namespace Common.Signal
 {
 	public delegate void SignalListener(ISignalParameters parameters);
 
-	/// <summary>
-	/// Dispatch calls the listeners at once, in the order they were added. Parameters stay until
-	/// ClearParameters, so callers clear them before adding new ones.
-	/// </summary>
+	// Parameters stay until ClearParameters, so callers clear them before adding new ones.
 	public class Signal : ISignalParameters
 	{
 		private readonly string name;

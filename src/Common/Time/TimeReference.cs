@@ -1,9 +1,6 @@
 namespace Common.Time
 {
-	/// <summary>
-	/// A clock running at its own scale of the engine's unscaled time. The one that affects the
-	/// global scale also sets the engine's time scale.
-	/// </summary>
+	// Runs at its own scale of the engine's unscaled time.
 	public class TimeReference
 	{
 		private float timeScale = 1.0f;

@@ -13,10 +13,7 @@ namespace Common.Time
 			return instance ?? (instance = new TimeReferencePool());
 		}
 
-		/// <summary>
-		/// Gives the existing reference of that name if there is one, so timers made before it was
-		/// added keep running on it.
-		/// </summary>
+		// Gives an existing reference of that name, so timers made before it was added run on it.
 		public TimeReference Add(string name)
 		{
 			TimeReference reference;

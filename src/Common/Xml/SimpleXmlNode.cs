@@ -37,9 +37,7 @@ namespace Common.Xml
 			}
 		}
 
-		/// <summary>
-		/// A missing attribute asserts and gives null.
-		/// </summary>
+		// A missing attribute asserts and gives null.
 		public string GetAttribute(string name)
 		{
 			string value;

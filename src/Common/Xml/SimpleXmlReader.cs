@@ -4,9 +4,7 @@ namespace Common.Xml
 {
 	public class SimpleXmlReader
 	{
-		/// <summary>
-		/// Gives a root node whose children are the document's top-level elements.
-		/// </summary>
+		// The root node's children are the document's top-level elements.
 		public SimpleXmlNode Read(string xmlText)
 		{
 			XDocument document = XDocument.Parse(xmlText);

@@ -1,8 +1,5 @@
 namespace Common.Fsm.Action
 {
-	/// <summary>
-	/// Sends its finish event once the wait set by Init has passed on the named time reference.
-	/// </summary>
 	public class TimedWaitAction : FsmAction
 	{
 		private readonly string finishEvent;
