@@ -5,5 +5,21 @@ public class MainSceneManagerBase : SceneManagerBase
     {
         base.Setup();
         Container.RegisterInstance(new ModelCenterController());
+        Container.RegisterInstance(new CandidatesManagerController());
+        Container.RegisterInstance(new CandidateController());
+        Container.RegisterInstance(new CandidateBonusController());
+        Container.RegisterInstance(new ParameterController());
+        Container.RegisterInstance(new IssueController());
+        Container.RegisterInstance(new StaffController());
+        Container.RegisterInstance(new DistrictsManagerController());
+        Container.RegisterInstance(new DistrictController());
+        Container.RegisterInstance(new ConcernController());
+        Container.RegisterInstance(new PatronController());
+        Container.RegisterInstance(new RelationshipController());
+        Container.RegisterInstance(new ReputationController());
+        Container.RegisterInstance(new ScandalController());
+        Container.RegisterInstance(new PenaltyController());
+        Container.RegisterInstance(new FundsController());
+        Container.RegisterInstance(new PropertyController());
     }
 }

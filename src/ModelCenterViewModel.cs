@@ -19,7 +19,7 @@ public class ModelCenterViewModel : ViewModel
     
     #region Constructors
     
-    public ModelCenterViewModel(ModelCenterControllerBase controller, bool initialize = true) : 
+    public ModelCenterViewModel(ModelCenterController controller, bool initialize = true) : 
             base(controller, initialize)
     {
     }
@@ -29,74 +29,52 @@ public class ModelCenterViewModel : ViewModel
     
     public virtual CandidatesManagerViewModel CandidatesManager
     {
-        get
-        {
-            return this._CandidatesManagerProperty.Value;
-        }
+        get { return this._CandidatesManagerProperty.Value; }
         set
         {
             this._CandidatesManagerProperty.Value = value;
+            if (value != null)
+            {
+                value.ParentModelCenter = this;
+            }
         }
     }
     
     public virtual DistrictsManagerViewModel DistrictsManager
     {
-        get
-        {
-            return this._DistrictsManagerProperty.Value;
-        }
+        get { return this._DistrictsManagerProperty.Value; }
         set
         {
             this._DistrictsManagerProperty.Value = value;
+            if (value != null)
+            {
+                value.ParentModelCenter = this;
+            }
         }
     }
     
     public virtual string OpponentType
     {
-        get
-        {
-            return this._OpponentTypeProperty.Value;
-        }
-        set
-        {
-            this._OpponentTypeProperty.Value = value;
-        }
+        get { return this._OpponentTypeProperty.Value; }
+        set { this._OpponentTypeProperty.Value = value; }
     }
     
     public virtual string OpponentAction
     {
-        get
-        {
-            return this._OpponentActionProperty.Value;
-        }
-        set
-        {
-            this._OpponentActionProperty.Value = value;
-        }
+        get { return this._OpponentActionProperty.Value; }
+        set { this._OpponentActionProperty.Value = value; }
     }
     
     public virtual string Difficulty
     {
-        get
-        {
-            return this._DifficultyProperty.Value;
-        }
-        set
-        {
-            this._DifficultyProperty.Value = value;
-        }
+        get { return this._DifficultyProperty.Value; }
+        set { this._DifficultyProperty.Value = value; }
     }
     
     public virtual string CampaignId
     {
-        get
-        {
-            return this._CampaignIdProperty.Value;
-        }
-        set
-        {
-            this._CampaignIdProperty.Value = value;
-        }
+        get { return this._CampaignIdProperty.Value; }
+        set { this._CampaignIdProperty.Value = value; }
     }
     #endregion
     
@@ -158,7 +136,7 @@ public class ModelCenterViewModel : ViewModel
     protected override void WireCommands(Controller controller)
     {
         base.WireCommands(controller);
-        var modelCenter = (ModelCenterControllerBase)controller;
+        var modelCenter = (ModelCenterController)controller;
         this.SetSelectedDistrictSet = new CommandWithSenderAndArgument<ModelCenterViewModel, string>(this, modelCenter.SetSelectedDistrictSet);
         this.SetCandidate1StartingDistrict = new CommandWithSenderAndArgument<ModelCenterViewModel, string>(this, modelCenter.SetCandidate1StartingDistrict);
         this.AddCandidate1Issue = new CommandWithSenderAndArgument<ModelCenterViewModel, IssueViewModel>(this, modelCenter.AddCandidate1Issue);

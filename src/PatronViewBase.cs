@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Binds a patron's name, avatar id and type from the scene to the model. The only command is

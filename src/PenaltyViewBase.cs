@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Carries one candidate's penalty figures: command penalty, reputation and relationship

@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Holds one relationship value toward a candidate id, plus the value before it.

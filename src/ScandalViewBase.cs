@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Scandal view base. It copies six starting values and forwards four commands, none of which take

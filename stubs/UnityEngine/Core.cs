@@ -57,6 +57,11 @@ namespace UnityEngine
 			this.b = b;
 			this.a = a;
 		}
+
+		public static Color white
+		{
+			get { return new Color(1, 1, 1, 1); }
+		}
 	}
 
 	public static class Mathf
@@ -69,6 +74,16 @@ namespace UnityEngine
 		public static int Clamp(int value, int min, int max)
 		{
 			return value < min ? min : (value > max ? max : value);
+		}
+
+		public static int RoundToInt(float value)
+		{
+			return (int)Math.Round(value, MidpointRounding.ToEven);
+		}
+
+		public static float Ceil(float value)
+		{
+			return (float)Math.Ceiling(value);
 		}
 	}
 
@@ -155,6 +170,20 @@ namespace UnityEngine
 		public float orthographicSize { get; set; } = 5;
 	}
 
+	public class Sprite : Object
+	{
+	}
+
+	public class TextAsset : Object
+	{
+		public TextAsset(string text)
+		{
+			this.text = text;
+		}
+
+		public string text { get; private set; }
+	}
+
 	public class WaitForSeconds
 	{
 		internal readonly float seconds;
@@ -180,6 +209,17 @@ namespace UnityEngine
 	{
 		public TooltipAttribute(string tooltip)
 		{
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class RequireComponent : Attribute
+	{
+		internal readonly Type type;
+
+		public RequireComponent(Type type)
+		{
+			this.type = type;
 		}
 	}
 

@@ -55,7 +55,18 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component
 		{
-			T component = Activator.CreateInstance<T>();
+			return (T)AddComponent(typeof(T));
+		}
+
+		// The components that the type requires come first, when the object lacks them.
+		private Component AddComponent(Type type)
+		{
+			foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true)) {
+				if (!components.Exists(c => !c.destroyed && required.type.IsInstanceOfType(c))) {
+					AddComponent(required.type);
+				}
+			}
+			Component component = (Component)Activator.CreateInstance(type);
 			Attach(component);
 			Engine.Added(component);
 			return component;

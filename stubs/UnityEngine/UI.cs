@@ -37,6 +37,7 @@ namespace UnityEngine.UI
 
 	public class Image : Graphic
 	{
+		public Sprite sprite { get; set; }
 	}
 
 	public class Text : Graphic

@@ -10,6 +10,22 @@ public sealed class DiagramInfoAttribute : Attribute
 }
 
 [AttributeUsage(AttributeTargets.Field)]
+public sealed class UFToggleGroupAttribute : Attribute
+{
+	public UFToggleGroupAttribute(string groupName)
+	{
+	}
+}
+
+[AttributeUsage(AttributeTargets.Field)]
+public sealed class UFRequireInstanceMethodAttribute : Attribute
+{
+	public UFRequireInstanceMethodAttribute(string methodName)
+	{
+	}
+}
+
+[AttributeUsage(AttributeTargets.Field)]
 public sealed class UFGroupAttribute : Attribute
 {
 	public UFGroupAttribute(string groupName)

@@ -16,6 +16,19 @@ public abstract class Controller
 		Initialize(viewModel);
 		return viewModel;
 	}
+
+	// Runs a view model's command as a view would, so the views bound to it hear it.
+	protected void ExecuteCommand(ICommand command)
+	{
+		command.Parameter = null;
+		command.Execute();
+	}
+
+	protected void ExecuteCommand<TArgument>(ICommandWith<TArgument> command, TArgument argument)
+	{
+		command.Parameter = argument;
+		command.Execute();
+	}
 }
 
 public class GameContainer

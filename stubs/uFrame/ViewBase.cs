@@ -1,5 +1,6 @@
 // Stand-in for the uFrame MVVM runtime: views, which share one view model per element and send its commands.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public interface IBindable
@@ -11,6 +12,7 @@ public abstract class ViewBase : MonoBehaviour, IBindable
 	[SerializeField]
 	private string _Identifier;
 
+	internal readonly List<IDisposable> bindings = new List<IDisposable>();
 	private ViewModel viewModel;
 	private bool bound;
 
@@ -51,6 +53,10 @@ public abstract class ViewBase : MonoBehaviour, IBindable
 
 	public virtual void OnDestroy()
 	{
+		foreach (IDisposable binding in bindings) {
+			binding.Dispose();
+		}
+		bindings.Clear();
 	}
 
 	public virtual void Bind()
@@ -67,7 +73,6 @@ public abstract class ViewBase : MonoBehaviour, IBindable
 		shared.Identifier = Identifier;
 		InitializeViewModel(shared);
 		controller.Initialize(shared);
-		GameManager.ViewModels[Identifier] = shared;
 		return shared;
 	}
 

@@ -24,7 +24,14 @@ public abstract class ViewModel
 	public virtual string Identifier
 	{
 		get { return identifier ?? (identifier = Guid.NewGuid().ToString()); }
-		set { identifier = value; }
+		set
+		{
+			identifier = value;
+			// Views whose identifier is this one share this view model.
+			if (GameManager.ViewModels != null) {
+				GameManager.ViewModels[value] = this;
+			}
+		}
 	}
 
 	public virtual void Bind()

@@ -37,6 +37,28 @@ namespace Common.Xml
 			}
 		}
 
+		public bool HasAttribute(string name)
+		{
+			return attributes.ContainsKey(name);
+		}
+
+		// Direct children first, then their descendants in order; null when none has the tag.
+		public SimpleXmlNode FindFirstNodeInChildren(string tagName)
+		{
+			foreach(SimpleXmlNode child in children) {
+				if(child.TagName == tagName) {
+					return child;
+				}
+			}
+			foreach(SimpleXmlNode child in children) {
+				SimpleXmlNode found = child.FindFirstNodeInChildren(tagName);
+				if(found != null) {
+					return found;
+				}
+			}
+			return null;
+		}
+
 		// A missing attribute asserts and gives null.
 		public string GetAttribute(string name)
 		{

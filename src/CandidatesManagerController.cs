@@ -1,0 +1,139 @@
+using Game;
+
+public class CandidatesManagerController : Controller
+{
+
+    #region Methods
+    
+    public override ViewModel CreateEmpty()
+    {
+        return new CandidatesManagerViewModel(this, false);
+    }
+
+    public override void Initialize(ViewModel viewModel)
+    {
+    }
+
+    // The scene's two candidates: the first for the player, the second for the opponent.
+    public virtual void InitializeCandidates(CandidatesManagerViewModel candidatesManager)
+    {
+        ICandidateDataSource source = GameManager.Container.Resolve<ICandidateDataSource>();
+        candidatesManager.Candidates.Clear();
+        candidatesManager.Candidates.Add(CreateCandidate(CANDIDATE_1, source.GetCandidate1()));
+        candidatesManager.Candidates.Add(CreateCandidate(CANDIDATE_2, source.GetCandidate2()));
+    }
+
+    public virtual void SwitchTurn(CandidatesManagerViewModel candidatesManager)
+    {
+    }
+
+    public virtual void InitialSwitchTurn(CandidatesManagerViewModel candidatesManager)
+    {
+    }
+
+    public virtual void ResolveDistrictCaptureEffects(CandidatesManagerViewModel candidatesManager, DistrictViewModel district)
+    {
+    }
+
+    public virtual void SetPlayerCandidateName(CandidatesManagerViewModel candidatesManager, string arg)
+    {
+    }
+
+    public virtual void SetPlayerCharacterId(CandidatesManagerViewModel candidatesManager, string arg)
+    {
+    }
+
+    public virtual void SetCandidate1UniqueAction(CandidatesManagerViewModel candidatesManager, string arg)
+    {
+        candidatesManager.Candidate1.UniqueAction = arg;
+    }
+
+    public virtual void SetCandidate1StartingFunds(CandidatesManagerViewModel candidatesManager, int arg)
+    {
+    }
+
+    public virtual void ClearCandidate1Bonus(CandidatesManagerViewModel candidatesManager)
+    {
+        candidatesManager.Candidate1.Bonuses.Clear();
+    }
+
+    public virtual void AddCandidate1Bonus(CandidatesManagerViewModel candidatesManager, CandidateBonusViewModel candidateBonus)
+    {
+        candidatesManager.Candidate1.Bonuses.Add(candidateBonus);
+    }
+
+    public virtual void AssignCommandPoints(CandidatesManagerViewModel candidatesManager)
+    {
+    }
+
+    public virtual void EndDay(CandidatesManagerViewModel candidatesManager)
+    {
+    }
+
+    public virtual void Reset(CandidatesManagerViewModel candidatesManager)
+    {
+        candidatesManager.CurrentCandidate = null;
+        candidatesManager.Candidates.Clear();
+    }
+
+    public virtual void RunStartOfTurnProcesses(CandidatesManagerViewModel candidatesManager)
+    {
+    }
+
+    public virtual void MarkAllStaffAsUnpaid(CandidatesManagerViewModel candidatesManager)
+    {
+    }
+
+    public virtual void PaySalary(CandidatesManagerViewModel candidatesManager, StaffViewModel staff)
+    {
+    }
+
+    public virtual void ConsumeAction(CandidatesManagerViewModel candidatesManager, StaffViewModel staff)
+    {
+    }
+
+    private static CandidateViewModel CreateCandidate(string identifier, CandidateData data)
+    {
+        CandidateViewModel candidate = (CandidateViewModel)GameManager.Container.Resolve<CandidateController>().Create();
+        candidate.Identifier = identifier;
+        candidate.Name = data.Name;
+        candidate.CharacterId = data.CharacterId;
+        candidate.PlayerType = GameVariablesQuery.Get(data.PlayerTypeKey);
+        candidate.StartingMoney = GameVariablesQuery.GetInt(STARTING_FUNDS);
+        candidate.Money = candidate.StartingMoney;
+        candidate.StartingDistrict = data.StartingDistrict;
+        candidate.UniqueAction = data.UniqueAction;
+
+        IssueController issueController = GameManager.Container.Resolve<IssueController>();
+        foreach (IssueData issueData in data.Issues)
+        {
+            IssueViewModel issue = (IssueViewModel)issueController.Create();
+            issue.Name = issueData.Name;
+            issue.Value = issueData.Value;
+            candidate.Issues.Add(issue);
+        }
+
+        StaffController staffController = GameManager.Container.Resolve<StaffController>();
+        foreach (StaffData staffData in data.StaffList)
+        {
+            StaffViewModel staff = (StaffViewModel)staffController.Create();
+            staff.Name = staffData.Name;
+            staff.Avatar = staffData.CharacterAvatar;
+            staff.CharacterAvatar = staffData.CharacterAvatar;
+            staff.Type = staffData.Type;
+            staff.Loyalty = staffData.Loyalty;
+            staff.CurrentDistrict = staffData.CurrentDistrict;
+            candidate.StaffList.Add(staff);
+        }
+        return candidate;
+    }
+    #endregion
+
+    #region Constants
+
+    private const string CANDIDATE_1 = "Candidate1";
+    private const string CANDIDATE_2 = "Candidate2";
+
+    private const string STARTING_FUNDS = "StartingFunds";
+    #endregion
+}

@@ -1,0 +1,56 @@
+using System.Collections;
+
+using Common.Query;
+using Common.Signal;
+using Game;
+
+public class DistrictsManagerView : DistrictsManagerViewViewBase
+{
+    public override void Awake()
+    {
+        base.Awake();
+        GameSignals.BEGIN_SETUP.AddListener(LoadDistricts);
+        GameSignals.DISTRIBUTE_RELATIONSHIP.AddListener(DistributeRelationship);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        GameSignals.BEGIN_SETUP.RemoveListener(LoadDistricts);
+        GameSignals.DISTRIBUTE_RELATIONSHIP.RemoveListener(DistributeRelationship);
+    }
+
+    // Every district of every set, each set's population spread over its districts.
+    private void LoadDistricts(ISignalParameters parameters)
+    {
+        for (int index = 0; ; ++index)
+        {
+            IQueryRequest request = QuerySystem.Start("GetDistrictSetDataAtIndex");
+            request.AddParameter("Index", index);
+            DistrictSetData districtSet = QuerySystem.Complete<DistrictSetData>(request);
+            if (districtSet == null)
+            {
+                break;
+            }
+
+            for (int i = 0; i < districtSet.Count; ++i)
+            {
+                ExecuteAddDistrict(new DistrictDataLocator(districtSet.Id, districtSet.GetAt(i).Id));
+            }
+            ExecuteDistributePopulation(districtSet.Id);
+        }
+        StartCoroutine(DispatchDistrictsLoaded());
+    }
+
+    // One frame later, so the candidates of the same setup exist too when it is heard.
+    private IEnumerator DispatchDistrictsLoaded()
+    {
+        yield return null;
+        GameSignals.DISTRICTS_LOADED.Dispatch();
+    }
+
+    private void DistributeRelationship(ISignalParameters parameters)
+    {
+        ExecuteDistributeRelationship((string)parameters.GetParameter("DistrictSetId"));
+    }
+}

@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+
+using UnityEngine;
+
+using Common.Query;
+using Common.Xml;
+
+namespace Game
+{
+	// Loads the district sets from an XML file under StreamingAssets at Awake and answers the queries for them.
+	public class DistrictSetDataPool : MonoBehaviour
+	{
+		[SerializeField, Tooltip("Relative to StreamingAssets")]
+		private string districtSetsXmlPath;
+
+		private readonly List<DistrictSetData> districtSets = new List<DistrictSetData>();
+
+		private void Awake()
+		{
+			Assertion.AssertNotEmpty(districtSetsXmlPath);
+			Parse();
+
+			// Past the last set, the answer is null.
+			QuerySystem.RegisterResolver("GetDistrictSetDataAtIndex", (request, result) => {
+				int index = (int)request.GetParameter("Index");
+				result.Set(index < districtSets.Count ? districtSets[index] : null);
+			});
+
+			QuerySystem.RegisterResolver("GetDistrictSetDataById", (request, result) => {
+				string id = (string)request.GetParameter("Id");
+				result.Set(districtSets.Find(districtSet => districtSet.Id == id));
+			});
+
+			QuerySystem.RegisterResolver("GetRandomDistrictSetData", (request, result) => {
+				result.Set(districtSets[UnityEngine.Random.Range(0, districtSets.Count)]);
+			});
+		}
+
+		private void OnDestroy()
+		{
+			QuerySystem.RemoveResolver("GetDistrictSetDataAtIndex");
+			QuerySystem.RemoveResolver("GetDistrictSetDataById");
+			QuerySystem.RemoveResolver("GetRandomDistrictSetData");
+		}
+
+		private void Parse()
+		{
+			string xml = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, districtSetsXmlPath));
+			SimpleXmlNode root = new SimpleXmlReader().Read(xml).FindFirstNodeInChildren("DistrictSets");
+
+			foreach(SimpleXmlNode setNode in root.Children) {
+				bool locked = setNode.HasAttribute("achievementName");
+				DistrictSetData districtSet = new DistrictSetData(setNode.GetAttribute("id"), setNode.GetAttribute("displayName"),
+					ParseInt(setNode, "population"), locked, locked ? setNode.GetAttribute("achievementName") : null);
+
+				foreach(SimpleXmlNode districtNode in setNode.Children) {
+					districtSet.Add(ParseDistrict(districtNode));
+				}
+				districtSets.Add(districtSet);
+			}
+		}
+
+		private static DistrictData ParseDistrict(SimpleXmlNode node)
+		{
+			DistrictData district = new DistrictData(node.GetAttribute("id"), node.GetAttribute("displayName"), new DistrictStaticData());
+			district.PopulationWeight = ParseInt(node, "populationWeight");
+
+			foreach(SimpleXmlNode child in node.Children) {
+				switch(child.TagName) {
+				case "Neighbor":
+					district.AddNeighbor(child.GetAttribute("id"));
+					break;
+				case "Concern":
+					district.AddConcern(child.GetAttribute("name"), ParseInt(child, "value"));
+					break;
+				case "Patron":
+					district.AddPatron(ParsePatron(child));
+					break;
+				case "CandidateBonus":
+					district.AddBonus(CandidateBonusData.Parse(child));
+					break;
+				}
+			}
+			return district;
+		}
+
+		// Its relationships, in candidate order.
+		private static PatronData ParsePatron(SimpleXmlNode node)
+		{
+			PatronData patron = new PatronData(node.GetAttribute("name"), node.GetAttribute("avatarId"), PatronData.Convert(node.GetAttribute("type")));
+			foreach(SimpleXmlNode relationship in node.Children) {
+				patron.AddRelationship(ParseInt(relationship, "value"));
+			}
+			return patron;
+		}
+
+		private static int ParseInt(SimpleXmlNode node, string attribute)
+		{
+			return int.Parse(node.GetAttribute(attribute), CultureInfo.InvariantCulture);
+		}
+	}
+}

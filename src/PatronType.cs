@@ -1,0 +1,6 @@
+public enum PatronType
+{
+	Funds,
+	Influence,
+	Popularity
+}

@@ -1,0 +1,13 @@
+public enum StaffType
+{
+	NONE,
+	Activist,
+	Agent,
+	Courier,
+	Lawyer,
+	Politico,
+	Preacher,
+	Reporter,
+	Security,
+	Thug
+}
