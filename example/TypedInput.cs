@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Text;
+using Game;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -25,6 +26,8 @@ namespace Example
 				return Look();
 			case "click":
 				return Click(argument);
+			case "toggle":
+				return Toggle(argument);
 			case "wait":
 				float seconds;
 				if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
@@ -38,7 +41,7 @@ namespace Example
 			case "":
 				return "";
 			default:
-				return "commands: look, click <object>, wait <seconds>, quit\n";
+				return "commands: look, click <object>, toggle <object> on|off, wait <seconds>, quit\n";
 			}
 		}
 
@@ -54,14 +57,32 @@ namespace Example
 			return output.ToString();
 		}
 
+		// A button, or an object of the world that answers touches.
 		private static string Click(string name)
 		{
 			GameObject gameObject = GameObject.Find(name);
 			Button button = gameObject == null ? null : gameObject.GetComponent<Button>();
-			if (button == null || !button.enabled || !button.interactable) {
-				return "no button " + name + " to click\n";
+			BoundedTouchRoutines touch = gameObject == null ? null : gameObject.GetComponent<BoundedTouchRoutines>();
+			if (button != null && button.enabled && button.interactable) {
+				button.onClick.Invoke();
+			} else if (touch != null) {
+				touch.ReleaseTouchInside();
+			} else {
+				return "nothing to click named " + name + "\n";
 			}
-			button.onClick.Invoke();
+			Engine.Step(FRAME);
+			return "";
+		}
+
+		private static string Toggle(string argument)
+		{
+			string[] words = argument.Split(' ');
+			GameObject gameObject = GameObject.Find(words[0]);
+			Toggle toggle = gameObject == null ? null : gameObject.GetComponent<Toggle>();
+			if (toggle == null || !toggle.interactable || words.Length < 2 || (words[1] != "on" && words[1] != "off")) {
+				return "toggle takes a toggle's name and on or off\n";
+			}
+			toggle.isOn = words[1] == "on";
 			Engine.Step(FRAME);
 			return "";
 		}

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Invert.Data;
 using Invert.StateMachine;
 
 /// <summary>

@@ -12,6 +12,19 @@ public class CandidateBonusController : Controller
     {
     }
 
+    public static float GetTotalBonusRate(ModelCollection<CandidateBonusViewModel> bonuses, Game.CandidateBonusType bonusType)
+    {
+        float total = 0;
+        foreach (CandidateBonusViewModel bonus in bonuses)
+        {
+            if (bonus.Type == bonusType.Name)
+            {
+                total += bonus.Data.GetParameterAsFloat("BonusRate");
+            }
+        }
+        return total;
+    }
+
     public CandidateBonusViewModel CreateCandidateBonus()
     {
         return (CandidateBonusViewModel)Create();

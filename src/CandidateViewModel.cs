@@ -189,6 +189,27 @@ public class CandidateViewModel : CandidateViewModelBase
     
     public CandidatesManagerViewModel ParentCandidatesManager { get; set; }
 
+    public virtual P<int> MoneyProperty
+    {
+        get { return this._MoneyProperty; }
+    }
+
+    public virtual P<int> CommandPointsProperty
+    {
+        get { return this._CommandPointsProperty; }
+    }
+
+    // The character's own portrait.
+    public string CharacterAvatar
+    {
+        get { return CharacterId; }
+    }
+
+    public bool IsAiControlled()
+    {
+        return PlayerType == AI_PLAYER_TYPE;
+    }
+
     protected override void StaffListCollectionChanged(NotifyCollectionChangedEventArgs args)
     {
         base.StaffListCollectionChanged(args);
@@ -200,5 +221,10 @@ public class CandidateViewModel : CandidateViewModelBase
             }
         }
     }
+    #endregion
+
+    #region Constants
+
+    private const string AI_PLAYER_TYPE = "AI";
     #endregion
 }

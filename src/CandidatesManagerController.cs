@@ -25,10 +25,12 @@ public class CandidatesManagerController : Controller
 
     public virtual void SwitchTurn(CandidatesManagerViewModel candidatesManager)
     {
+        candidatesManager.CurrentCandidate = candidatesManager.CurrentCandidate == candidatesManager.Candidate1 ? candidatesManager.Candidate2 : candidatesManager.Candidate1;
     }
 
     public virtual void InitialSwitchTurn(CandidatesManagerViewModel candidatesManager)
     {
+        candidatesManager.CurrentCandidate = candidatesManager.Candidate1;
     }
 
     public virtual void ResolveDistrictCaptureEffects(CandidatesManagerViewModel candidatesManager, DistrictViewModel district)
@@ -64,10 +66,38 @@ public class CandidatesManagerController : Controller
 
     public virtual void AssignCommandPoints(CandidatesManagerViewModel candidatesManager)
     {
+        CandidateViewModel candidate = candidatesManager.CurrentCandidate;
+        int commandPoints = BASE_COMMAND_POINTS;
+        foreach (CandidateBonusViewModel bonus in candidate.Bonuses)
+        {
+            if (bonus.Type == CandidateBonusType.ADD_COMMAND_POINTS.Name)
+            {
+                commandPoints += bonus.Data.GetParameterAsInt("Amount");
+            }
+        }
+        foreach (DistrictViewModel district in candidatesManager.ParentModelCenter.DistrictsManager.CurrentMapDistricts)
+        {
+            foreach (PenaltyViewModel penalty in district.Penalties)
+            {
+                if (penalty.CandidateId == candidate.Identifier)
+                {
+                    commandPoints -= penalty.CommandPenalty;
+                }
+            }
+        }
+        ExecuteCommand(candidate.SetCommandPoints, System.Math.Max(0, commandPoints));
     }
 
     public virtual void EndDay(CandidatesManagerViewModel candidatesManager)
     {
+        ExecuteCommand(candidatesManager.MarkAllStaffAsUnpaid);
+        foreach (CandidateViewModel candidate in candidatesManager.Candidates)
+        {
+            foreach (StaffViewModel staff in candidate.StaffList)
+            {
+                ExecuteCommand(candidatesManager.PaySalary, staff);
+            }
+        }
     }
 
     public virtual void Reset(CandidatesManagerViewModel candidatesManager)
@@ -78,14 +108,45 @@ public class CandidatesManagerController : Controller
 
     public virtual void RunStartOfTurnProcesses(CandidatesManagerViewModel candidatesManager)
     {
+        CandidateViewModel candidate = candidatesManager.CurrentCandidate;
+        foreach (StaffViewModel staff in candidate.StaffList)
+        {
+            // Staff act only once commanded this turn.
+            staff.moveCount = 0;
+            staff.actionCount = 0;
+            staff.TerrorCount = System.Math.Max(0, staff.TerrorCount - 1);
+            staff.DisableCount = System.Math.Max(0, staff.DisableCount - 1);
+            staff.ActionTurnsCount = System.Math.Max(0, staff.ActionTurnsCount - 1);
+            staff.Terrorized = staff.TerrorCount > 0;
+            staff.Disabled = staff.DisableCount > 0;
+        }
+        foreach (DistrictViewModel district in candidatesManager.ParentModelCenter.DistrictsManager.CurrentMapDistricts)
+        {
+            ExecuteCommand(district.ResetOnEndTurn, candidate);
+        }
     }
 
     public virtual void MarkAllStaffAsUnpaid(CandidatesManagerViewModel candidatesManager)
     {
+        foreach (CandidateViewModel candidate in candidatesManager.Candidates)
+        {
+            foreach (StaffViewModel staff in candidate.StaffList)
+            {
+                staff.SalaryPaid = false;
+            }
+        }
     }
 
     public virtual void PaySalary(CandidatesManagerViewModel candidatesManager, StaffViewModel staff)
     {
+        // A candidate who cannot afford a salary leaves that staff member unpaid.
+        CandidateViewModel candidate = staff.ParentCandidate;
+        int salary = staff.DailySalary;
+        if (candidate.Money >= salary)
+        {
+            candidate.Money = candidate.Money - salary;
+            staff.SalaryPaid = true;
+        }
     }
 
     public virtual void ConsumeAction(CandidatesManagerViewModel candidatesManager, StaffViewModel staff)
@@ -135,5 +196,8 @@ public class CandidatesManagerController : Controller
     private const string CANDIDATE_2 = "Candidate2";
 
     private const string STARTING_FUNDS = "StartingFunds";
+
+    // The command points of a turn before bonuses and penalties.
+    private const int BASE_COMMAND_POINTS = 5;
     #endregion
 }

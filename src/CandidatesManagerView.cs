@@ -1,20 +1,34 @@
 using System.Collections;
+using System.Collections.Generic;
 
 using Common.Signal;
 using Game;
 
+// Prepares the candidates of a new game and runs its turns: each day the player plays, then the opponent, then the day ends.
 public class CandidatesManagerView : CandidatesManagerViewViewBase
 {
+    private const string CANDIDATE_INVISIBLE_VIEW = "CandidateInvisibleView";
+
+    private const int DAYS_A_WEEK = 7;
+
+    private readonly Dictionary<CandidateViewModel, ViewBase> candidateViews = new Dictionary<CandidateViewModel, ViewBase>();
+
     public override void Awake()
     {
         base.Awake();
         GameSignals.PREPARE_CANDIDATES.AddListener(PrepareCandidates);
+        GameSignals.RESTART_TURN_SEQUENCE.AddListener(RestartTurnSequence);
+        GameSignals.END_TURN_REQUESTED.AddListener(EndTurn);
+        GameSignals.DAY_COUNT_DISPLAY_FINISHED.AddListener(StartTurn);
     }
 
     public override void OnDestroy()
     {
         base.OnDestroy();
         GameSignals.PREPARE_CANDIDATES.RemoveListener(PrepareCandidates);
+        GameSignals.RESTART_TURN_SEQUENCE.RemoveListener(RestartTurnSequence);
+        GameSignals.END_TURN_REQUESTED.RemoveListener(EndTurn);
+        GameSignals.DAY_COUNT_DISPLAY_FINISHED.RemoveListener(StartTurn);
     }
 
     private void PrepareCandidates(ISignalParameters parameters)
@@ -28,5 +42,84 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
     {
         yield return null;
         GameSignals.CANDIDATES_INITIALIZED.Dispatch();
+    }
+
+    public override void CandidatesAdded(CandidateViewModel candidate)
+    {
+        candidateViews[candidate] = InstantiateView(CANDIDATE_INVISIBLE_VIEW, candidate);
+    }
+
+    public override void CandidatesRemoved(CandidateViewModel candidate)
+    {
+        Destroy(candidateViews[candidate].gameObject);
+        candidateViews.Remove(candidate);
+    }
+
+    private void RestartTurnSequence(ISignalParameters parameters)
+    {
+        ExecuteInitialSwitchTurn();
+    }
+
+    public override void InitialSwitchTurnExecuted()
+    {
+        StartTurn(null);
+    }
+
+    private void StartTurn(ISignalParameters parameters)
+    {
+        ExecuteRunStartOfTurnProcesses();
+        ExecuteAssignCommandPoints();
+
+        Signal signal = GameSignals.CANDIDATE_TURN_CONTROL_STARTED;
+        signal.ClearParameters();
+        signal.AddParameter("CurrentCandidate", CandidatesManager.CurrentCandidate);
+        signal.Dispatch();
+
+        // The opponent has no plan of its own yet, so its turn ends at once.
+        if (CandidatesManager.CurrentCandidate.IsAiControlled())
+        {
+            ExecuteSwitchTurn();
+        }
+    }
+
+    private void EndTurn(ISignalParameters parameters)
+    {
+        if (!CandidatesManager.CurrentCandidate.IsAiControlled())
+        {
+            ExecuteSwitchTurn();
+        }
+    }
+
+    public override void SwitchTurnExecuted()
+    {
+        GameSignals.SWITCH_TURN_EXECUTED.Dispatch();
+        if (CandidatesManager.CurrentCandidate == CandidatesManager.Candidate2)
+        {
+            GameSignals.CANDIDATE_2_TURN.Dispatch();
+            StartTurn(null);
+        }
+        else
+        {
+            EndDay();
+        }
+    }
+
+    // Both candidates have played: salaries are paid and a day goes by. The day display starts the next day's turns, except on the last day, which it does not show.
+    private void EndDay()
+    {
+        ExecuteEndDay();
+        GameSignals.END_DAY_TRANSITION.Dispatch();
+        GameSignals.DAY_ENDED.Dispatch();
+
+        CampaignManagerViewModel campaign = CandidatesManager.CampaignManager;
+        if ((campaign.TotalDays - campaign.DayCount + 1) % DAYS_A_WEEK == 0)
+        {
+            GameSignals.END_OF_WEEK.Dispatch();
+        }
+        ExecuteCommand(campaign.EndDay);
+        if (!campaign.IsElectionDay && (campaign.IsLastDay || AiOptimization.IsAiOptimizationMode()))
+        {
+            StartTurn(null);
+        }
     }
 }

@@ -55,5 +55,11 @@ public class ConcernViewModel : ViewModel
     #region Methods
     
     public DistrictViewModel ParentDistrict { get; set; }
+
+    // A concern's value runs from 0 to 100; its level, from 1 to 3, is the third it falls in.
+    public int Level
+    {
+        get { return Value / 34 + 1; }
+    }
     #endregion
 }

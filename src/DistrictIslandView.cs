@@ -1,1 +1,59 @@
-public class DistrictIslandView : DistrictIslandViewViewBase {}
+using Common.Signal;
+using Common.Utils;
+using Game;
+using UnityEngine;
+
+// A district on the map, coloured by the overlays and bordered in the colour of the candidate who leads there.
+public class DistrictIslandView : DistrictIslandViewViewBase
+{
+    private DistrictBorderRenderer border;
+
+    public override void Awake()
+    {
+        base.Awake();
+        border = GetComponent<DistrictBorderRenderer>();
+        Assertion.AssertNotNull(border);
+        GameSignals.TRAVERSE_DISTRICT_ISLAND_VIEWS.AddListener(Traverse);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        GameSignals.TRAVERSE_DISTRICT_ISLAND_VIEWS.RemoveListener(Traverse);
+    }
+
+    private void Traverse(ISignalParameters parameters)
+    {
+        ((IVisitor<DistrictIslandView>)parameters.GetParameter("Visitor")).Visit(this);
+    }
+
+    public void ShowAsColored(Color color)
+    {
+        border.BorderColor = color;
+        border.Show();
+    }
+
+    public void ShowPlainBorder(Color color)
+    {
+        border.ShowFull();
+    }
+
+    public void ShowAsTextured()
+    {
+        border.Hide();
+    }
+
+    // A tie shows no border.
+    public void ShowBorderDueToReputation()
+    {
+        int candidate1 = District.ReputationCollection[0].Value;
+        int candidate2 = District.ReputationCollection[1].Value;
+        if (candidate1 == candidate2)
+        {
+            return;
+        }
+        CandidatesManagerViewModel candidates = District.ParentDistrictsManager.ParentModelCenter.CandidatesManager;
+        border.BorderColor = GameTheme.ResolveThemeColor(candidate1 > candidate2 ? candidates.Candidate1 : candidates.Candidate2);
+        border.Show();
+    }
+}

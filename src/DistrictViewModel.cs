@@ -305,6 +305,23 @@ public class DistrictViewModel : ViewModel
         return null;
     }
 
+    public bool HasConcern(string concernName)
+    {
+        return FindConcern(concernName) != null;
+    }
+
+    public ConcernViewModel FindConcern(string concernName)
+    {
+        foreach (ConcernViewModel concern in Concerns)
+        {
+            if (concern.Name == concernName)
+            {
+                return concern;
+            }
+        }
+        return null;
+    }
+
     public PatronViewModel FindPatronByType(PatronType type)
     {
         foreach (PatronViewModel patron in Patrons)

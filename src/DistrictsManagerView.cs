@@ -11,6 +11,16 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
         base.Awake();
         GameSignals.BEGIN_SETUP.AddListener(LoadDistricts);
         GameSignals.DISTRIBUTE_RELATIONSHIP.AddListener(DistributeRelationship);
+        QuerySystem.RegisterResolver("GetAllDistrictViews", (request, result) => {
+            AllDistrictsCollector collector = new AllDistrictsCollector();
+            collector.Collect();
+            DistrictIslandView[] views = new DistrictIslandView[collector.Count];
+            for (int i = 0; i < views.Length; ++i)
+            {
+                views[i] = collector.GetViewAt(i);
+            }
+            result.Set(views);
+        });
     }
 
     public override void OnDestroy()
@@ -18,6 +28,7 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
         base.OnDestroy();
         GameSignals.BEGIN_SETUP.RemoveListener(LoadDistricts);
         GameSignals.DISTRIBUTE_RELATIONSHIP.RemoveListener(DistributeRelationship);
+        QuerySystem.RemoveResolver("GetAllDistrictViews");
     }
 
     // Every district of every set, each set's population spread over its districts.

@@ -21,5 +21,10 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new PenaltyController());
         Container.RegisterInstance(new FundsController());
         Container.RegisterInstance(new PropertyController());
+        Container.RegisterInstance(new CampaignManagerController());
+        Container.RegisterInstance(new StaffActionController());
+        Container.RegisterInstance(new StaffActionsManagerController());
+        Container.RegisterInstance(new StaffSelectionManagerController());
+        Container.RegisterInstance(new UseCommandPointsController());
     }
 }

@@ -35,8 +35,13 @@ public class ModelCenterController : Controller
     {
     }
 
+    // Each staff member takes the pay, price and counts of its type.
     public virtual void SetupCandidateStaff(ModelCenterViewModel modelCenter, CandidateViewModel candidate)
     {
+        for (int i = 0; i < candidate.StaffList.Count; ++i)
+        {
+            ApplyStaffData(candidate.StaffList[i], i);
+        }
     }
 
     // The opponent takes its type's action, scandal threshold and staff, and the best free home district.
@@ -50,12 +55,14 @@ public class ModelCenterController : Controller
         modelCenter.OpponentAction = opponentType.UniqueAction;
 
         int typeIndex = 0;
-        foreach (StaffViewModel staff in opponent.StaffList)
+        for (int i = 0; i < opponent.StaffList.Count; ++i)
         {
+            StaffViewModel staff = opponent.StaffList[i];
             if (staff.Type != StaffType.Politico && typeIndex < opponentType.StaffTypes.Length)
             {
                 staff.Type = opponentType.StaffTypes[typeIndex++];
             }
+            ApplyStaffData(staff, i);
         }
 
         DistrictViewModel home = new StartingDistrictSelector().SelectBestDistrict(modelCenter, opponent, modelCenter.CandidatesManager.Candidate1.StartingDistrict);
@@ -173,19 +180,26 @@ public class ModelCenterController : Controller
     {
         ExecuteCommand(modelCenter.CandidatesManager.Reset);
         ExecuteCommand(modelCenter.DistrictsManager.Reset);
+
+        // A new campaign starts over from its first state.
+        CampaignManagerViewModel campaign = modelCenter.CandidatesManager.CampaignManager;
+        campaign.CampaignState.Value = campaign.CampaignState.StartState;
+        ExecuteCommand(campaign.Reset);
     }
 
     // Every slot but the candidate's own gets a different type.
     public virtual void SetupRandomStaff(ModelCenterViewModel modelCenter)
     {
         List<StaffType> types = new List<StaffType>(HIRED_STAFF_TYPES);
-        foreach (StaffViewModel staff in modelCenter.CandidatesManager.Candidate1.StaffList)
+        ModelCollection<StaffViewModel> staffList = modelCenter.CandidatesManager.Candidate1.StaffList;
+        for (int i = 0; i < staffList.Count; ++i)
         {
-            if (staff.Type != StaffType.Politico)
+            if (staffList[i].Type != StaffType.Politico)
             {
                 int index = UnityEngine.Random.Range(0, types.Count);
-                staff.Type = types[index];
+                staffList[i].Type = types[index];
                 types.RemoveAt(index);
+                ApplyStaffData(staffList[i], i);
             }
         }
     }
@@ -219,6 +233,7 @@ public class ModelCenterController : Controller
     public virtual void FinalizeSetup(ModelCenterViewModel modelCenter)
     {
         modelCenter.CandidatesManager.CurrentCandidate = modelCenter.CandidatesManager.Candidate1;
+        ExecuteCommand(modelCenter.CandidatesManager.CampaignManager.SetCampaignDays, GameVariablesQuery.GetInt(NUMBER_OF_DAYS));
         foreach (DistrictViewModel district in modelCenter.DistrictsManager.CurrentMapDistricts)
         {
             foreach (ScandalViewModel scandal in district.Scandals)
@@ -262,6 +277,13 @@ public class ModelCenterController : Controller
         return creator.Create(data);
     }
 
+    private static void ApplyStaffData(StaffViewModel staff, int index)
+    {
+        IQueryRequest request = QuerySystem.Start("GetStaffStaticData");
+        request.AddParameter("Type", staff.Type);
+        StaffController.SetStaffData(staff, QuerySystem.Complete<StaffStaticData>(request), index);
+    }
+
     private static DistrictViewModel FindCurrentMapDistrict(ModelCenterViewModel modelCenter, string districtId)
     {
         foreach (DistrictViewModel district in modelCenter.DistrictsManager.CurrentMapDistricts)
@@ -279,6 +301,8 @@ public class ModelCenterController : Controller
     #region Fields
 
     private static readonly StaffType[] HIRED_STAFF_TYPES = { StaffType.Activist, StaffType.Agent, StaffType.Courier, StaffType.Lawyer, StaffType.Preacher, StaffType.Reporter, StaffType.Security, StaffType.Thug };
+
+    private const string NUMBER_OF_DAYS = "NumberOfDays";
 
     // The funds a district can give a candidate, per inhabitant.
     private const float FUNDS_PER_VOTER = 0.5f;

@@ -98,6 +98,12 @@ public class PatronViewModel : ViewModel
         return UnityEngine.Mathf.Clamp((int)UnityEngine.Mathf.Ceil(relationshipValue / 10.0f), 1, 10);
     }
 
+    // A good relationship lowers the command points it takes to command staff in the district.
+    public static int ResolveLogisticsEffect(int relationshipValue)
+    {
+        return -EFFECT_PER_LEVEL[ResolveRelationshipLevel(relationshipValue) - 1];
+    }
+
     public static float ResolveRaiseFundsEffect(int relationshipValue)
     {
         return EFFECT_PER_LEVEL[ResolveRelationshipLevel(relationshipValue) - 1] * EFFECT_RATE_PER_STEP;

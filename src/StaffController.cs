@@ -16,6 +16,18 @@ public class StaffController : Controller
     {
     }
 
+    // The type's pay, price and counts; index picks the type's token picture.
+    public static void SetStaffData(StaffViewModel staff, StaffStaticData data, int index)
+    {
+        staff.Type = data.Type;
+        staff.Salary = data.Salary;
+        staff.CommandPrice = data.CommandPrice;
+        staff.maxMoveCount = data.MoveCount;
+        staff.maxActionCount = data.ActionCount;
+        staff.AbilityDescription = data.AbilityDescription;
+        staff.Avatar = data.Avatars[index % data.Avatars.Length];
+    }
+
     public virtual void MoveInstantly(StaffViewModel staff, string arg)
     {
         staff.CurrentDistrict = arg;

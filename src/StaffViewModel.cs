@@ -41,6 +41,10 @@ public class StaffViewModel : ViewModel
     public P<string> _MoveSoundSignalProperty;
 
     public P<string> _ResponseSoundSignalProperty;
+
+    public P<bool> _TerrorizedProperty;
+
+    public P<bool> _DisabledProperty;
     #endregion
     
     #region Constructors
@@ -166,6 +170,18 @@ public class StaffViewModel : ViewModel
         get { return this._ResponseSoundSignalProperty.Value; }
         set { this._ResponseSoundSignalProperty.Value = value; }
     }
+    
+    public virtual bool Terrorized
+    {
+        get { return this._TerrorizedProperty.Value; }
+        set { this._TerrorizedProperty.Value = value; }
+    }
+    
+    public virtual bool Disabled
+    {
+        get { return this._DisabledProperty.Value; }
+        set { this._DisabledProperty.Value = value; }
+    }
     #endregion
     
     #region Commands
@@ -202,6 +218,8 @@ public class StaffViewModel : ViewModel
         this._AbilityDescriptionProperty = new P<string>(this, "AbilityDescription");
         this._MoveSoundSignalProperty = new P<string>(this, "MoveSoundSignal");
         this._ResponseSoundSignalProperty = new P<string>(this, "ResponseSoundSignal");
+        this._TerrorizedProperty = new P<bool>(this, "Terrorized");
+        this._DisabledProperty = new P<bool>(this, "Disabled");
     }
 
     protected override void WireCommands(Controller controller)
@@ -217,5 +235,23 @@ public class StaffViewModel : ViewModel
     #region Methods
     
     public CandidateViewModel ParentCandidate { get; set; }
+
+    // The salary with the candidate's flat salary bonuses, then its percentage ones.
+    public int DailySalary
+    {
+        get
+        {
+            int flat = 0;
+            foreach (CandidateBonusViewModel bonus in ParentCandidate.Bonuses)
+            {
+                if (bonus.Type == Game.CandidateBonusType.SALARY_MODIFIER.Name)
+                {
+                    flat += bonus.Data.GetParameterAsInt("Amount");
+                }
+            }
+            float rate = CandidateBonusController.GetTotalBonusRate(ParentCandidate.Bonuses, Game.CandidateBonusType.STAFF_PERCENTAGE_SALARY_MODIFIER);
+            return System.Math.Max(0, (int)((Salary + flat) * (1 + rate)));
+        }
+    }
     #endregion
 }

@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// View base for spending command points. It links a staff view, and that view's model is handed to

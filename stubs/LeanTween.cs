@@ -12,6 +12,8 @@ public enum LeanTweenType
 
 public class LTDescr
 {
+	public int id { get; internal set; }
+
 	internal float from;
 	internal float to;
 	internal float time;
@@ -35,6 +37,24 @@ public class LeanTween : MonoBehaviour
 {
 	private static readonly List<LTDescr> tweens = new List<LTDescr>();
 	private static LeanTween runner;
+	private static int lastId;
+
+	public static LTDescr value(GameObject gameObject, Action<float> onUpdate, float from, float to, float time)
+	{
+		LTDescr tween = Add(from, to, time);
+		tween.onUpdate = onUpdate;
+		return tween;
+	}
+
+	public static bool isTweening(int id)
+	{
+		return tweens.Exists(tween => tween.id == id);
+	}
+
+	public static void cancel(int id)
+	{
+		tweens.RemoveAll(tween => tween.id == id);
+	}
 
 	public static LTDescr alpha(RectTransform rectTransform, float to, float time)
 	{
@@ -54,6 +74,7 @@ public class LeanTween : MonoBehaviour
 			runner = new GameObject("~LeanTween").AddComponent<LeanTween>();
 		}
 		LTDescr tween = new LTDescr();
+		tween.id = ++lastId;
 		tween.from = from;
 		tween.to = to;
 		tween.time = time;
@@ -64,6 +85,9 @@ public class LeanTween : MonoBehaviour
 	private void Update()
 	{
 		foreach (LTDescr tween in tweens.ToArray()) {
+			if (!tweens.Contains(tween)) {
+				continue;
+			}
 			tween.elapsed += Time.deltaTime;
 			float ratio = tween.time > 0 ? Mathf.Clamp(tween.elapsed / tween.time, 0, 1) : 1;
 			tween.onUpdate(tween.from + (tween.to - tween.from) * ratio);

@@ -10,9 +10,12 @@ namespace Tests
 {
 	public class QuickPlayTests
 	{
-		internal static ModelCenterViewModel QuickPlay(TypedInput input)
+		internal static ModelCenterViewModel QuickPlay(TypedInput input, System.Action listen = null)
 		{
 			MainScene.Build();
+			if (listen != null) {
+				listen();
+			}
 			input.Run("click QuickPlay");
 			input.Run("wait 10");
 			return GameObject.Find("TitleScreen").GetComponent<TitleScreenView>().ModelCenter;
@@ -22,8 +25,7 @@ namespace Tests
 		public void QuickPlaySetsUpAWholeGameAndASecondOneStartsAfresh()
 		{
 			int finished = 0;
-			GameSignals.GAME_SETUP_FINISHED.AddListener(parameters => finished++);
-			ModelCenterViewModel modelCenter = QuickPlay(new TypedInput());
+			ModelCenterViewModel modelCenter = QuickPlay(new TypedInput(), () => GameSignals.GAME_SETUP_FINISHED.AddListener(parameters => finished++));
 			CandidatesManagerViewModel candidates = modelCenter.CandidatesManager;
 			DistrictsManagerViewModel districts = modelCenter.DistrictsManager;
 

@@ -61,6 +61,7 @@ namespace Game
 			{
 				districtDisplays[i].Kill();
 			}
+			districtDisplays.Clear();
 
 			Signal traverseDistrictsSignal = GameSignals.TRAVERSE_DISTRICT_ISLAND_VIEWS;
 			// The signal object is shared, so parameters left by another dispatcher are cleared

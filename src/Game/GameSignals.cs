@@ -207,6 +207,15 @@ namespace Game
 			return Register(name);
 		}
 
+		// For a new scene: no listener of the old one is left.
+		public static void RemoveAllListeners()
+		{
+			foreach(Signal signal in signals.Values) {
+				signal.RemoveAllListeners();
+				signal.ClearParameters();
+			}
+		}
+
 		public static bool HasSignal(string name)
 		{
 			return signals.ContainsKey(name);

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 using Common;
 
-using Candlelight;
 
 namespace Game
 {

@@ -4,9 +4,23 @@ using Common.Query;
 
 namespace Game
 {
-	public static class SpritePool
+	// Answers its query for a sprite by name. The art is not in the project, so every sprite is blank.
+	public class SpritePool : MonoBehaviour
 	{
-		// Asks the pool that answers queryId for the sprite of that name.
+		[SerializeField]
+		private string queryId;
+
+		private void Awake()
+		{
+			Assertion.AssertNotEmpty(queryId);
+			QuerySystem.RegisterResolver(queryId, (request, result) => result.Set(null));
+		}
+
+		private void OnDestroy()
+		{
+			QuerySystem.RemoveResolver(queryId);
+		}
+
 		public static Sprite ResolveSprite(string queryId, string name)
 		{
 			IQueryRequest request = QuerySystem.Start(queryId);

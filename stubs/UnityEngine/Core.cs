@@ -81,6 +81,11 @@ namespace UnityEngine
 			return (int)Math.Round(value, MidpointRounding.ToEven);
 		}
 
+		public static float Lerp(float a, float b, float t)
+		{
+			return a + (b - a) * Clamp(t, 0, 1);
+		}
+
 		public static float Ceil(float value)
 		{
 			return (float)Math.Ceiling(value);
@@ -160,6 +165,17 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			QuitRequested = true;
+		}
+	}
+
+	public class Animator : Behaviour
+	{
+		public void SetTrigger(string name)
+		{
+		}
+
+		public void ResetTrigger(string name)
+		{
 		}
 	}
 

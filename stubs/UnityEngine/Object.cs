@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's objects and components: GameObjects holding components in a transform hierarchy.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -13,6 +14,56 @@ namespace UnityEngine
 		public static void Destroy(Object obj)
 		{
 			Engine.Destroy(obj);
+		}
+
+		// A copy of the object, its children and their components' fields; references inside the copied hierarchy point into the copy.
+		public static GameObject Instantiate(GameObject original)
+		{
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
+			return Engine.Build(() => {
+				CopyHierarchy(original, copies);
+				foreach (KeyValuePair<Object, Object> pair in copies) {
+					Component component = pair.Key as Component;
+					if (component != null && !(component is Transform)) {
+						CopyFields(component, (Component)pair.Value, copies);
+					}
+				}
+			})[0];
+		}
+
+		private static GameObject CopyHierarchy(GameObject original, Dictionary<Object, Object> copies)
+		{
+			GameObject copy = new GameObject(original.name);
+			copy.SetActive(original.activeSelf);
+			copies[original] = copy;
+			copies[original.transform] = copy.transform;
+			foreach (Component component in original.components) {
+				if (!(component is Transform) && !component.destroyed) {
+					copies[component] = copy.AddComponent(component.GetType());
+				}
+			}
+			for (int i = 0; i < original.transform.childCount; ++i) {
+				CopyHierarchy(original.transform.GetChild(i).gameObject, copies).transform.SetParent(copy.transform);
+			}
+			return copy;
+		}
+
+		private static void CopyFields(Component original, Component copy, Dictionary<Object, Object> copies)
+		{
+			for (Type type = original.GetType(); type != typeof(MonoBehaviour) && type != typeof(Component); type = type.BaseType) {
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+					if (field.IsInitOnly) {
+						continue;
+					}
+					object value = field.GetValue(original);
+					Object reference = value as Object;
+					Object mapped;
+					if (reference != null && copies.TryGetValue(reference, out mapped)) {
+						value = mapped;
+					}
+					field.SetValue(copy, value);
+				}
+			}
 		}
 	}
 
@@ -59,7 +110,7 @@ namespace UnityEngine
 		}
 
 		// The components that the type requires come first, when the object lacks them.
-		private Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true)) {
 				if (!components.Exists(c => !c.destroyed && required.type.IsInstanceOfType(c))) {
@@ -144,6 +195,11 @@ namespace UnityEngine
 		public Transform GetChild(int index)
 		{
 			return children[index];
+		}
+
+		public void SetParent(Transform newParent, bool worldPositionStays)
+		{
+			SetParent(newParent);
 		}
 
 		public void SetParent(Transform newParent)

@@ -21,6 +21,23 @@ namespace UnityEngine.Events
 			}
 		}
 	}
+
+	public class UnityEvent<T>
+	{
+		private readonly List<System.Action<T>> listeners = new List<System.Action<T>>();
+
+		public void AddListener(System.Action<T> call)
+		{
+			listeners.Add(call);
+		}
+
+		public void Invoke(T value)
+		{
+			foreach (System.Action<T> call in listeners.ToArray()) {
+				call(value);
+			}
+		}
+	}
 }
 
 namespace UnityEngine.UI
@@ -53,5 +70,68 @@ namespace UnityEngine.UI
 	public class Button : Selectable
 	{
 		public Events.UnityEvent onClick { get; } = new Events.UnityEvent();
+	}
+
+	// Setting isOn tells the listeners when the value changes, and turns the group's other toggles off.
+	public class Toggle : Selectable
+	{
+		private bool on;
+
+		public ToggleGroup group { get; set; }
+
+		public Events.UnityEvent<bool> onValueChanged { get; } = new Events.UnityEvent<bool>();
+
+		public bool isOn
+		{
+			get { return on; }
+			set
+			{
+				if (on == value) {
+					return;
+				}
+				on = value;
+				if (on && group != null) {
+					group.TurnOffOthers(this);
+				}
+				onValueChanged.Invoke(on);
+			}
+		}
+	}
+
+	public class ToggleGroup : Behaviour
+	{
+		private readonly List<Toggle> toggles = new List<Toggle>();
+
+		public void RegisterToggle(Toggle toggle)
+		{
+			toggles.Add(toggle);
+			toggle.group = this;
+		}
+
+		public void SetAllTogglesOff()
+		{
+			foreach (Toggle toggle in toggles) {
+				toggle.isOn = false;
+			}
+		}
+
+		internal void TurnOffOthers(Toggle on)
+		{
+			foreach (Toggle toggle in toggles) {
+				if (toggle != on) {
+					toggle.isOn = false;
+				}
+			}
+		}
+	}
+
+	public class Slider : Selectable
+	{
+		public float value { get; set; }
+	}
+
+	public class LayoutElement : Behaviour
+	{
+		public float minWidth { get; set; }
 	}
 }

@@ -52,6 +52,7 @@ public delegate void UpdateProgressDelegate(string message, float progress);
 
 public interface IViewResolver
 {
+	ViewBase Resolve(string viewName);
 }
 
 public class GameManager : MonoBehaviour

@@ -76,6 +76,16 @@ public abstract class ViewBase : MonoBehaviour, IBindable
 		return shared;
 	}
 
+	// A view made for the given view model, already bound to it.
+	public ViewBase InstantiateView(string viewName, ViewModel model)
+	{
+		ViewBase view = GameManager.Container.Resolve<IViewResolver>().Resolve(viewName);
+		view.ViewModelObject = model;
+		view.bound = true;
+		view.Bind();
+		return view;
+	}
+
 	public void ExecuteCommand(ICommand command)
 	{
 		command.Parameter = null;

@@ -36,6 +36,11 @@ namespace Common.Signal
 			listeners.Remove(listener);
 		}
 
+		public void RemoveAllListeners()
+		{
+			listeners.Clear();
+		}
+
 		public void AddParameter(string key, object value)
 		{
 			parameters[key] = value;

@@ -1,0 +1,28 @@
+using Game;
+using UnityEngine;
+using UnityEngine.UI;
+
+// Over a district while the command requirements are open: what commanding staff there costs the current candidate.
+public class CommandRequirementView : CommandRequirementViewViewBase
+{
+    [SerializeField]
+    private Text label;
+
+    public void Show()
+    {
+        CandidateViewModel candidate = District.ParentDistrictsManager.ParentModelCenter.CandidatesManager.CurrentCandidate;
+        int relationship = District.FindPatronByType(PatronType.Influence).FindRelationship(candidate.Identifier).Value;
+        label.text = string.Format("{0}: {1} logistics", District.RawData.LocalizedDisplayName, PatronViewModel.ResolveLogisticsEffect(relationship).AsSignedText());
+        gameObject.Activate();
+    }
+
+    public void Hide()
+    {
+        gameObject.Deactivate();
+    }
+
+    public void Recycle()
+    {
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Utils
+{
+	public interface IVisitor<T>
+	{
+		void Visit(T item);
+	}
+}

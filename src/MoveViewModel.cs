@@ -1,0 +1,4 @@
+[DiagramInfoAttribute("PartyAnimals")]
+public class MoveViewModel : StaffActionViewModel
+{
+}

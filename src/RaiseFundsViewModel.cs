@@ -1,0 +1,4 @@
+[DiagramInfoAttribute("PartyAnimals")]
+public class RaiseFundsViewModel : StaffActionViewModel
+{
+}
