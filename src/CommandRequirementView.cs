@@ -11,8 +11,7 @@ public class CommandRequirementView : CommandRequirementViewViewBase
     public void Show()
     {
         CandidateViewModel candidate = District.ParentDistrictsManager.ParentModelCenter.CandidatesManager.CurrentCandidate;
-        int relationship = District.FindPatronByType(PatronType.Influence).FindRelationship(candidate.Identifier).Value;
-        label.text = string.Format("{0}: {1} logistics", District.RawData.LocalizedDisplayName, PatronViewModel.ResolveLogisticsEffect(relationship).AsSignedText());
+        label.text = string.Format("{0}: {1}", District.RawData.LocalizedDisplayName, PatronUtils.ResolveEffectText(District, PatronType.Influence, candidate.Identifier));
         gameObject.Activate();
     }
 

@@ -69,12 +69,12 @@ namespace Tests
 			string label = district.Identifier + ".CommandRequirementView";
 			influence.Value = 95;
 			input.Run("toggle CommandRequirements on");
-			Assert.EndsWith(": -2 logistics", Label(label));
+			Assert.Contains(": -2 <a name=\"CommandPointsCost\">", Label(label));
 			input.Run("toggle CommandRequirements off");
 			Assert.Null(GameObject.Find(label));
 			influence.Value = 5;
 			input.Run("toggle CommandRequirements on");
-			Assert.EndsWith(": +2 logistics", Label(label));
+			Assert.Contains(": +2 <a name=\"CommandPointsCost\">", Label(label));
 		}
 	}
 }
