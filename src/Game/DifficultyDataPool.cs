@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 
 using UnityEngine;
 
@@ -21,8 +20,7 @@ namespace Game
 		{
 			Assertion.AssertNotEmpty(difficultiesXmlPath);
 
-			string xml = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, difficultiesXmlPath));
-			SimpleXmlNode root = new SimpleXmlReader().Read(xml).FindFirstNodeInChildren("Difficulties");
+			SimpleXmlNode root = Utils.ReadStreamingAssetsXml(difficultiesXmlPath, "Difficulties");
 			foreach(SimpleXmlNode node in root.Children) {
 				float ratio = float.Parse(node.GetAttribute("opponentPatronRatio"), CultureInfo.InvariantCulture);
 				difficulties[node.GetAttribute("id")] = new DifficultyData(ratio);

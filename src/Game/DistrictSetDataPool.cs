@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 
 using UnityEngine;
 
@@ -47,13 +45,12 @@ namespace Game
 
 		private void Parse()
 		{
-			string xml = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, districtSetsXmlPath));
-			SimpleXmlNode root = new SimpleXmlReader().Read(xml).FindFirstNodeInChildren("DistrictSets");
+			SimpleXmlNode root = Utils.ReadStreamingAssetsXml(districtSetsXmlPath, "DistrictSets");
 
 			foreach(SimpleXmlNode setNode in root.Children) {
 				bool locked = setNode.HasAttribute("achievementName");
 				DistrictSetData districtSet = new DistrictSetData(setNode.GetAttribute("id"), setNode.GetAttribute("displayName"),
-					ParseInt(setNode, "population"), locked, locked ? setNode.GetAttribute("achievementName") : null);
+					Utils.ParseIntAttribute(setNode, "population"), locked, locked ? setNode.GetAttribute("achievementName") : null);
 
 				foreach(SimpleXmlNode districtNode in setNode.Children) {
 					districtSet.Add(ParseDistrict(districtNode));
@@ -65,7 +62,7 @@ namespace Game
 		private static DistrictData ParseDistrict(SimpleXmlNode node)
 		{
 			DistrictData district = new DistrictData(node.GetAttribute("id"), node.GetAttribute("displayName"), new DistrictStaticData());
-			district.PopulationWeight = ParseInt(node, "populationWeight");
+			district.PopulationWeight = Utils.ParseIntAttribute(node, "populationWeight");
 
 			foreach(SimpleXmlNode child in node.Children) {
 				switch(child.TagName) {
@@ -73,7 +70,7 @@ namespace Game
 					district.AddNeighbor(child.GetAttribute("id"));
 					break;
 				case "Concern":
-					district.AddConcern(child.GetAttribute("name"), ParseInt(child, "value"));
+					district.AddConcern(child.GetAttribute("name"), Utils.ParseIntAttribute(child, "value"));
 					break;
 				case "Patron":
 					district.AddPatron(ParsePatron(child));
@@ -91,14 +88,9 @@ namespace Game
 		{
 			PatronData patron = new PatronData(node.GetAttribute("name"), node.GetAttribute("avatarId"), PatronData.Convert(node.GetAttribute("type")));
 			foreach(SimpleXmlNode relationship in node.Children) {
-				patron.AddRelationship(ParseInt(relationship, "value"));
+				patron.AddRelationship(Utils.ParseIntAttribute(relationship, "value"));
 			}
 			return patron;
-		}
-
-		private static int ParseInt(SimpleXmlNode node, string attribute)
-		{
-			return int.Parse(node.GetAttribute(attribute), CultureInfo.InvariantCulture);
 		}
 	}
 }

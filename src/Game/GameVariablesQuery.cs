@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
-
-using UnityEngine;
 
 using Common.Xml;
 
@@ -43,8 +40,7 @@ namespace Game
 
 		private static void Load()
 		{
-			string text = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, FILE_NAME));
-			SimpleXmlNode root = new SimpleXmlReader().Read(text).Children[0];
+			SimpleXmlNode root = Utils.ReadStreamingAssetsXml(FILE_NAME, "GameVariables");
 
 			variables = new Dictionary<string, string>();
 			foreach(SimpleXmlNode node in root.Children) {

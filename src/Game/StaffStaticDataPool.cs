@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 
 using UnityEngine;
 
@@ -22,15 +20,14 @@ namespace Game
 		{
 			Assertion.AssertNotEmpty(staffXmlPath);
 
-			string xml = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, staffXmlPath));
-			SimpleXmlNode root = new SimpleXmlReader().Read(xml).FindFirstNodeInChildren("StaffTypes");
+			SimpleXmlNode root = Utils.ReadStreamingAssetsXml(staffXmlPath, "StaffTypes");
 			foreach(SimpleXmlNode node in root.Children) {
 				StaffStaticData data = new StaffStaticData();
 				data.Type = (StaffType)Enum.Parse(typeof(StaffType), node.GetAttribute("type"));
-				data.Salary = ParseInt(node, "salary");
-				data.CommandPrice = ParseInt(node, "commandPrice");
-				data.MoveCount = ParseInt(node, "moves");
-				data.ActionCount = ParseInt(node, "actions");
+				data.Salary = Utils.ParseIntAttribute(node, "salary");
+				data.CommandPrice = Utils.ParseIntAttribute(node, "commandPrice");
+				data.MoveCount = Utils.ParseIntAttribute(node, "moves");
+				data.ActionCount = Utils.ParseIntAttribute(node, "actions");
 				data.AbilityDescription = node.GetAttribute("abilityDescription");
 				data.Avatars = node.Children.ConvertAll(avatar => avatar.GetAttribute("name")).ToArray();
 				staffTypes[data.Type] = data;
@@ -44,11 +41,6 @@ namespace Game
 		private void OnDestroy()
 		{
 			QuerySystem.RemoveResolver("GetStaffStaticData");
-		}
-
-		private static int ParseInt(SimpleXmlNode node, string attribute)
-		{
-			return int.Parse(node.GetAttribute(attribute), CultureInfo.InvariantCulture);
 		}
 	}
 }
