@@ -25,6 +25,12 @@ public class CandidateBonusController : Controller
         return total;
     }
 
+    // A bonus view model for the setup screens, made without the container's controller.
+    public static CandidateBonusViewModel CreateNonBindedCandidateBonus(Game.CandidateBonusData data)
+    {
+        return new Game.CandidateBonusCreator(new CandidateBonusController(), new ParameterController()).Create(data);
+    }
+
     public CandidateBonusViewModel CreateCandidateBonus()
     {
         return (CandidateBonusViewModel)Create();

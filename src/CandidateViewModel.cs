@@ -199,10 +199,16 @@ public class CandidateViewModel : CandidateViewModelBase
         get { return this._CommandPointsProperty; }
     }
 
-    // The character's own portrait.
+    public CharacterStaticData CharacterData { get; set; }
+
     public string CharacterAvatar
     {
-        get { return CharacterId; }
+        get { return CharacterData.CharacterAvatar; }
+    }
+
+    public CandidateViewModel Opponent
+    {
+        get { return this == ParentCandidatesManager.Candidate1 ? ParentCandidatesManager.Candidate2 : ParentCandidatesManager.Candidate1; }
     }
 
     public bool IsAiControlled()

@@ -153,12 +153,18 @@ public class CandidatesManagerController : Controller
     {
     }
 
+    private static CharacterStaticData FindCharacter(string characterId)
+    {
+        return System.Array.Find(Common.Query.QuerySystem.Query<CharacterStaticData[]>("GetAllCharacterStaticData"), character => character.Id == characterId);
+    }
+
     private static CandidateViewModel CreateCandidate(string identifier, CandidateData data)
     {
         CandidateViewModel candidate = (CandidateViewModel)GameManager.Container.Resolve<CandidateController>().Create();
         candidate.Identifier = identifier;
         candidate.Name = data.Name;
         candidate.CharacterId = data.CharacterId;
+        candidate.CharacterData = FindCharacter(data.CharacterId);
         candidate.PlayerType = GameVariablesQuery.Get(data.PlayerTypeKey);
         candidate.StartingMoney = GameVariablesQuery.GetInt(STARTING_FUNDS);
         candidate.Money = candidate.StartingMoney;

@@ -128,6 +128,18 @@ public class CandidatesManagerViewModel : ViewModel
         get { return Candidates.Count > 1 ? Candidates[1] : null; }
     }
 
+    public CandidateViewModel FindCandidate(string candidateId)
+    {
+        foreach (CandidateViewModel candidate in Candidates)
+        {
+            if (candidate.Identifier == candidateId)
+            {
+                return candidate;
+            }
+        }
+        return null;
+    }
+
     protected virtual void CandidatesCollectionChanged(NotifyCollectionChangedEventArgs args)
     {
         if (args.NewItems != null)

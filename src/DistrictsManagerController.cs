@@ -1,4 +1,3 @@
-using Common.Query;
 using Game;
 
 public class DistrictsManagerController : Controller
@@ -17,9 +16,7 @@ public class DistrictsManagerController : Controller
 
     public virtual void AddDistrict(DistrictsManagerViewModel districtsManager, DistrictDataLocator arg)
     {
-        IQueryRequest request = QuerySystem.Start("GetDistrictSetDataById");
-        request.AddParameter("Id", arg.DistrictSetId);
-        DistrictData data = QuerySystem.Complete<DistrictSetData>(request).Get(arg.DistrictId);
+        DistrictData data = CoreUtils.GetDistrictData(arg.DistrictSetId, arg.DistrictId);
 
         DistrictViewModel district = (DistrictViewModel)GameManager.Container.Resolve<DistrictController>().Create();
         district.Identifier = data.Id;

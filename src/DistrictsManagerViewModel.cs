@@ -84,6 +84,18 @@ public class DistrictsManagerViewModel : ViewModel
     
     public ModelCenterViewModel ParentModelCenter { get; set; }
 
+    public DistrictViewModel FindDistrict(string districtSetId, string districtId)
+    {
+        foreach (DistrictViewModel district in Districts)
+        {
+            if (district.DistrictSet == districtSetId && district.Identifier == districtId)
+            {
+                return district;
+            }
+        }
+        return null;
+    }
+
     protected virtual void DistrictsCollectionChanged(NotifyCollectionChangedEventArgs args)
     {
         if (args.NewItems != null)

@@ -1,3 +1,5 @@
+using Game;
+
 [DiagramInfoAttribute("PartyAnimals")]
 public class PatronViewModel : ViewModel
 {
@@ -79,6 +81,11 @@ public class PatronViewModel : ViewModel
 
     // Each step of effect is worth 10% on raised funds and won reputation.
     private const float EFFECT_RATE_PER_STEP = 0.1f;
+
+    public static string ResolveLocalizedName(PatronType type)
+    {
+        return LocalizationCenter.GetTranslation("Patrons/" + type);
+    }
 
     public RelationshipViewModel FindRelationship(string candidateId)
     {

@@ -3,5 +3,6 @@ namespace Candlelight.UI
 {
 	public class HyperText : UnityEngine.UI.Text
 	{
+		public UnityEngine.Material QuadMaterial { get; set; }
 	}
 }

@@ -11,4 +11,11 @@ public static class GameObjectExtensions
 	{
 		gameObject.SetActive(false);
 	}
+
+	public static void SetXScale(this Transform transform, float x)
+	{
+		Vector3 scale = transform.localScale;
+		scale.x = x;
+		transform.localScale = scale;
+	}
 }

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using Common;
 using Common.Query;
 using Common.Signal;
-using UnityEngine.Serialization;
 
 namespace Game
 {

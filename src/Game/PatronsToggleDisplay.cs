@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using Candlelight;
 using Candlelight.UI;
 using Common.Signal;
 

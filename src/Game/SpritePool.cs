@@ -21,6 +21,11 @@ namespace Game
 			QuerySystem.RemoveResolver(queryId);
 		}
 
+		public static Sprite ResolveUnknownSprite()
+		{
+			return null;
+		}
+
 		public static Sprite ResolveSprite(string queryId, string name)
 		{
 			IQueryRequest request = QuerySystem.Start(queryId);

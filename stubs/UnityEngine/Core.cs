@@ -28,6 +28,32 @@ namespace UnityEngine
 			this.y = y;
 			this.z = z;
 		}
+
+		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
+		{
+			return new Vector3(Mathf.Lerp(a.x, b.x, t), Mathf.Lerp(a.y, b.y, t), Mathf.Lerp(a.z, b.z, t));
+		}
+	}
+
+	public struct Color32
+	{
+		public byte r;
+		public byte g;
+		public byte b;
+		public byte a;
+
+		public Color32(byte r, byte g, byte b, byte a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static implicit operator Color(Color32 color)
+		{
+			return new Color(color.r / 255.0f, color.g / 255.0f, color.b / 255.0f, color.a / 255.0f);
+		}
 	}
 
 	public struct Rect
@@ -49,6 +75,10 @@ namespace UnityEngine
 		public float g;
 		public float b;
 		public float a;
+
+		public Color(float r, float g, float b) : this(r, g, b, 1)
+		{
+		}
 
 		public Color(float r, float g, float b, float a)
 		{
@@ -190,6 +220,42 @@ namespace UnityEngine
 	{
 	}
 
+	public class Material : Object
+	{
+	}
+
+	public class SpriteRenderer : Component
+	{
+		public Sprite sprite { get; set; }
+	}
+
+	public static class PlayerPrefs
+	{
+		private static readonly System.Collections.Generic.Dictionary<string, int> values = new System.Collections.Generic.Dictionary<string, int>();
+
+		public static bool HasKey(string key)
+		{
+			return values.ContainsKey(key);
+		}
+
+		public static int GetInt(string key)
+		{
+			int value;
+			values.TryGetValue(key, out value);
+			return value;
+		}
+
+		public static void SetInt(string key, int value)
+		{
+			values[key] = value;
+		}
+
+		public static void DeleteAll()
+		{
+			values.Clear();
+		}
+	}
+
 	public class TextAsset : Object
 	{
 		public TextAsset(string text)
@@ -218,6 +284,14 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute
 	{
+	}
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class HeaderAttribute : Attribute
+	{
+		public HeaderAttribute(string header)
+		{
+		}
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]

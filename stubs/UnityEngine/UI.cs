@@ -44,6 +44,8 @@ namespace UnityEngine.UI
 {
 	public class Graphic : Behaviour
 	{
+		public Material material { get; set; }
+
 		public Color color { get; set; } = new Color(1, 1, 1, 1);
 
 		public RectTransform rectTransform
@@ -123,6 +125,11 @@ namespace UnityEngine.UI
 				}
 			}
 		}
+	}
+
+	public class InputField : Selectable
+	{
+		public string text { get; set; }
 	}
 
 	public class Slider : Selectable

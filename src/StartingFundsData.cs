@@ -1,0 +1,4 @@
+public class StartingFundsData
+{
+    public int FundsAmount { get; set; }
+}
