@@ -39,10 +39,13 @@ public class CandidatesManagerController : Controller
 
     public virtual void SetPlayerCandidateName(CandidatesManagerViewModel candidatesManager, string arg)
     {
+        candidatesManager.Candidate1.Name = arg;
     }
 
     public virtual void SetPlayerCharacterId(CandidatesManagerViewModel candidatesManager, string arg)
     {
+        candidatesManager.Candidate1.CharacterId = arg;
+        candidatesManager.Candidate1.CharacterData = FindCharacter(arg);
     }
 
     public virtual void SetCandidate1UniqueAction(CandidatesManagerViewModel candidatesManager, string arg)
@@ -52,6 +55,8 @@ public class CandidatesManagerController : Controller
 
     public virtual void SetCandidate1StartingFunds(CandidatesManagerViewModel candidatesManager, int arg)
     {
+        candidatesManager.Candidate1.StartingMoney = arg;
+        candidatesManager.Candidate1.Money = arg;
     }
 
     public virtual void ClearCandidate1Bonus(CandidatesManagerViewModel candidatesManager)

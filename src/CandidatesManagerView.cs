@@ -44,6 +44,13 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         GameSignals.CANDIDATES_INITIALIZED.Dispatch();
     }
 
+    public override void Bind()
+    {
+        base.Bind();
+        this.BindCommandExecuted(CandidatesManager.SetPlayerCharacterId, GameSignals.CANDIDATE_SELECTION_CHANGED.Dispatch);
+        this.BindCommandExecuted(CandidatesManager.SetPlayerCandidateName, GameSignals.CANDIDATE_SELECTION_CHANGED.Dispatch);
+    }
+
     public override void CandidatesAdded(CandidateViewModel candidate)
     {
         candidateViews[candidate] = InstantiateView(CANDIDATE_INVISIBLE_VIEW, candidate);

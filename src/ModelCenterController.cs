@@ -29,10 +29,12 @@ public class ModelCenterController : Controller
 
     public virtual void AddCandidate1Issue(ModelCenterViewModel modelCenter, IssueViewModel issue)
     {
+        modelCenter.CandidatesManager.Candidate1.Issues.Add(issue);
     }
 
     public virtual void ChangeCandidate1Issue(ModelCenterViewModel modelCenter, ChangeIssueData arg)
     {
+        modelCenter.CandidatesManager.Candidate1.Issues[arg.Index].Name = arg.Name;
     }
 
     // Each staff member takes the pay, price and counts of its type.
@@ -300,7 +302,7 @@ public class ModelCenterController : Controller
 
     #region Fields
 
-    private static readonly StaffType[] HIRED_STAFF_TYPES = { StaffType.Activist, StaffType.Agent, StaffType.Courier, StaffType.Lawyer, StaffType.Preacher, StaffType.Reporter, StaffType.Security, StaffType.Thug };
+    internal static readonly StaffType[] HIRED_STAFF_TYPES = { StaffType.Activist, StaffType.Agent, StaffType.Courier, StaffType.Lawyer, StaffType.Preacher, StaffType.Reporter, StaffType.Security, StaffType.Thug };
 
     private const string NUMBER_OF_DAYS = "NumberOfDays";
 

@@ -14,6 +14,7 @@ public class StaffSelectionController : Controller
 
     public virtual void SetSelectedStaff(StaffSelectionViewModel staffSelection, SelectedStaffData arg)
     {
+        ChangeSelectedStaff(staffSelection, arg);
     }
 
     public virtual void SetupCandidateStaff(StaffSelectionViewModel staffSelection, CandidateViewModel candidate)
@@ -22,6 +23,7 @@ public class StaffSelectionController : Controller
 
     public virtual void ChangeSelectedStaff(StaffSelectionViewModel staffSelection, SelectedStaffData arg)
     {
+        staffSelection.CandidatesManager.Candidate1.StaffList[arg.Index].Type = arg.Type;
     }
     #endregion
 }
