@@ -26,5 +26,9 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new StaffActionsManagerController());
         Container.RegisterInstance(new StaffSelectionManagerController());
         Container.RegisterInstance(new UseCommandPointsController());
+        Container.RegisterInstance(new TutorialManagerController());
+        Container.RegisterInstance(new TutorialSetController());
+        Container.RegisterInstance(new RandomizeSetupController());
+        Container.RegisterInstance(new StaffSelectionController());
     }
 }
