@@ -28,6 +28,8 @@ namespace Example
 				return Click(argument);
 			case "toggle":
 				return Toggle(argument);
+			case "type":
+				return TypeText(argument);
 			case "wait":
 				float seconds;
 				if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
@@ -41,7 +43,7 @@ namespace Example
 			case "":
 				return "";
 			default:
-				return "commands: look, click <object>, toggle <object> on|off, wait <seconds>, quit\n";
+				return "commands: look, click <object>, toggle <object> on|off, type <field> <text>, wait <seconds>, quit\n";
 			}
 		}
 
@@ -50,8 +52,10 @@ namespace Example
 			StringBuilder output = new StringBuilder();
 			foreach (GameObject gameObject in Engine.Objects) {
 				Text text = gameObject.GetComponent<Text>();
-				if (gameObject.activeInHierarchy && text != null && text.enabled && !string.IsNullOrEmpty(text.text)) {
-					output.AppendFormat("[{0}] {1}\n", gameObject.name, text.text);
+				InputField field = gameObject.GetComponent<InputField>();
+				string shown = text != null && text.enabled ? text.text : field != null ? field.text : null;
+				if (gameObject.activeInHierarchy && !string.IsNullOrEmpty(shown)) {
+					output.AppendFormat("[{0}] {1}\n", gameObject.name, shown);
 				}
 			}
 			return output.ToString();
@@ -70,6 +74,20 @@ namespace Example
 			} else {
 				return "nothing to click named " + name + "\n";
 			}
+			Engine.Step(FRAME);
+			return "";
+		}
+
+		// The whole text after the field's name; none types an empty text.
+		private static string TypeText(string argument)
+		{
+			string[] words = argument.Split(new[] { ' ' }, 2);
+			GameObject gameObject = GameObject.Find(words[0]);
+			InputField field = gameObject == null ? null : gameObject.GetComponent<InputField>();
+			if (field == null || !field.interactable) {
+				return "type takes a text field's name and the text\n";
+			}
+			field.text = words.Length > 1 ? words[1] : "";
 			Engine.Step(FRAME);
 			return "";
 		}

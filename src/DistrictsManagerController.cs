@@ -38,6 +38,9 @@ public class DistrictsManagerController : Controller
             district.Concerns.Add(concern);
         }
 
+        // Each patron starts with the relationships its data gives the two candidates, shown on the setup screens.
+        CandidatesManagerViewModel candidatesManager = districtsManager.ParentModelCenter.CandidatesManager;
+        RelationshipController relationshipController = GameManager.Container.Resolve<RelationshipController>();
         PatronController patronController = GameManager.Container.Resolve<PatronController>();
         foreach (PatronData patronData in data.Patrons)
         {
@@ -45,35 +48,23 @@ public class DistrictsManagerController : Controller
             patron.Name = patronData.Name;
             patron.AvatarId = patronData.AvatarId;
             patron.Type = patronData.Type;
+            patron.Relationships.Add(CreateRelationship(relationshipController, candidatesManager.Candidate1, patronData.FirstCandidateRelationship));
+            patron.Relationships.Add(CreateRelationship(relationshipController, candidatesManager.Candidate2, patronData.SecondCandidateRelationship));
             district.Patrons.Add(patron);
         }
 
         districtsManager.Districts.Add(district);
     }
 
-    // The selected set's districts, each patron starting with the relationships its data gives the two candidates.
     public virtual void PrepareCurrentMapDistricts(DistrictsManagerViewModel districtsManager)
     {
-        CandidatesManagerViewModel candidatesManager = districtsManager.ParentModelCenter.CandidatesManager;
-        RelationshipController relationshipController = GameManager.Container.Resolve<RelationshipController>();
-
         districtsManager.CurrentMapDistricts.Clear();
         foreach (DistrictViewModel district in districtsManager.Districts)
         {
-            if (district.DistrictSet != districtsManager.SelectedDistrictSet)
+            if (district.DistrictSet == districtsManager.SelectedDistrictSet)
             {
-                continue;
+                districtsManager.CurrentMapDistricts.Add(district);
             }
-
-            int patronIndex = 0;
-            foreach (PatronData patronData in district.RawData.Patrons)
-            {
-                PatronViewModel patron = district.Patrons[patronIndex++];
-                patron.Relationships.Clear();
-                patron.Relationships.Add(CreateRelationship(relationshipController, candidatesManager.Candidate1, patronData.FirstCandidateRelationship));
-                patron.Relationships.Add(CreateRelationship(relationshipController, candidatesManager.Candidate2, patronData.SecondCandidateRelationship));
-            }
-            districtsManager.CurrentMapDistricts.Add(district);
         }
     }
 

@@ -37,12 +37,18 @@ public class ModelCenterController : Controller
         modelCenter.CandidatesManager.Candidate1.Issues[arg.Index].Name = arg.Name;
     }
 
-    // Each staff member takes the pay, price and counts of its type.
+    // Each staff member takes the pay, price and counts of its type; the Politico is the chosen candidate.
     public virtual void SetupCandidateStaff(ModelCenterViewModel modelCenter, CandidateViewModel candidate)
     {
         for (int i = 0; i < candidate.StaffList.Count; ++i)
         {
-            ApplyStaffData(candidate.StaffList[i], i);
+            StaffViewModel staff = candidate.StaffList[i];
+            if (staff.Type == StaffType.Politico)
+            {
+                staff.Name = candidate.Name;
+                staff.Avatar = staff.CharacterAvatar = candidate.CharacterAvatar;
+            }
+            ApplyStaffData(staff, i);
         }
     }
 

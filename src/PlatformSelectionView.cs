@@ -26,6 +26,7 @@ public class PlatformSelectionView : PlatformSelectionViewViewBase
         {
             selectors[i].SelectConcern(ModelCenter.CandidatesManager.Candidate1.Issues[i].Name);
         }
+        GameSignals.ISSUES_SELECTION_CHANGED.Dispatch();
     }
 
     public void SelectNextConcern(int index)

@@ -72,6 +72,16 @@ public class RandomizeSetupController : Controller
                 ExecuteCommand(districts.DistributePopulation, districtSet);
             }
         }
+        if (randomizeSetup.DistrictPatrons)
+        {
+            foreach (PatronViewModel patron in districts.Districts.SelectMany(district => district.Patrons))
+            {
+                // The two candidates' values still add up to the scale's top, as the relationship distribution keeps them.
+                int value = Random.Range(0, KapitanRelationshipDisplay.MAX_KAPITAN_RELATIONSHIP + 1);
+                patron.FindRelationship(candidates.Candidate1.Identifier).Value = value;
+                patron.FindRelationship(candidates.Candidate2.Identifier).Value = KapitanRelationshipDisplay.MAX_KAPITAN_RELATIONSHIP - value;
+            }
+        }
         if (randomizeSetup.Staff)
         {
             ExecuteCommand(modelCenter.SetupRandomStaff);

@@ -9,6 +9,28 @@ public class StaffSelectionView : StaffSelectionViewViewBase
     [SerializeField]
     private Text[] slotLabels;
 
+    public override void Awake()
+    {
+        base.Awake();
+        GameSignals.OPEN_PLATFORM_SELECTION_SETUP.AddListener(UpdateDisplay);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        GameSignals.OPEN_PLATFORM_SELECTION_SETUP.RemoveListener(UpdateDisplay);
+    }
+
+    // The setup's last screen shows the staff as they stand.
+    private void UpdateDisplay(Common.Signal.ISignalParameters parameters)
+    {
+        for (int slot = 0; slot < slotLabels.Length; ++slot)
+        {
+            slotLabels[slot].text = Staff(slot).Type.ToString();
+        }
+        GameSignals.STAFF_SELECTION_IN_SETUP_CHANGED.Dispatch();
+    }
+
     public void SelectNextType(int slot)
     {
         StaffType[] types = ModelCenterController.HIRED_STAFF_TYPES;
@@ -18,8 +40,7 @@ public class StaffSelectionView : StaffSelectionViewViewBase
             index = (index + 1) % types.Length;
         } while (IsTaken(types[index]));
         ExecuteChangeSelectedStaff(new SelectedStaffData { Index = slot, Type = types[index] });
-        slotLabels[slot].text = Staff(slot).Type.ToString();
-        GameSignals.STAFF_SELECTION_IN_SETUP_CHANGED.Dispatch();
+        UpdateDisplay(null);
     }
 
     private StaffViewModel Staff(int slot)

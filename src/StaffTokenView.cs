@@ -57,6 +57,7 @@ public class StaffTokenView : StaffTokenViewViewBase
 
     public override void NameChanged(string value)
     {
+        gameObject.name = value;
         UpdateLabel();
     }
 

@@ -127,9 +127,25 @@ namespace UnityEngine.UI
 		}
 	}
 
+	// Setting the text, by typing or from code, tells the listeners when it changes.
 	public class InputField : Selectable
 	{
-		public string text { get; set; }
+		private string value;
+
+		public Events.UnityEvent<string> onValueChanged { get; } = new Events.UnityEvent<string>();
+
+		public string text
+		{
+			get { return value; }
+			set
+			{
+				if (this.value == value) {
+					return;
+				}
+				this.value = value;
+				onValueChanged.Invoke(value);
+			}
+		}
 	}
 
 	public class Slider : Selectable
