@@ -45,6 +45,7 @@ public class PlatformSelectionView : PlatformSelectionViewViewBase
     {
         ExecuteChangeCandidate1Issue(new ChangeIssueData { Index = index, Name = selectors[index].SelectedConcern.Id });
         GameSignals.ISSUES_SELECTION_CHANGED.Dispatch();
+        GameSignals.SELECTED_PLATFORM_CHANGED.Dispatch();
     }
 
     public void DoStart()
