@@ -54,6 +54,10 @@ namespace Tests
 			input.Run("click NextMap");
 			string map = modelCenter.DistrictsManager.SelectedDistrictSet;
 			Assert.NotEqual(firstMap, map);
+			input.Run("click MapBack");
+			Assert.Contains("[CandidateNext] Next", input.Run("look"));
+			input.Run("click CandidateNext");
+			Assert.Equal(map, modelCenter.DistrictsManager.SelectedDistrictSet);
 			IQueryRequest request = QuerySystem.Start("GetDistrictSetDataById");
 			request.AddParameter("Id", map);
 			DistrictSetData districtSet = QuerySystem.Complete<DistrictSetData>(request);
