@@ -22,7 +22,6 @@ public class CandidateInvisibleView : CandidateInvisibleViewViewBase
     public override void StaffListAdded(StaffViewModel staff)
     {
         ViewBase token = InstantiateView(STAFF_TOKEN_VIEW, staff);
-        token.gameObject.name = staff.Name;
         tokens[staff] = token;
     }
 
