@@ -30,6 +30,8 @@ namespace Example
 				return Toggle(argument);
 			case "type":
 				return TypeText(argument);
+			case "slide":
+				return Slide(argument);
 			case "wait":
 				float seconds;
 				if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
@@ -43,7 +45,7 @@ namespace Example
 			case "":
 				return "";
 			default:
-				return "commands: look, click <object>, toggle <object> on|off, type <field> <text>, wait <seconds>, quit\n";
+				return "commands: look, click <object>, toggle <object> on|off, type <field> <text>, slide <slider> <value>, wait <seconds>, quit\n";
 			}
 		}
 
@@ -88,6 +90,20 @@ namespace Example
 				return "type takes a text field's name and the text\n";
 			}
 			field.text = words.Length > 1 ? words[1] : "";
+			Engine.Step(FRAME);
+			return "";
+		}
+
+		private static string Slide(string argument)
+		{
+			string[] words = argument.Split(' ');
+			GameObject gameObject = GameObject.Find(words[0]);
+			Slider slider = gameObject == null ? null : gameObject.GetComponent<Slider>();
+			float value;
+			if (slider == null || !slider.interactable || words.Length < 2 || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value)) {
+				return "slide takes a slider's name and a number\n";
+			}
+			slider.value = value;
 			Engine.Step(FRAME);
 			return "";
 		}

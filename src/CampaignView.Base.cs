@@ -1,6 +1,3 @@
-using Unitana.Frankie;
-using Unitana.Frankie.MVCS;
-using Unitana.Frankie.Controls;
 using UnityEngine;
 
 /// <summary>

@@ -211,6 +211,17 @@ public class CandidateViewModel : CandidateViewModelBase
         get { return this == ParentCandidatesManager.Candidate1 ? ParentCandidatesManager.Candidate2 : ParentCandidatesManager.Candidate1; }
     }
 
+    public bool CanAfford(int amount)
+    {
+        return Money >= amount;
+    }
+
+    public void Withdraw(int amount)
+    {
+        Money = Money - amount;
+        Expenditures = Expenditures + amount;
+    }
+
     public bool IsAiControlled()
     {
         return PlayerType == AI_PLAYER_TYPE;

@@ -156,6 +156,7 @@ public class CandidatesManagerController : Controller
 
     public virtual void ConsumeAction(CandidatesManagerViewModel candidatesManager, StaffViewModel staff)
     {
+        staff.actionCount = staff.actionCount - 1;
     }
 
     private static CharacterStaticData FindCharacter(string characterId)

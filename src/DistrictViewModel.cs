@@ -288,6 +288,11 @@ public class DistrictViewModel : ViewModel
 
     public DistrictData RawData { get; set; }
 
+    public string LocalizedName
+    {
+        get { return RawData.LocalizedDisplayName; }
+    }
+
     public void AddPopulation(int amount)
     {
         Population = Population + amount;
@@ -303,6 +308,31 @@ public class DistrictViewModel : ViewModel
             }
         }
         return null;
+    }
+
+    public FundsViewModel FindFunds(string candidateId)
+    {
+        foreach (FundsViewModel funds in Funds)
+        {
+            if (funds.CandidateId == candidateId)
+            {
+                return funds;
+            }
+        }
+        return null;
+    }
+
+    public int UndecidedVoterCount
+    {
+        get
+        {
+            int undecided = Population;
+            foreach (ReputationViewModel reputation in ReputationCollection)
+            {
+                undecided -= reputation.Value;
+            }
+            return undecided;
+        }
     }
 
     public bool HasConcern(string concernName)

@@ -21,6 +21,18 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
             }
             result.Set(views);
         });
+        QuerySystem.RegisterResolver("GetDistrictIslandView", (request, result) => {
+            AllDistrictsCollector collector = new AllDistrictsCollector();
+            collector.Collect();
+            string districtId = (string)request.GetParameter(QueryParameterKeys.DISTRICT_ID);
+            for (int i = 0; i < collector.Count; ++i)
+            {
+                if (collector.GetViewAt(i).District.Identifier == districtId)
+                {
+                    result.Set(collector.GetViewAt(i));
+                }
+            }
+        });
     }
 
     public override void OnDestroy()
@@ -29,6 +41,7 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
         GameSignals.BEGIN_SETUP.RemoveListener(LoadDistricts);
         GameSignals.DISTRIBUTE_RELATIONSHIP.RemoveListener(DistributeRelationship);
         QuerySystem.RemoveResolver("GetAllDistrictViews");
+        QuerySystem.RemoveResolver("GetDistrictIslandView");
     }
 
     // Every district of every set, each set's population spread over its districts.

@@ -14,6 +14,7 @@ public class FundsController : Controller
 
     public virtual void Use(FundsViewModel funds, int arg)
     {
+        funds.Available = System.Math.Max(0, funds.Available - arg);
     }
 
     public virtual void Refill(FundsViewModel funds)

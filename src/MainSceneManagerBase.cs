@@ -30,5 +30,17 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new TutorialSetController());
         Container.RegisterInstance(new RandomizeSetupController());
         Container.RegisterInstance(new StaffSelectionController());
+        Container.RegisterInstance(new MoveController());
+        Container.RegisterInstance(new HopController());
+        Container.RegisterInstance(new SortieController());
+        Container.RegisterInstance(new CampaignController());
+        Container.RegisterInstance(new RaiseFundsController());
+        Container.RegisterInstance(new GiftController());
+        Container.RegisterInstance(new BribeController());
+        Container.RegisterInstance(new DistractVotersController());
+        Container.RegisterInstance(new DonController());
+        Container.RegisterInstance(new PowerInterruptionController());
+        Container.RegisterInstance(new VisitController());
+        Container.RegisterInstance(new KapitanRelationshipController());
     }
 }

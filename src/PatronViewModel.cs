@@ -87,6 +87,12 @@ public class PatronViewModel : ViewModel
         return LocalizationCenter.GetTranslation("Patrons/" + type);
     }
 
+    // A patron's name is its own, as the district's data gives it.
+    public string LocalizedName
+    {
+        get { return Name; }
+    }
+
     public RelationshipViewModel FindRelationship(string candidateId)
     {
         foreach (RelationshipViewModel relationship in Relationships)

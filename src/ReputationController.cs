@@ -14,18 +14,26 @@ public class ReputationController : Controller
 
     public virtual void Increase(ReputationViewModel reputation, int arg)
     {
+        IncreaseSilently(reputation, arg);
+        reputation.ViewSignal = reputation.ViewSignal + 1;
+        Game.GameSignals.REPUTATION_CHANGED.Dispatch();
     }
 
     public virtual void Decrease(ReputationViewModel reputation, int arg)
     {
+        Increase(reputation, -arg);
     }
 
+    // Silently: the views that show a change are not told of it.
     public virtual void IncreaseSilently(ReputationViewModel reputation, int arg)
     {
+        reputation.PreviousValue = reputation.Value;
+        reputation.Value = System.Math.Max(0, reputation.Value + arg);
     }
 
     public virtual void DecreaseSilently(ReputationViewModel reputation, int arg)
     {
+        IncreaseSilently(reputation, -arg);
     }
     #endregion
 }

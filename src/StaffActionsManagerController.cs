@@ -29,6 +29,18 @@ public class StaffActionsManagerController : Controller
                 ExecuteCommand(action.SetStaff, staff);
             }
         }
+        if (staffActionsManager.Rally != null)
+        {
+            ExecuteCommand(staffActionsManager.Rally.SetStaff, staff);
+        }
+        if (staffActionsManager.Campaign != null)
+        {
+            ExecuteCommand(staffActionsManager.Campaign.SetStaff, staff);
+        }
+        if (staffActionsManager.Bribe != null)
+        {
+            ExecuteCommand(staffActionsManager.Bribe.SetStaff, staff);
+        }
     }
     #endregion
 

@@ -14,6 +14,8 @@ public class StaffController : Controller
 
     public virtual void ChangeDistrict(StaffViewModel staff, string arg)
     {
+        staff.moveCount = staff.moveCount - 1;
+        staff.CurrentDistrict = arg;
     }
 
     // The type's pay, price and counts; index picks the type's token picture.
@@ -35,6 +37,8 @@ public class StaffController : Controller
 
     public virtual void ChangeDistrictUsingAction(StaffViewModel staff, string arg)
     {
+        ExecuteCommand(staff.ParentCandidate.ParentCandidatesManager.ConsumeAction, staff);
+        staff.CurrentDistrict = arg;
     }
     #endregion
 }

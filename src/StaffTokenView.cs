@@ -15,12 +15,16 @@ public class StaffTokenView : StaffTokenViewViewBase
     [SerializeField]
     private Text label;
 
+    [SerializeField]
+    private Animator animator;
+
     private bool selected;
 
     public override void Awake()
     {
         base.Awake();
         Assertion.AssertNotNull(label);
+        Assertion.AssertNotNull(animator);
         tokens.Add(this);
         if (!QuerySystem.HasResolver(RESOLVE_STAFF_TOKEN_VIEW))
         {
@@ -41,6 +45,32 @@ public class StaffTokenView : StaffTokenViewViewBase
     public string CurrentDistrict
     {
         get { return Staff.CurrentDistrict; }
+    }
+
+    public Vector3 WorldPosition
+    {
+        get { return transform.position; }
+    }
+
+    public Transform WorldTransform
+    {
+        get { return transform; }
+    }
+
+    // The token's animations of each kind of action.
+    public void Campaign()
+    {
+        animator.SetTrigger("Campaign");
+    }
+
+    public void RaiseFunds()
+    {
+        animator.SetTrigger("RaiseFunds");
+    }
+
+    public void DoGenericAction()
+    {
+        animator.SetTrigger("GenericAction");
     }
 
     public void Select(bool silent)

@@ -45,6 +45,8 @@ public class StaffViewModel : ViewModel
     public P<bool> _TerrorizedProperty;
 
     public P<bool> _DisabledProperty;
+
+    public ModelCollection<CandidateBonusViewModel> _BonusesProperty;
     #endregion
     
     #region Constructors
@@ -220,6 +222,7 @@ public class StaffViewModel : ViewModel
         this._ResponseSoundSignalProperty = new P<string>(this, "ResponseSoundSignal");
         this._TerrorizedProperty = new P<bool>(this, "Terrorized");
         this._DisabledProperty = new P<bool>(this, "Disabled");
+        this._BonusesProperty = new ModelCollection<CandidateBonusViewModel>(this, "Bonuses");
     }
 
     protected override void WireCommands(Controller controller)
@@ -235,6 +238,23 @@ public class StaffViewModel : ViewModel
     #region Methods
     
     public CandidateViewModel ParentCandidate { get; set; }
+
+    // The actions add a staff member's own bonuses to the candidate's.
+    public virtual ModelCollection<CandidateBonusViewModel> Bonuses
+    {
+        get { return this._BonusesProperty; }
+    }
+
+    // Commanded this turn and neither disabled nor scared stiff.
+    public bool CanMove()
+    {
+        return moveCount > 0 && !Disabled && !Terrorized;
+    }
+
+    public bool CanExecuteActions()
+    {
+        return actionCount > 0 && !Disabled && !Terrorized && ActionTurnsCount <= 0;
+    }
 
     // The salary with the candidate's flat salary bonuses, then its percentage ones.
     public int DailySalary

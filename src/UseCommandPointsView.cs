@@ -13,6 +13,7 @@ public class UseCommandPointsView : UseCommandPointsViewViewBase
         {
             ExecuteSetStaff(staff);
             ExecuteDoUseCommandPoints();
+            Game.GameSignals.OPEN_ACTIONS_PANEL_NO_PARAMETERS.Dispatch();
         }
     }
 }

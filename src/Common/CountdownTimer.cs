@@ -23,6 +23,17 @@ public class CountdownTimer
 		polledTime = 0;
 	}
 
+	public void Reset()
+	{
+		polledTime = 0;
+	}
+
+	// The share of the countdown gone by, from 0 to 1.
+	public float GetRatio()
+	{
+		return countdownTime <= 0 ? 1 : UnityEngine.Mathf.Clamp(polledTime / countdownTime, 0, 1);
+	}
+
 	public bool HasElapsed()
 	{
 		return polledTime >= countdownTime;

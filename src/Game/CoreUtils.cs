@@ -1,4 +1,5 @@
 using Common.Query;
+using Common.Signal;
 
 namespace Game
 {
@@ -9,6 +10,27 @@ namespace Game
 			IQueryRequest request = QuerySystem.Start("GetDistrictSetDataById");
 			request.AddParameter("Id", districtSetId);
 			return QuerySystem.Complete<DistrictSetData>(request).Get(districtId);
+		}
+
+		public static DistrictIslandView GetDistrictIslandView(string districtId)
+		{
+			IQueryRequest request = QuerySystem.Start("GetDistrictIslandView");
+			request.AddParameter(QueryParameterKeys.DISTRICT_ID, districtId);
+			return QuerySystem.Complete<DistrictIslandView>(request);
+		}
+
+		public static DistrictViewModel GetDistrictViewModel(string districtId)
+		{
+			return GetDistrictIslandView(districtId).District;
+		}
+
+		public static void DispatchExecutionSignal(Signal signal, string actionName, CandidateViewModel candidate, DistrictViewModel district)
+		{
+			signal.ClearParameters();
+			signal.AddParameter("ActionName", actionName);
+			signal.AddParameter("Candidate", candidate);
+			signal.AddParameter("District", district);
+			signal.Dispatch();
 		}
 	}
 }

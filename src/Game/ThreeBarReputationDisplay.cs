@@ -25,6 +25,11 @@ namespace Game
 			bars.UpdateDisplay(candidate1Voters, candidate2Voters, totalVoters);
 		}
 
+		public void UpdateDisplay(DistrictViewModel district)
+		{
+			UpdateDisplay(district.ReputationCollection[0].Value, district.ReputationCollection[1].Value, district.Population);
+		}
+
 		public void UpdateDisplayByRate(int candidate1Voters, int candidate2Voters, int totalVoters)
 		{
 			int candidate1From = candidate1Shown;

@@ -106,6 +106,26 @@ namespace UnityEngine
 			return value < min ? min : (value > max ? max : value);
 		}
 
+		public static float Abs(float value)
+		{
+			return Math.Abs(value);
+		}
+
+		public static float Min(float a, float b)
+		{
+			return Math.Min(a, b);
+		}
+
+		public static float Max(float a, float b)
+		{
+			return Math.Max(a, b);
+		}
+
+		public static int FloorToInt(float value)
+		{
+			return (int)Math.Floor(value);
+		}
+
 		public static int RoundToInt(float value)
 		{
 			return (int)Math.Round(value, MidpointRounding.ToEven);

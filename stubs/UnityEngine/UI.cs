@@ -148,9 +148,38 @@ namespace UnityEngine.UI
 		}
 	}
 
+	// Its value stays between its bounds and is told to the listeners when it changes.
 	public class Slider : Selectable
 	{
-		public float value { get; set; }
+		private float current;
+		private float max = 1;
+
+		public Events.UnityEvent<float> onValueChanged { get; } = new Events.UnityEvent<float>();
+
+		public float minValue { get; set; }
+
+		public float maxValue
+		{
+			get { return max; }
+			set
+			{
+				max = value;
+				this.value = current;
+			}
+		}
+
+		public float value
+		{
+			get { return current; }
+			set
+			{
+				float clamped = Mathf.Clamp(value, minValue, max);
+				if (clamped != current) {
+					current = clamped;
+					onValueChanged.Invoke(current);
+				}
+			}
+		}
 	}
 
 	public class LayoutElement : Behaviour

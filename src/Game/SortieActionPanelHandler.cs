@@ -1,0 +1,30 @@
+using Common.Signal;
+using UnityEngine;
+
+namespace Game
+{
+	// Opens the campaign panel for the requesting staff member's token, in its district and with no budget yet.
+	public class SortieActionPanelHandler : GuiPanelHandler
+	{
+		[SerializeField]
+		private SortieView sortieView;
+
+		public override void Awake()
+		{
+			base.Awake();
+			Assertion.AssertNotNull(sortieView);
+			SetOpenSignal(GameSignals.OPEN_CAMPAIGN_ACTION_PANEL);
+			SetCloseSignal(GameSignals.CLOSE_CAMPAIGN_ACTION_PANEL);
+		}
+
+		public override void Open(ISignalParameters parameters)
+		{
+			base.Open(parameters);
+			StaffTokenView staffRequester = (StaffTokenView)parameters.GetParameter(SignalParameterKeys.STAFF_TOKEN_VIEW_REQUESTER);
+			// The view reads its requester's staff member when the district is drawn, so the requester comes first.
+			sortieView.SetStaffRequester(staffRequester);
+			sortieView.ExecuteSetDistrict(CoreUtils.GetDistrictViewModel(staffRequester.CurrentDistrict));
+			sortieView.ExecuteSetBudget(0);
+		}
+	}
+}
