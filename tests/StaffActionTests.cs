@@ -27,11 +27,12 @@ namespace Tests
 			return Label(name).Split(new[] { " to " }, System.StringSplitOptions.None).Select(Number).ToArray();
 		}
 
-		// A new game whose player has commanded the staff member of that index.
-		private static StaffViewModel Commanded(TypedInput input, out ModelCenterViewModel modelCenter, int index = 0)
+		// A new game whose player, with points enough for all its staff, has commanded its first staff member.
+		private static StaffViewModel Commanded(TypedInput input, out ModelCenterViewModel modelCenter)
 		{
 			modelCenter = QuickPlayTests.QuickPlay(input);
-			StaffViewModel staff = modelCenter.CandidatesManager.Candidate1.StaffList[index];
+			modelCenter.CandidatesManager.Candidate1.CommandPoints = 20;
+			StaffViewModel staff = modelCenter.CandidatesManager.Candidate1.StaffList[0];
 			input.Run("click " + staff.Name);
 			input.Run("click Command");
 			return staff;
@@ -55,11 +56,14 @@ namespace Tests
 		{
 			TypedInput input = new TypedInput();
 			ModelCenterViewModel modelCenter = QuickPlayTests.QuickPlay(input);
+			modelCenter.CandidatesManager.Candidate1.CommandPoints = 20;
 			StaffViewModel courier = modelCenter.CandidatesManager.Candidate1.StaffList[1];
 			Hire(courier, StaffType.Courier);
-			DistrictViewModel home = DistrictOf(modelCenter, courier);
+			ModelCollection<DistrictViewModel> districts = modelCenter.DistrictsManager.CurrentMapDistricts;
+			DistrictViewModel home = districts.First(district => district.Neighbors.Count < districts.Count - 1);
+			courier.CurrentDistrict = home.Identifier;
 			string neighbor = home.Neighbors[0];
-			string far = modelCenter.DistrictsManager.CurrentMapDistricts.First(district => district != home && !home.Neighbors.Contains(district.Identifier)).Identifier;
+			string far = districts.First(district => district != home && !home.Neighbors.Contains(district.Identifier)).Identifier;
 			input.Run("click " + courier.Name);
 			input.Run("click " + neighbor);
 			Assert.Equal(home.Identifier, courier.CurrentDistrict);
@@ -118,7 +122,8 @@ namespace Tests
 			input.Run("slide RallyBudget 4000");
 			int[] range = Range("RallyEffect");
 			Assert.True(range[1] < 0 && range[1] <= range[0]);
-			Assert.Equal(75, Number(Label("RallyChance")));
+			int relationship = DistrictOf(modelCenter, staff).FindPatronByType(PatronType.Popularity).FindRelationship(staff.ParentCandidate.Identifier).Value;
+			Assert.Equal(50 + relationship / 2, Number(Label("RallyChance")));
 			input.Run("click RallyGo");
 
 			Assert.InRange(concern.Value, 0, 100);
