@@ -16,8 +16,18 @@ public class DistrictController : Controller
     {
     }
 
+    // A blockade runs down on its candidate's turns and lifts when they are over.
     public virtual void ResetOnEndTurn(DistrictViewModel district, CandidateViewModel candidate)
     {
+        if (district.IsBlockadedBy(candidate.Identifier))
+        {
+            district.BlockedCount = district.BlockedCount - 1;
+            if (district.BlockedCount <= 0)
+            {
+                district.Blocked = false;
+                district.BlockedBy = null;
+            }
+        }
     }
 
     public virtual void Clear(DistrictViewModel district)

@@ -27,6 +27,12 @@ public class DistrictIslandView : DistrictIslandViewViewBase
         ((IVisitor<DistrictIslandView>)parameters.GetParameter("Visitor")).Visit(this);
     }
 
+    // The island's name tells of a blockade on it.
+    public override void BlockedChanged(bool value)
+    {
+        GetComponent<UnityEngine.UI.Text>().text = District.LocalizedName + (value ? " (blockade)" : "");
+    }
+
     public void ShowAsColored(Color color)
     {
         border.BorderColor = color;

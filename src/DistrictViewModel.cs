@@ -322,6 +322,11 @@ public class DistrictViewModel : ViewModel
         return null;
     }
 
+    public bool IsBlockadedBy(string candidateId)
+    {
+        return Blocked && BlockedBy == candidateId;
+    }
+
     public int UndecidedVoterCount
     {
         get

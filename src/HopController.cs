@@ -15,7 +15,7 @@ public class HopController : StaffActionController
     // A hop is a move to a neighbour that uses up the staff member's action.
     public virtual void DoHop(HopViewModel hop)
     {
-        if (hop.Staff.CanExecuteActions() && MoveController.IsNeighbor(hop.Staff, hop.District))
+        if (hop.Staff.CanExecuteActions() && MoveController.CanEnter(hop.Staff, hop.District))
         {
             ExecuteCommand(hop.Staff.ChangeDistrictUsingAction, hop.District.Identifier);
         }

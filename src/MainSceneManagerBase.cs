@@ -37,6 +37,7 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new RaiseFundsController());
         Container.RegisterInstance(new GiftController());
         Container.RegisterInstance(new BribeController());
+        Container.RegisterInstance(new BlockadeController());
         Container.RegisterInstance(new DistractVotersController());
         Container.RegisterInstance(new DonController());
         Container.RegisterInstance(new PowerInterruptionController());

@@ -14,7 +14,7 @@ public class MoveController : StaffActionController
 
     public virtual void DoMove(MoveViewModel move)
     {
-        if (move.Staff.CanMove() && IsNeighbor(move.Staff, move.District))
+        if (move.Staff.CanMove() && CanEnter(move.Staff, move.District))
         {
             ExecuteCommand(move.Staff.ChangeDistrict, move.District.Identifier);
         }
@@ -23,16 +23,17 @@ public class MoveController : StaffActionController
     // A move that uses up the staff member's action in place of its move.
     public virtual void DoExtraMove(MoveViewModel move)
     {
-        if (move.Staff.CanExecuteActions() && IsNeighbor(move.Staff, move.District))
+        if (move.Staff.CanExecuteActions() && CanEnter(move.Staff, move.District))
         {
             ExecuteCommand(move.Staff.ChangeDistrictUsingAction, move.District.Identifier);
         }
     }
 
-    // Staff go from a district only to its neighbours.
-    public static bool IsNeighbor(StaffViewModel staff, DistrictViewModel district)
+    // Staff go from a district only to its neighbours, and not into one the other side blockades.
+    public static bool CanEnter(StaffViewModel staff, DistrictViewModel district)
     {
-        return Game.CoreUtils.GetDistrictViewModel(staff.CurrentDistrict).Neighbors.Contains(district.Identifier);
+        bool blockaded = district.Blocked && !district.IsBlockadedBy(staff.ParentCandidate.Identifier);
+        return !blockaded && Game.CoreUtils.GetDistrictViewModel(staff.CurrentDistrict).Neighbors.Contains(district.Identifier);
     }
     #endregion
 }

@@ -280,5 +280,45 @@ namespace Tests
 			input.Run("click BribeGo");
 			Assert.InRange(own.Value, district.Population - 10, district.Population);
 		}
+
+		[Fact]
+		public void ABlockadeClosesTheDistrictToTheOpponentForTheTurnsBought()
+		{
+			TypedInput input = new TypedInput();
+			ModelCenterViewModel modelCenter = QuickPlayTests.QuickPlay(input);
+			CandidateViewModel player = modelCenter.CandidatesManager.Candidate1;
+			player.CommandPoints = 20;
+			StaffViewModel security = player.StaffList[1];
+			Hire(security, StaffType.Security);
+			DistrictViewModel district = DistrictOf(modelCenter, security);
+			int money = player.Money;
+			input.Run("click " + security.Name);
+			input.Run("click Command");
+			input.Run("toggle Action7 on");
+			input.Run("click MoreBlockadeTurns");
+			Assert.Equal("2", Label("BlockadeTurns"));
+			Assert.Equal(BlockadeController.ResolveBudget(2).AsCommaSeparated(), Label("BlockadeBudget"));
+			Assert.True(BlockadeController.ResolveBudget(2) > 2 * BlockadeController.ResolveBudget(1));
+			input.Run("click BlockadeGo");
+
+			Assert.True(district.IsBlockadedBy(player.Identifier));
+			Assert.Equal(money - BlockadeController.ResolveBudget(2), player.Money);
+			Assert.EndsWith("(blockade)", Label(district.Identifier));
+			StaffViewModel intruder = player.Opponent.StaffList[0];
+			intruder.CurrentDistrict = district.Neighbors[0];
+			intruder.moveCount = 1;
+			input.Run("click " + intruder.Name);
+			Assert.Contains("[SelectedStaff] " + intruder.Name, input.Run("look"));
+			input.Run("click " + district.Identifier);
+			Assert.Equal(district.Neighbors[0], intruder.CurrentDistrict);
+
+			input.Run("click EndTurn");
+			input.Run("wait 5");
+			Assert.True(district.Blocked);
+			input.Run("click EndTurn");
+			input.Run("wait 5");
+			Assert.False(district.Blocked);
+			Assert.Equal(district.LocalizedName, Label(district.Identifier));
+		}
 	}
 }

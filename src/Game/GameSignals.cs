@@ -33,6 +33,7 @@ namespace Game
 		public static readonly Signal CLEAR_ALL_DIALOG = Register("CLEAR_ALL_DIALOG");
 		public static readonly Signal CLEAR_REPUTATION_DECAY_ITEMS = Register("CLEAR_REPUTATION_DECAY_ITEMS");
 		public static readonly Signal CLEAR_SETUP_PANELS = Register("CLEAR_SETUP_PANELS");
+		public static readonly Signal CLOSE_BLOCKADE_ACTION_PANEL = Register("CLOSE_BLOCKADE_ACTION_PANEL");
 		public static readonly Signal CLOSE_BRIBE_ACTION_PANEL = Register("CLOSE_BRIBE_ACTION_PANEL");
 		public static readonly Signal CLOSE_CAMPAIGN_ACTION_PANEL = Register("CLOSE_CAMPAIGN_ACTION_PANEL");
 		public static readonly Signal CLOSE_CANDIDATE_SELECTION_SETUP = Register("CLOSE_CANDIDATE_SELECTION_SETUP");
@@ -110,6 +111,7 @@ namespace Game
 		public static readonly Signal NEGATIVE_EVENT = Register("NEGATIVE_EVENT");
 		public static readonly Signal NORMALIZE_ELECTION_TIME = Register("NORMALIZE_ELECTION_TIME");
 		public static readonly Signal OPEN_ACTIONS_PANEL_NO_PARAMETERS = Register("OPEN_ACTIONS_PANEL_NO_PARAMETERS");
+		public static readonly Signal OPEN_BLOCKADE_ACTION_PANEL = Register("OPEN_BLOCKADE_ACTION_PANEL");
 		public static readonly Signal OPEN_BRIBE_ACTION_PANEL = Register("OPEN_BRIBE_ACTION_PANEL");
 		public static readonly Signal OPEN_CAMPAIGN_ACTION_PANEL = Register("OPEN_CAMPAIGN_ACTION_PANEL");
 		public static readonly Signal OPEN_CANDIDATE_SELECTION_SETUP = Register("OPEN_CANDIDATE_SELECTION_SETUP");
@@ -189,6 +191,7 @@ namespace Game
 		public static readonly Signal START_UI_SETUP = Register("START_UI_SETUP");
 		public static readonly Signal SWITCH_TURN_EXECUTED = Register("SWITCH_TURN_EXECUTED");
 		public static readonly Signal TOGGLE_OFF_ALL_INFO = Register("TOGGLE_OFF_ALL_INFO");
+		public static readonly Signal TOGGLE_OFF_BLOCKADE = Register("TOGGLE_OFF_BLOCKADE");
 		public static readonly Signal TOGGLE_OFF_BRIBE = Register("TOGGLE_OFF_BRIBE");
 		public static readonly Signal TOGGLE_OFF_CAMPAIGN = Register("TOGGLE_OFF_CAMPAIGN");
 		public static readonly Signal TOGGLE_OFF_GIFT = Register("TOGGLE_OFF_GIFT");
