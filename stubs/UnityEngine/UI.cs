@@ -148,15 +148,13 @@ namespace UnityEngine.UI
 		}
 	}
 
-	// Its value stays between its bounds and is told to the listeners when it changes.
+	// Its value stays between 0 and its maximum and is told to the listeners when it changes.
 	public class Slider : Selectable
 	{
 		private float current;
 		private float max = 1;
 
 		public Events.UnityEvent<float> onValueChanged { get; } = new Events.UnityEvent<float>();
-
-		public float minValue { get; set; }
 
 		public float maxValue
 		{
@@ -173,7 +171,7 @@ namespace UnityEngine.UI
 			get { return current; }
 			set
 			{
-				float clamped = Mathf.Clamp(value, minValue, max);
+				float clamped = Mathf.Clamp(value, 0, max);
 				if (clamped != current) {
 					current = clamped;
 					onValueChanged.Invoke(current);
