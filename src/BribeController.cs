@@ -39,6 +39,7 @@ public class BribeController : Controller
         bribe.ReputationChange = bribe.Successful ? UnityEngine.Random.Range(bribe.MinReputationChange, bribe.MaxReputationChange + 1) : 0;
         GameManager.Container.Resolve<SortieController>().WinVoters(bribe.District, candidate, bribe.ReputationChange);
         bribe.District.BribeCount = bribe.District.BribeCount + 1;
+        ExecuteCommand(bribe.District.FindScandal(candidate.Identifier).CommitScandalWithChance);
         ExecuteCommand(candidate.ParentCandidatesManager.ConsumeAction, bribe.Staff);
     }
 

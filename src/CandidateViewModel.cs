@@ -222,6 +222,12 @@ public class CandidateViewModel : CandidateViewModelBase
         Expenditures = Expenditures + amount;
     }
 
+    public void ReplaceStaff(StaffViewModel staff)
+    {
+        ReplaceStaffCount = ReplaceStaffCount + 1;
+        StaffHistory.Add(staff);
+    }
+
     public bool IsAiControlled()
     {
         return PlayerType == AI_PLAYER_TYPE;

@@ -119,10 +119,11 @@ public class CandidatesManagerController : Controller
             // Staff act only once commanded this turn.
             staff.moveCount = 0;
             staff.actionCount = 0;
+            // A threat bought for n turns holds for its target's next n turns.
+            staff.Terrorized = staff.TerrorCount > 0;
             staff.TerrorCount = System.Math.Max(0, staff.TerrorCount - 1);
             staff.DisableCount = System.Math.Max(0, staff.DisableCount - 1);
             staff.ActionTurnsCount = System.Math.Max(0, staff.ActionTurnsCount - 1);
-            staff.Terrorized = staff.TerrorCount > 0;
             staff.Disabled = staff.DisableCount > 0;
         }
         foreach (DistrictViewModel district in candidatesManager.ParentModelCenter.DistrictsManager.CurrentMapDistricts)
@@ -200,6 +201,12 @@ public class CandidatesManagerController : Controller
         }
         return candidate;
     }
+
+    // A replacement costs a number of the staff member's daily salaries, more with each replacement the candidate has made.
+    public static int ResolveReplacementCost(StaffViewModel staff)
+    {
+        return staff.Salary * REPLACEMENT_SALARY_DAYS * (1 + staff.ParentCandidate.ReplaceStaffCount);
+    }
     #endregion
 
     #region Constants
@@ -211,5 +218,7 @@ public class CandidatesManagerController : Controller
 
     // The command points of a turn before bonuses and penalties.
     private const int BASE_COMMAND_POINTS = 5;
+
+    private const int REPLACEMENT_SALARY_DAYS = 5;
     #endregion
 }

@@ -8,6 +8,10 @@ public class DistrictIslandView : DistrictIslandViewViewBase
 {
     private DistrictBorderRenderer border;
 
+    private const string SCANDAL_TOKEN_VIEW = "ScandalTokenView";
+
+    private readonly System.Collections.Generic.Dictionary<ScandalViewModel, ViewBase> scandalTokens = new System.Collections.Generic.Dictionary<ScandalViewModel, ViewBase>();
+
     public override void Awake()
     {
         base.Awake();
@@ -31,6 +35,21 @@ public class DistrictIslandView : DistrictIslandViewViewBase
     public override void BlockedChanged(bool value)
     {
         GetComponent<UnityEngine.UI.Text>().text = District.LocalizedName + (value ? " (blockade)" : "");
+    }
+
+    // Each candidate's scandals in the district have a token on the island.
+    public override void ScandalsAdded(ScandalViewModel scandal)
+    {
+        ViewBase token = InstantiateView(SCANDAL_TOKEN_VIEW, scandal);
+        token.gameObject.name = Identifier + "Scandals" + (scandal.Index + 1);
+        token.transform.SetParent(transform);
+        scandalTokens[scandal] = token;
+    }
+
+    public override void ScandalsRemoved(ScandalViewModel scandal)
+    {
+        Destroy(scandalTokens[scandal].gameObject);
+        scandalTokens.Remove(scandal);
     }
 
     public void ShowAsColored(Color color)

@@ -264,6 +264,7 @@ public class DistrictViewModel : ViewModel
         this._ConcernsProperty.CollectionChanged += this.ConcernsCollectionChanged;
         this._PatronsProperty = new ModelCollection<PatronViewModel>(this, "Patrons");
         this._ScandalsProperty = new ModelCollection<ScandalViewModel>(this, "Scandals");
+        this._ScandalsProperty.CollectionChanged += this.ScandalsCollectionChanged;
         this._ReputationCollectionProperty = new ModelCollection<ReputationViewModel>(this, "ReputationCollection");
         this._PenaltiesProperty = new ModelCollection<PenaltyViewModel>(this, "Penalties");
         this._PenaltiesProperty.CollectionChanged += this.PenaltiesCollectionChanged;
@@ -317,6 +318,18 @@ public class DistrictViewModel : ViewModel
             if (funds.CandidateId == candidateId)
             {
                 return funds;
+            }
+        }
+        return null;
+    }
+
+    public ScandalViewModel FindScandal(string candidateId)
+    {
+        foreach (ScandalViewModel scandal in Scandals)
+        {
+            if (scandal.CandidateId == candidateId)
+            {
+                return scandal;
             }
         }
         return null;
@@ -376,6 +389,17 @@ public class DistrictViewModel : ViewModel
             foreach (ConcernViewModel concern in args.NewItems)
             {
                 concern.ParentDistrict = this;
+            }
+        }
+    }
+
+    protected virtual void ScandalsCollectionChanged(NotifyCollectionChangedEventArgs args)
+    {
+        if (args.NewItems != null)
+        {
+            foreach (ScandalViewModel scandal in args.NewItems)
+            {
+                scandal.ParentDistrict = this;
             }
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 [DiagramInfo("PartyAnimals")]
 public abstract class FabricateViewBase : StaffActionViewBase

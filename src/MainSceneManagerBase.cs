@@ -38,6 +38,15 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new GiftController());
         Container.RegisterInstance(new BribeController());
         Container.RegisterInstance(new BlockadeController());
+        Container.RegisterInstance(new TerrorizeController());
+        Container.RegisterInstance(new ExpelController());
+        Container.RegisterInstance(new FabricateController());
+        Container.RegisterInstance(new ReportController());
+        Container.RegisterInstance(new SettleController());
+        Container.RegisterInstance(new InvestigateController());
+        Container.RegisterInstance(new PeoplePowerController());
+        Container.RegisterInstance(new InspireController());
+        Container.RegisterInstance(new ScandalResultController());
         Container.RegisterInstance(new DistractVotersController());
         Container.RegisterInstance(new DonController());
         Container.RegisterInstance(new PowerInterruptionController());

@@ -14,6 +14,7 @@ public class PenaltyController : Controller
 
     public virtual void Dismiss(PenaltyViewModel penalty)
     {
+        penalty.ParentDistrict.Penalties.Remove(penalty);
     }
     #endregion
 }

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UFSoft;
-using UFSoft.MVCToolKit;
 
 /// <summary>
 /// No bindings of its own; uses the ReportController model.

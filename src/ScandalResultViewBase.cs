@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Holds two flags for a scandal outcome. Both are copied from the scene at setup.

@@ -15,6 +15,8 @@ public class ScandalViewModel : ViewModel
     public P<int> _UncheckedCountProperty;
 
     public P<bool> _SetupFinalizedProperty;
+
+    public P<int> _DisplayCountProperty;
     #endregion
     
     #region Constructors
@@ -62,6 +64,12 @@ public class ScandalViewModel : ViewModel
         get { return this._SetupFinalizedProperty.Value; }
         set { this._SetupFinalizedProperty.Value = value; }
     }
+    
+    public virtual int DisplayCount
+    {
+        get { return this._DisplayCountProperty.Value; }
+        set { this._DisplayCountProperty.Value = value; }
+    }
     #endregion
     
     #region Commands
@@ -87,6 +95,7 @@ public class ScandalViewModel : ViewModel
         this._IndexProperty = new P<int>(this, "Index");
         this._UncheckedCountProperty = new P<int>(this, "UncheckedCount");
         this._SetupFinalizedProperty = new P<bool>(this, "SetupFinalized");
+        this._DisplayCountProperty = new P<int>(this, "DisplayCount");
     }
 
     protected override void WireCommands(Controller controller)
@@ -98,5 +107,10 @@ public class ScandalViewModel : ViewModel
         this.ProcessUnchecked = new CommandWithSender<ScandalViewModel>(this, scandal.ProcessUnchecked);
         this.Reset = new CommandWithSender<ScandalViewModel>(this, scandal.Reset);
     }
+    #endregion
+    
+    #region Methods
+    
+    public DistrictViewModel ParentDistrict { get; set; }
     #endregion
 }

@@ -73,6 +73,16 @@ public class StaffTokenView : StaffTokenViewViewBase
         animator.SetTrigger("GenericAction");
     }
 
+    public void Report()
+    {
+        animator.SetTrigger("Report");
+    }
+
+    public void Terrorize()
+    {
+        animator.SetTrigger("Terrorize");
+    }
+
     public void Select(bool silent)
     {
         selected = true;
@@ -96,8 +106,13 @@ public class StaffTokenView : StaffTokenViewViewBase
         UpdateLabel();
     }
 
+    public override void TerrorizedChanged(bool value)
+    {
+        UpdateLabel();
+    }
+
     private void UpdateLabel()
     {
-        label.text = string.Format("{0}{1} ({2}) in {3}", selected ? "> " : "", Staff.Name, Staff.Type, Staff.CurrentDistrict);
+        label.text = string.Format("{0}{1} ({2}) in {3}{4}", selected ? "> " : "", Staff.Name, Staff.Type, Staff.CurrentDistrict, Staff.Terrorized ? ", scared stiff" : "");
     }
 }

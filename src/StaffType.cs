@@ -11,3 +11,9 @@ public enum StaffType
 	Security,
 	Thug
 }
+
+public static class StaffTypes
+{
+	// The candidate takes part as its own staff member.
+	public static readonly StaffType CANDIDATE = StaffType.Politico;
+}

@@ -256,6 +256,11 @@ public class StaffViewModel : ViewModel
         return actionCount > 0 && !Disabled && !Terrorized && ActionTurnsCount <= 0;
     }
 
+    public string LocalizedAbilityDescription
+    {
+        get { return Game.LocalizationCenter.GetTranslation("StaffAbilities/" + AbilityDescription); }
+    }
+
     // The salary with the candidate's flat salary bonuses, then its percentage ones.
     public int DailySalary
     {

@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Staff action aimed at a target staff member, with a budget and a number of turns.

@@ -11,12 +11,12 @@ namespace Tests
 {
 	public class StaffActionTests
 	{
-		private static string Label(string name)
+		internal static string Label(string name)
 		{
 			return GameObject.Find(name).GetComponent<Text>().text;
 		}
 
-		private static int Number(string text)
+		internal static int Number(string text)
 		{
 			return int.Parse(text.Trim().TrimEnd('%'), NumberStyles.AllowLeadingSign | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
 		}
@@ -38,13 +38,13 @@ namespace Tests
 			return staff;
 		}
 
-		private static DistrictViewModel DistrictOf(ModelCenterViewModel modelCenter, StaffViewModel staff)
+		internal static DistrictViewModel DistrictOf(ModelCenterViewModel modelCenter, StaffViewModel staff)
 		{
 			return modelCenter.DistrictsManager.CurrentMapDistricts.Single(district => district.Identifier == staff.CurrentDistrict);
 		}
 
 		// The staff member takes on the type's pay, counts and action, as a hired one does.
-		private static void Hire(StaffViewModel staff, StaffType type)
+		internal static void Hire(StaffViewModel staff, StaffType type)
 		{
 			IQueryRequest request = QuerySystem.Start("GetStaffStaticData");
 			request.AddParameter("Type", type);

@@ -18,6 +18,11 @@ namespace Common
 			timer = new CountdownTimer(duration, timeReferenceName);
 		}
 
+		public void Stop()
+		{
+			timer = null;
+		}
+
 		private void Update()
 		{
 			if(timer == null) {

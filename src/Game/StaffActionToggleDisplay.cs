@@ -75,9 +75,10 @@ namespace Game
 			return GameSignals.HasSignal(name) ? GameSignals.GetSignal(name) : null;
 		}
 
-		// "RaiseFunds" gives "RAISE_FUNDS".
+		// "RaiseFunds" gives "RAISE_FUNDS"; the threaten action's signals go by its view model, Terrorize.
 		private static string ToSignalName(string action)
 		{
+			action = action == "Threaten" ? "Terrorize" : action;
 			StringBuilder name = new StringBuilder();
 			for (int i = 0; i < action.Length; ++i)
 			{

@@ -140,6 +140,11 @@ namespace UnityEngine
 		{
 			return (float)Math.Ceiling(value);
 		}
+
+		public static float Sin(float value)
+		{
+			return (float)Math.Sin(value);
+		}
 	}
 
 	public static class Random
