@@ -45,11 +45,10 @@ public class TerrorizeView :	TerrorizeViewViewBase
 	public override void SetDistrictExecuted()
 	{
 		staffSelectionHandler.ChangePerspective(Terrorize.Staff.ParentCandidate, Terrorize.District.Identifier);
-		
+		Terrorize.Budget = TerrorizeController.ResolveBudget(Terrorize, currentNumberOfTurns);
 		// Requires an affordable budget and at least one opposing staff member in the district.
 		executeButton.interactable = (Terrorize.Staff.ParentCandidate.CanAfford(Terrorize.Budget) && (staffSelectionHandler.OpponentStaffCount > 0));
 
-		Terrorize.Budget = TerrorizeController.ResolveBudget(Terrorize, currentNumberOfTurns);
 	}
 	
 	public override void BudgetChanged(int value)

@@ -68,6 +68,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AThreatNeedsAnOpposingStaffMemberThereAndItsPrice()
+		{
+			TypedInput input = new TypedInput();
+			ModelCenterViewModel modelCenter;
+			StaffViewModel thug = Special(input, StaffType.Thug, out modelCenter);
+			Assert.False(Interactable("ThreatenGo"));
+			thug.ParentCandidate.Opponent.StaffList[1].CurrentDistrict = thug.CurrentDistrict;
+			thug.ParentCandidate.Money = TerrorizeController.ResolveBudget(null, 1) - 1;
+			input.Run("toggle Action7 off");
+			input.Run("toggle Action7 on");
+			Assert.False(Interactable("ThreatenGo"));
+			thug.ParentCandidate.Money += 1;
+			input.Run("toggle Action7 off");
+			input.Run("toggle Action7 on");
+			Assert.True(Interactable("ThreatenGo"));
+		}
+
+		[Fact]
 		public void AnExpelledStaffMemberIsSentHomeOrOutToANeighbourFromItsOwnHome()
 		{
 			TypedInput input = new TypedInput();
