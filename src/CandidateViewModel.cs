@@ -228,6 +228,25 @@ public class CandidateViewModel : CandidateViewModelBase
         StaffHistory.Add(staff);
     }
 
+    public IssueViewModel FindIssue(string name)
+    {
+        foreach (IssueViewModel issue in Issues)
+        {
+            if (issue.Name == name)
+            {
+                return issue;
+            }
+        }
+        return null;
+    }
+
+    // An issue off the platform counts for nothing.
+    public int GetIssueValue(string name)
+    {
+        IssueViewModel issue = FindIssue(name);
+        return issue == null ? 0 : issue.Value;
+    }
+
     public bool IsAiControlled()
     {
         return PlayerType == AI_PLAYER_TYPE;

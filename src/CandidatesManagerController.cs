@@ -158,6 +158,9 @@ public class CandidatesManagerController : Controller
     public virtual void ConsumeAction(CandidatesManagerViewModel candidatesManager, StaffViewModel staff)
     {
         staff.actionCount = staff.actionCount - 1;
+        // The district's tally of the candidate's acts, one of the undecided voters' factors.
+        ActionCountViewModel acts = CoreUtils.GetDistrictViewModel(staff.CurrentDistrict).FindActionCount(staff.ParentCandidate.Identifier);
+        acts.Value = acts.Value + 1;
     }
 
     private static CharacterStaticData FindCharacter(string characterId)

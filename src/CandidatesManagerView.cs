@@ -11,6 +11,8 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
 
     private const int DAYS_A_WEEK = 7;
 
+    private const string GET_DAY_NUMBER = "GetDayNumber";
+
     private readonly Dictionary<CandidateViewModel, ViewBase> candidateViews = new Dictionary<CandidateViewModel, ViewBase>();
 
     public override void Awake()
@@ -20,6 +22,11 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         GameSignals.RESTART_TURN_SEQUENCE.AddListener(RestartTurnSequence);
         GameSignals.END_TURN_REQUESTED.AddListener(EndTurn);
         GameSignals.DAY_COUNT_DISPLAY_FINISHED.AddListener(StartTurn);
+        // The campaign's day, the first being 1.
+        Common.Query.QuerySystem.RegisterResolver(GET_DAY_NUMBER, (request, result) => {
+            CampaignManagerViewModel campaign = CandidatesManager.CampaignManager;
+            result.Set(campaign.TotalDays - campaign.DayCount + 1);
+        });
     }
 
     public override void OnDestroy()
@@ -29,6 +36,7 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         GameSignals.RESTART_TURN_SEQUENCE.RemoveListener(RestartTurnSequence);
         GameSignals.END_TURN_REQUESTED.RemoveListener(EndTurn);
         GameSignals.DAY_COUNT_DISPLAY_FINISHED.RemoveListener(StartTurn);
+        Common.Query.QuerySystem.RemoveResolver(GET_DAY_NUMBER);
     }
 
     private void PrepareCandidates(ISignalParameters parameters)
@@ -122,6 +130,7 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         if ((campaign.TotalDays - campaign.DayCount + 1) % DAYS_A_WEEK == 0)
         {
             GameSignals.END_OF_WEEK.Dispatch();
+            GameSignals.PROCESS_WEEKEND_REPORT.Dispatch();
         }
         ExecuteCommand(campaign.EndDay);
         if (!campaign.IsElectionDay && (campaign.IsLastDay || AiOptimization.IsAiOptimizationMode()))

@@ -8,6 +8,8 @@ public class DistrictIslandView : DistrictIslandViewViewBase
 {
     private DistrictBorderRenderer border;
 
+    internal static readonly System.Collections.Generic.List<DistrictIslandView> Islands = new System.Collections.Generic.List<DistrictIslandView>();
+
     private const string SCANDAL_TOKEN_VIEW = "ScandalTokenView";
 
     private readonly System.Collections.Generic.Dictionary<ScandalViewModel, ViewBase> scandalTokens = new System.Collections.Generic.Dictionary<ScandalViewModel, ViewBase>();
@@ -18,12 +20,14 @@ public class DistrictIslandView : DistrictIslandViewViewBase
         border = GetComponent<DistrictBorderRenderer>();
         Assertion.AssertNotNull(border);
         GameSignals.TRAVERSE_DISTRICT_ISLAND_VIEWS.AddListener(Traverse);
+        Islands.Add(this);
     }
 
     public override void OnDestroy()
     {
         base.OnDestroy();
         GameSignals.TRAVERSE_DISTRICT_ISLAND_VIEWS.RemoveListener(Traverse);
+        Islands.Remove(this);
     }
 
     private void Traverse(ISignalParameters parameters)
@@ -66,6 +70,34 @@ public class DistrictIslandView : DistrictIslandViewViewBase
     public void ShowAsTextured()
     {
         border.Hide();
+    }
+
+    // The undecided voters' factors the current candidate leads in: voters, patrons, platform, fewer scandals, more acts.
+    public int GetUndecidedScore()
+    {
+        CandidateViewModel candidate = District.ParentDistrictsManager.ParentModelCenter.CandidatesManager.CurrentCandidate;
+        string self = candidate.Identifier;
+        string opponent = candidate.Opponent.Identifier;
+        bool[] leads = {
+            District.FindReputation(self).Value > District.FindReputation(opponent).Value,
+            District.GetAveragePatronRelationship(self) > District.GetAveragePatronRelationship(opponent),
+            GetPlatformPoints(candidate) > GetPlatformPoints(candidate.Opponent),
+            District.FindScandal(self).DisplayCount < District.FindScandal(opponent).DisplayCount,
+            District.FindActionCount(self).Value > District.FindActionCount(opponent).Value
+        };
+        return System.Array.FindAll(leads, lead => lead).Length;
+    }
+
+    // Each platform issue scores its value times the level of the district's concern for it.
+    private int GetPlatformPoints(CandidateViewModel candidate)
+    {
+        int points = 0;
+        foreach (IssueViewModel issue in candidate.Issues)
+        {
+            ConcernViewModel concern = District.FindConcern(issue.Name);
+            points += concern == null ? 0 : concern.Level * issue.Value;
+        }
+        return points;
     }
 
     // A tie shows no border.

@@ -1,14 +1,5 @@
 using System;
-using Invert.Data;
-using UFrame.DragonUI.ViewModels.Nodes.Commands;
-using UFrame.DragonUI.ViewModels.Nodes.Fields.Properties.Connections;
-using UFrame.DragonUI.ViewModels.Nodes.Fields.Properties.Textbox;
-using UFrame.DragonUI.ViewModels.Nodes.FlowNodes;
-using UFrame.DragonUI.ViewModels.Nodes.StateNodes;
 using UnityEngine;
-using UFrame.MVVM;
-using UFrame.MVVM.Events;
-using UFrame.MVVM.Views;
 
 /// <summary>
 /// Two int strengths for one issue, one per candidate slot, copied onto the view model on

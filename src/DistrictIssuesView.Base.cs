@@ -1,5 +1,3 @@
-using Unitana.Frankie;
-using Unitana.Frankie.MVCS;
 
 
 public class DistrictIssuesViewViewBase : DistrictIssuesViewBase {

@@ -1,10 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using RSG;
-using DarkTonic.MasterAudio;
-using UnityEngine.Assertions;
 using UnityEngine;
-using OrbCreationExtensions;
 
 
 /// <summary>

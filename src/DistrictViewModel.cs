@@ -59,6 +59,8 @@ public class DistrictViewModel : ViewModel
     public ModelCollection<PenaltyViewModel> _PenaltiesProperty;
 
     public ModelCollection<FundsViewModel> _FundsProperty;
+
+    public ModelCollection<ActionCountViewModel> _ActionCountsProperty;
     #endregion
     
     #region Constructors
@@ -219,6 +221,11 @@ public class DistrictViewModel : ViewModel
     {
         get { return this._FundsProperty; }
     }
+    
+    public virtual ModelCollection<ActionCountViewModel> ActionCounts
+    {
+        get { return this._ActionCountsProperty; }
+    }
     #endregion
     
     #region Commands
@@ -266,9 +273,11 @@ public class DistrictViewModel : ViewModel
         this._ScandalsProperty = new ModelCollection<ScandalViewModel>(this, "Scandals");
         this._ScandalsProperty.CollectionChanged += this.ScandalsCollectionChanged;
         this._ReputationCollectionProperty = new ModelCollection<ReputationViewModel>(this, "ReputationCollection");
+        this._ReputationCollectionProperty.CollectionChanged += this.ReputationCollectionCollectionChanged;
         this._PenaltiesProperty = new ModelCollection<PenaltyViewModel>(this, "Penalties");
         this._PenaltiesProperty.CollectionChanged += this.PenaltiesCollectionChanged;
         this._FundsProperty = new ModelCollection<FundsViewModel>(this, "Funds");
+        this._ActionCountsProperty = new ModelCollection<ActionCountViewModel>(this, "ActionCounts");
     }
 
     protected override void WireCommands(Controller controller)
@@ -323,6 +332,42 @@ public class DistrictViewModel : ViewModel
         return null;
     }
 
+    // How many of the candidate's platform issues are among the district's concerns.
+    public static int ResolveIssuesMatch(CandidateViewModel candidate, DistrictViewModel district)
+    {
+        int match = 0;
+        foreach (IssueViewModel issue in candidate.Issues)
+        {
+            if (district.HasConcern(issue.Name))
+            {
+                ++match;
+            }
+        }
+        return match;
+    }
+
+    public float GetAveragePatronRelationship(string candidateId)
+    {
+        float total = 0;
+        foreach (PatronViewModel patron in Patrons)
+        {
+            total += patron.FindRelationship(candidateId).Value;
+        }
+        return Patrons.Count > 0 ? total / Patrons.Count : 0;
+    }
+
+    public ActionCountViewModel FindActionCount(string candidateId)
+    {
+        foreach (ActionCountViewModel actionCount in ActionCounts)
+        {
+            if (actionCount.CandidateId == candidateId)
+            {
+                return actionCount;
+            }
+        }
+        return null;
+    }
+
     public ScandalViewModel FindScandal(string candidateId)
     {
         foreach (ScandalViewModel scandal in Scandals)
@@ -333,6 +378,12 @@ public class DistrictViewModel : ViewModel
             }
         }
         return null;
+    }
+
+    // The candidate's stronghold: at least half the district's voters are its own.
+    public bool IsBailiwick(string candidateId)
+    {
+        return FindReputation(candidateId).Value >= (Population >> 1);
     }
 
     public bool IsBlockadedBy(string candidateId)
@@ -389,6 +440,17 @@ public class DistrictViewModel : ViewModel
             foreach (ConcernViewModel concern in args.NewItems)
             {
                 concern.ParentDistrict = this;
+            }
+        }
+    }
+
+    protected virtual void ReputationCollectionCollectionChanged(NotifyCollectionChangedEventArgs args)
+    {
+        if (args.NewItems != null)
+        {
+            foreach (ReputationViewModel reputation in args.NewItems)
+            {
+                reputation.ParentDistrict = this;
             }
         }
     }

@@ -21,17 +21,10 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
             }
             result.Set(views);
         });
+        // Found without traversing the islands, so an overlay's traversal may ask for one.
         QuerySystem.RegisterResolver("GetDistrictIslandView", (request, result) => {
-            AllDistrictsCollector collector = new AllDistrictsCollector();
-            collector.Collect();
             string districtId = (string)request.GetParameter(QueryParameterKeys.DISTRICT_ID);
-            for (int i = 0; i < collector.Count; ++i)
-            {
-                if (collector.GetViewAt(i).District.Identifier == districtId)
-                {
-                    result.Set(collector.GetViewAt(i));
-                }
-            }
+            result.Set(DistrictIslandView.Islands.Find(island => island.District.Identifier == districtId));
         });
     }
 

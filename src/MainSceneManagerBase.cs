@@ -47,6 +47,15 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new PeoplePowerController());
         Container.RegisterInstance(new InspireController());
         Container.RegisterInstance(new ScandalResultController());
+        Container.RegisterInstance(new ActionCountController());
+        Container.RegisterInstance(new DistrictSelectionManagerController());
+        Container.RegisterInstance(new ReputationDecayManagerController());
+        Container.RegisterInstance(new ReputationDecayController());
+        Container.RegisterInstance(new WeekendReportController());
+        Container.RegisterInstance(new VoteTallyController());
+        Container.RegisterInstance(new DistrictIssuesController());
+        Container.RegisterInstance(new DistrictIssuePlatformStrengthController());
+        Container.RegisterInstance(new PlatformStrengthsController());
         Container.RegisterInstance(new DistractVotersController());
         Container.RegisterInstance(new DonController());
         Container.RegisterInstance(new PowerInterruptionController());

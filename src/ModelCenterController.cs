@@ -115,14 +115,19 @@ public class ModelCenterController : Controller
     public virtual void PrepareDistrictsReputation(ModelCenterViewModel modelCenter)
     {
         ReputationController controller = GameManager.Container.Resolve<ReputationController>();
+        ActionCountController actionCountController = GameManager.Container.Resolve<ActionCountController>();
         foreach (DistrictViewModel district in modelCenter.DistrictsManager.CurrentMapDistricts)
         {
             district.ReputationCollection.Clear();
+            district.ActionCounts.Clear();
             foreach (CandidateViewModel candidate in modelCenter.CandidatesManager.Candidates)
             {
                 ReputationViewModel reputation = (ReputationViewModel)controller.Create();
                 reputation.CandidateId = candidate.Identifier;
                 district.ReputationCollection.Add(reputation);
+                ActionCountViewModel actionCount = (ActionCountViewModel)actionCountController.Create();
+                actionCount.CandidateId = candidate.Identifier;
+                district.ActionCounts.Add(actionCount);
             }
         }
     }

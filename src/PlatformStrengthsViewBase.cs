@@ -1,17 +1,5 @@
 using System;
-using Invert.Data;
-using UFrame.DragonUI.ViewModels.Nodes.Commands;
-using UFrame.DragonUI.ViewModels.Nodes.Connections;
-using UFrame.DragonUI.ViewModels.Nodes.Fields.Properties.Connections;
-using UFrame.DragonUI.ViewModels.Nodes.Fields.Properties.Textbox;
-using UFrame.DragonUI.ViewModels.Nodes.FlowNodes;
-using UFrame.DragonUI.ViewModels.Nodes.StateNodes;
 using UnityEngine;
-using UFrame.MVVM;
-using UFrame.MVVM.Commands;
-using UFrame.MVVM.Databinding;
-using UFrame.MVVM.Events;
-using UFrame.MVVM.Views;
 
 /// <summary>
 /// Links seven per-issue strength views, one per district issue, into a PlatformStrengthsViewModel.

@@ -16,6 +16,7 @@ public class ReputationController : Controller
     {
         IncreaseSilently(reputation, arg);
         reputation.ViewSignal = reputation.ViewSignal + 1;
+        reputation.ParentDistrict.ReputationChangedSignal = reputation.ParentDistrict.ReputationChangedSignal + 1;
         Game.GameSignals.REPUTATION_CHANGED.Dispatch();
     }
 

@@ -81,4 +81,9 @@ public class ReputationViewModel : ViewModel
         this.DecreaseSilently = new CommandWithSenderAndArgument<ReputationViewModel, int>(this, reputation.DecreaseSilently);
     }
     #endregion
+    
+    #region Methods
+    
+    public DistrictViewModel ParentDistrict { get; set; }
+    #endregion
 }

@@ -7,7 +7,8 @@ using UnityEngine.UI;
 public enum LeanTweenType
 {
 	linear,
-	easeOutQuad
+	easeOutQuad,
+	easeInOutSine
 }
 
 public class LTDescr
@@ -20,9 +21,17 @@ public class LTDescr
 	internal float elapsed;
 	internal Action<float> onUpdate;
 	internal Action onComplete;
+	internal bool loopPingPong;
 
 	public LTDescr setEase(LeanTweenType easeType)
 	{
+		return this;
+	}
+
+	// Runs back and forth for good.
+	public LTDescr setLoopPingPong()
+	{
+		loopPingPong = true;
 		return this;
 	}
 
@@ -43,6 +52,14 @@ public class LeanTween : MonoBehaviour
 	{
 		LTDescr tween = Add(from, to, time);
 		tween.onUpdate = onUpdate;
+		return tween;
+	}
+
+	public static LTDescr scale(GameObject gameObject, Vector3 to, float time)
+	{
+		Vector3 from = gameObject.transform.localScale;
+		LTDescr tween = Add(0, 1, time);
+		tween.onUpdate = ratio => gameObject.transform.localScale = Vector3.Lerp(from, to, ratio);
 		return tween;
 	}
 
@@ -91,7 +108,11 @@ public class LeanTween : MonoBehaviour
 			tween.elapsed += Time.deltaTime;
 			float ratio = tween.time > 0 ? Mathf.Clamp(tween.elapsed / tween.time, 0, 1) : 1;
 			tween.onUpdate(tween.from + (tween.to - tween.from) * ratio);
-			if (ratio >= 1) {
+			if (ratio >= 1 && tween.loopPingPong) {
+				tween.elapsed = 0;
+				tween.to = tween.from;
+				tween.from = 1 - tween.to;
+			} else if (ratio >= 1) {
 				tweens.Remove(tween);
 				if (tween.onComplete != null) {
 					tween.onComplete();

@@ -9,6 +9,8 @@ public static class tk2dSystem
 public class tk2dSprite : MonoBehaviour
 {
 	public Color color { get; set; } = Color.white;
+
+	public Vector3 scale { get; set; } = Vector3.one;
 }
 
 public class tk2dSpriteAnimator : MonoBehaviour

@@ -12,6 +12,16 @@ public class CountdownTimer
 		timeReference = TimeReferencePool.GetInstance().Get(timeReferenceName);
 	}
 
+	// Runs on a time reference of its own name, at the engine's pace.
+	public CountdownTimer(float countdownTime) : this(countdownTime, "Default")
+	{
+	}
+
+	public void SetCountdownTime(float countdownTime)
+	{
+		this.countdownTime = countdownTime;
+	}
+
 	public void Update()
 	{
 		polledTime += timeReference.DeltaTime;

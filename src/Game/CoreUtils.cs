@@ -19,9 +19,23 @@ namespace Game
 			return QuerySystem.Complete<DistrictIslandView>(request);
 		}
 
-		public static DistrictViewModel GetDistrictViewModel(string districtId)
+		public static DistrictViewModel GetDistrictViewModel(this string districtId)
 		{
 			return GetDistrictIslandView(districtId).District;
+		}
+
+		// Of the district's concerns on the candidate's platform, the one it cares for most; none when it cares for none of them.
+		public static ConcernViewModel GetBestConcern(DistrictViewModel district, CandidateViewModel candidate)
+		{
+			ConcernViewModel best = null;
+			foreach (ConcernViewModel concern in district.Concerns)
+			{
+				if (candidate.FindIssue(concern.Name) != null && (best == null || concern.Value > best.Value))
+				{
+					best = concern;
+				}
+			}
+			return best;
 		}
 
 		public static void DispatchExecutionSignal(Signal signal, string actionName, CandidateViewModel candidate, DistrictViewModel district)

@@ -29,6 +29,25 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public Vector3(float x, float y) : this(x, y, 0)
+		{
+		}
+
+		public static Vector3 one
+		{
+			get { return new Vector3(1, 1, 1); }
+		}
+
+		public static Vector3 operator *(Vector3 a, float d)
+		{
+			return new Vector3(a.x * d, a.y * d, a.z * d);
+		}
+
+		public static float Distance(Vector3 a, Vector3 b)
+		{
+			return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
+		}
+
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
 			return new Vector3(Mathf.Lerp(a.x, b.x, t), Mathf.Lerp(a.y, b.y, t), Mathf.Lerp(a.z, b.z, t));
@@ -92,6 +111,11 @@ namespace UnityEngine
 		{
 			get { return new Color(1, 1, 1, 1); }
 		}
+
+		public static Color Lerp(Color a, Color b, float t)
+		{
+			return new Color(Mathf.Lerp(a.r, b.r, t), Mathf.Lerp(a.g, b.g, t), Mathf.Lerp(a.b, b.b, t), Mathf.Lerp(a.a, b.a, t));
+		}
 	}
 
 	public static class Mathf
@@ -147,6 +171,46 @@ namespace UnityEngine
 		}
 	}
 
+	public enum WrapMode
+	{
+		Once,
+		Loop,
+		PingPong,
+		ClampForever
+	}
+
+	// A curve eased in and out between two keys; outside them it clamps, loops or ping-pongs.
+	public class AnimationCurve
+	{
+		private float timeStart;
+		private float valueStart;
+		private float timeEnd;
+		private float valueEnd;
+
+		public WrapMode preWrapMode { get; set; }
+
+		public WrapMode postWrapMode { get; set; }
+
+		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			return new AnimationCurve { timeStart = timeStart, valueStart = valueStart, timeEnd = timeEnd, valueEnd = valueEnd };
+		}
+
+		public float Evaluate(float time)
+		{
+			float t = (time - timeStart) / (timeEnd - timeStart);
+			WrapMode mode = t < 0 ? preWrapMode : postWrapMode;
+			if (mode == WrapMode.Loop) {
+				t -= (float)Math.Floor(t);
+			} else if (mode == WrapMode.PingPong) {
+				t = Math.Abs(t) % 2;
+				t = t > 1 ? 2 - t : t;
+			}
+			t = Mathf.Clamp(t, 0, 1);
+			return valueStart + (valueEnd - valueStart) * t * t * (3 - 2 * t);
+		}
+	}
+
 	public static class Random
 	{
 		private static System.Random generator = new System.Random();
@@ -193,6 +257,11 @@ namespace UnityEngine
 		public static void Log(object message)
 		{
 			Console.Error.WriteLine(message);
+		}
+
+		public static void LogWarning(object message)
+		{
+			Console.Error.WriteLine("Warning: " + message);
 		}
 
 		public static void LogError(object message)
@@ -323,6 +392,14 @@ namespace UnityEngine
 	public sealed class TooltipAttribute : Attribute
 	{
 		public TooltipAttribute(string tooltip)
+		{
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class RangeAttribute : Attribute
+	{
+		public RangeAttribute(float min, float max)
 		{
 		}
 	}

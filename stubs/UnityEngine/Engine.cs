@@ -74,6 +74,7 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour behaviour in behaviours.ToArray()) {
 				if (behaviour.started && IsRunning(behaviour)) {
+					Send(behaviour, "FixedUpdate");
 					Send(behaviour, "Update");
 				}
 			}

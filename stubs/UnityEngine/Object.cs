@@ -245,6 +245,16 @@ namespace UnityEngine
 		internal bool awoken;
 		internal bool started;
 
+		// By name: the behaviour's own method that makes the routine.
+		public Coroutine StartCoroutine(string methodName)
+		{
+			System.Reflection.MethodInfo method = null;
+			for (System.Type type = GetType(); method == null && type != null; type = type.BaseType) {
+				method = type.GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
+			}
+			return StartCoroutine((System.Collections.IEnumerator)method.Invoke(this, null));
+		}
+
 		public Coroutine StartCoroutine(System.Collections.IEnumerator routine)
 		{
 			return Engine.StartCoroutine(this, routine);
