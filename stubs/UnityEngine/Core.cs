@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's core types: maths, time, randomness, logging, the application, cameras and attributes.
+// Stand-in for the Unity engine's core types: maths, time, randomness, logging, the application, cameras, immediate-mode GUI and attributes.
 using System;
 using System.IO;
 
@@ -259,6 +259,11 @@ namespace UnityEngine
 			Console.Error.WriteLine(message);
 		}
 
+		public static void LogFormat(string format, params object[] args)
+		{
+			Console.Error.WriteLine(format, args);
+		}
+
 		public static void LogWarning(object message)
 		{
 			Console.Error.WriteLine("Warning: " + message);
@@ -267,6 +272,22 @@ namespace UnityEngine
 		public static void LogError(object message)
 		{
 			Console.Error.WriteLine("Error: " + message);
+		}
+	}
+
+	// Immediate-mode GUI calls draw nothing here.
+	public static class GUILayout
+	{
+		public static void BeginVertical()
+		{
+		}
+
+		public static void Label(string text)
+		{
+		}
+
+		public static void EndVertical()
+		{
 		}
 	}
 

@@ -1,0 +1,7 @@
+namespace Mistbind
+{
+	public interface Transaction
+	{
+		void Execute(Connection connection);
+	}
+}
