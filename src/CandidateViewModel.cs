@@ -228,6 +228,31 @@ public class CandidateViewModel : CandidateViewModelBase
         StaffHistory.Add(staff);
     }
 
+    public int TotalStaffDailySalary
+    {
+        get
+        {
+            int total = 0;
+            foreach (StaffViewModel staff in StaffList)
+            {
+                total += staff.DailySalary;
+            }
+            return total;
+        }
+    }
+
+    public StaffViewModel GetStaffWithType(StaffType type)
+    {
+        foreach (StaffViewModel staff in StaffList)
+        {
+            if (staff.Type == type)
+            {
+                return staff;
+            }
+        }
+        return null;
+    }
+
     public IssueViewModel FindIssue(string name)
     {
         foreach (IssueViewModel issue in Issues)

@@ -89,12 +89,6 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         signal.ClearParameters();
         signal.AddParameter("CurrentCandidate", CandidatesManager.CurrentCandidate);
         signal.Dispatch();
-
-        // The opponent has no plan of its own yet, so its turn ends at once.
-        if (CandidatesManager.CurrentCandidate.IsAiControlled())
-        {
-            ExecuteSwitchTurn();
-        }
     }
 
     private void EndTurn(ISignalParameters parameters)

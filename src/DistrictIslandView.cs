@@ -56,6 +56,11 @@ public class DistrictIslandView : DistrictIslandViewViewBase
         scandalTokens.Remove(scandal);
     }
 
+    public Transform CachedTransform
+    {
+        get { return transform; }
+    }
+
     public void ShowAsColored(Color color)
     {
         border.BorderColor = color;

@@ -386,6 +386,18 @@ public class DistrictViewModel : ViewModel
         return FindReputation(candidateId).Value >= (Population >> 1);
     }
 
+    // A district whose donors would give the candidate something.
+    public bool IsFundsSource(string candidateId)
+    {
+        return RaiseFundsController.ComputeExpectedFunds(this, ParentDistrictsManager.ParentModelCenter.CandidatesManager.FindCandidate(candidateId)) > 0;
+    }
+
+    // Every voter of the district is the candidate's.
+    public bool IsFullyOwned(string candidateId)
+    {
+        return FindReputation(candidateId).Value >= Population;
+    }
+
     public bool IsBlockadedBy(string candidateId)
     {
         return Blocked && BlockedBy == candidateId;

@@ -26,6 +26,14 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
             string districtId = (string)request.GetParameter(QueryParameterKeys.DISTRICT_ID);
             result.Set(DistrictIslandView.Islands.Find(island => island.District.Identifier == districtId));
         });
+        // The next district on the cheapest way to the destination through districts the candidate's opponent does not blockade; none when there is no way.
+        QuerySystem.RegisterResolver("ResolveNextDistrictPath", (request, result) => {
+            DistrictReachabilityByBlockade reachability = new DistrictReachabilityByBlockade();
+            reachability.CandidatePerspective = (string)request.GetParameter("CandidateId");
+            System.Collections.Generic.List<DistrictIslandView> path = new ShadowStar.AStar.AStarSearch<DistrictIslandView>(new IslandLinks(), DistrictHeuristicCalculator.GetInstance(), reachability)
+                .Search((DistrictIslandView)request.GetParameter("DistrictViewStart"), (DistrictIslandView)request.GetParameter("DistrictViewDestination"));
+            result.Set(path == null ? null : path[1]);
+        });
     }
 
     public override void OnDestroy()
@@ -35,6 +43,7 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
         GameSignals.DISTRIBUTE_RELATIONSHIP.RemoveListener(DistributeRelationship);
         QuerySystem.RemoveResolver("GetAllDistrictViews");
         QuerySystem.RemoveResolver("GetDistrictIslandView");
+        QuerySystem.RemoveResolver("ResolveNextDistrictPath");
     }
 
     // Every district of every set, each set's population spread over its districts.
@@ -69,5 +78,22 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
     private void DistributeRelationship(ISignalParameters parameters)
     {
         ExecuteDistributeRelationship((string)parameters.GetParameter("DistrictSetId"));
+    }
+
+    // The islands neighbouring an island, and the link to each.
+    private class IslandLinks : ShadowStar.AStar.LinkProvider<DistrictIslandView>
+    {
+        public System.Collections.Generic.IEnumerable<DistrictIslandView> GetNeighbors(DistrictIslandView island)
+        {
+            foreach (string neighbor in island.District.Neighbors)
+            {
+                yield return CoreUtils.GetDistrictIslandView(neighbor);
+            }
+        }
+
+        public ShadowStar.AStar.Link GetLink(DistrictIslandView from, DistrictIslandView to)
+        {
+            return new DistrictAStarLink(from, to);
+        }
     }
 }

@@ -84,6 +84,19 @@ public class DistrictsManagerViewModel : ViewModel
     
     public ModelCenterViewModel ParentModelCenter { get; set; }
 
+    public int GetBailiwickCount(string candidateId)
+    {
+        int count = 0;
+        foreach (DistrictViewModel district in CurrentMapDistricts)
+        {
+            if (district.IsBailiwick(candidateId))
+            {
+                ++count;
+            }
+        }
+        return count;
+    }
+
     public DistrictViewModel FindDistrict(string districtSetId, string districtId)
     {
         foreach (DistrictViewModel district in Districts)

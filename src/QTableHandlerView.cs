@@ -12,6 +12,7 @@ public class QTableHandlerView
 	public void Init(float learningRate)
     {
 		this.learningRate = learningRate;
+		GameSignals.SCANDAL_EXPOSED.AddListener(OnScandalExposed);
     }
 
 	public void AddFabricateData(QTableStateData data)
@@ -62,6 +63,10 @@ public class QTableHandlerView
 			}
         }
 
+		for (int index = 0; index < removalList.Count; ++index)
+		{
+			fabricateDataList.Remove(removalList[index]);
+		}
 		removalList.Clear();
     }
 }

@@ -38,6 +38,31 @@ namespace Game
 			return best;
 		}
 
+		// The fewest steps between two districts from neighbour to neighbour.
+		public static int GetDistance(string districtId, string otherDistrictId)
+		{
+			System.Collections.Generic.Dictionary<string, int> steps = new System.Collections.Generic.Dictionary<string, int> { { districtId, 0 } };
+			System.Collections.Generic.Queue<string> open = new System.Collections.Generic.Queue<string>();
+			open.Enqueue(districtId);
+			while (open.Count > 0)
+			{
+				string current = open.Dequeue();
+				if (current == otherDistrictId)
+				{
+					return steps[current];
+				}
+				foreach (string neighbor in current.GetDistrictViewModel().Neighbors)
+				{
+					if (!steps.ContainsKey(neighbor))
+					{
+						steps[neighbor] = steps[current] + 1;
+						open.Enqueue(neighbor);
+					}
+				}
+			}
+			return int.MaxValue;
+		}
+
 		public static void DispatchExecutionSignal(Signal signal, string actionName, CandidateViewModel candidate, DistrictViewModel district)
 		{
 			signal.ClearParameters();

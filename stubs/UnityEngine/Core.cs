@@ -38,6 +38,16 @@ namespace UnityEngine
 			get { return new Vector3(1, 1, 1); }
 		}
 
+		public static Vector3 operator -(Vector3 a, Vector3 b)
+		{
+			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+		}
+
+		public float sqrMagnitude
+		{
+			get { return x * x + y * y + z * z; }
+		}
+
 		public static Vector3 operator *(Vector3 a, float d)
 		{
 			return new Vector3(a.x * d, a.y * d, a.z * d);
@@ -133,6 +143,11 @@ namespace UnityEngine
 		public static float Abs(float value)
 		{
 			return Math.Abs(value);
+		}
+
+		public static int Min(int a, int b)
+		{
+			return Math.Min(a, b);
 		}
 
 		public static float Min(float a, float b)

@@ -110,7 +110,7 @@ namespace UnityEngine
 		}
 
 		// The components that the type requires come first, when the object lacks them.
-		internal Component AddComponent(Type type)
+		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true)) {
 				if (!components.Exists(c => !c.destroyed && required.type.IsInstanceOfType(c))) {

@@ -1,0 +1,116 @@
+using System.Collections;
+
+using Common.Signal;
+using Game;
+using UnityEngine;
+
+// The opponent's player: it readies its strategy once the candidates exist, and on its turn commands its staff, then plans and takes one step at a time, each after the last one's action is done, until no task is left.
+public class AiHandlerView : AiHandlerViewViewBase
+{
+    [SerializeField]
+    private AiStrategy strategy;
+
+    [SerializeField]
+    private ScorerSetData scorerSet;
+
+    // A turn ends after this many steps even if a step went nowhere.
+    private const int MAX_STEPS = 64;
+
+    private bool playing;
+
+    private int steps;
+
+    public override void Awake()
+    {
+        base.Awake();
+        Assertion.AssertNotNull(strategy);
+        GameSignals.ACTION_EXECUTION_COMPLETED.AddListener(StepLater);
+        GameSignals.CONSUME_ACTION.AddListener(ConsumeAction);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        GameSignals.ACTION_EXECUTION_COMPLETED.RemoveListener(StepLater);
+        GameSignals.CONSUME_ACTION.RemoveListener(ConsumeAction);
+    }
+
+    public override void InitializeCandidatesExecuted()
+    {
+        foreach (CandidateViewModel candidate in CandidatesManager.Candidates)
+        {
+            if (candidate.IsAiControlled())
+            {
+                strategy.SetScorerSet(scorerSet);
+                strategy.Init(candidate);
+            }
+        }
+    }
+
+    public override void SwitchTurnExecuted()
+    {
+        BeginTurnIfAi();
+    }
+
+    public override void InitialSwitchTurnExecuted()
+    {
+        BeginTurnIfAi();
+    }
+
+    private void BeginTurnIfAi()
+    {
+        if (CandidatesManager.CurrentCandidate.IsAiControlled())
+        {
+            StartCoroutine(BeginTurn());
+        }
+    }
+
+    // A frame later, once the turn's command points are given.
+    private IEnumerator BeginTurn()
+    {
+        yield return null;
+        CandidateViewModel candidate = CandidatesManager.CurrentCandidate;
+        foreach (StaffViewModel staff in candidate.StaffList)
+        {
+            ExecuteCommand(candidate.SpendCommandPoints, staff);
+        }
+        playing = true;
+        steps = 0;
+        strategy.PlanTurn();
+        Step();
+    }
+
+    private void Step()
+    {
+        if (++steps <= MAX_STEPS)
+        {
+            strategy.Plan();
+            if (strategy.HasMoreTasks())
+            {
+                strategy.ExecuteCurrentTask();
+                return;
+            }
+        }
+        playing = false;
+        ExecuteSwitchTurn();
+    }
+
+    private void StepLater(ISignalParameters parameters)
+    {
+        if (playing)
+        {
+            StartCoroutine(StepNextFrame());
+        }
+    }
+
+    private IEnumerator StepNextFrame()
+    {
+        yield return null;
+        Step();
+    }
+
+    private void ConsumeAction(ISignalParameters parameters)
+    {
+        ExecuteConsumeAction((StaffViewModel)parameters.GetParameter("StaffViewModel"));
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace Game
+{
+	// Runs an opponent's action: what the district was like before is kept, the action runs (one it cannot afford only spends the staff member's action), the Q-table learns from the change, its result shows, and the opponent's turn goes on.
+	public static class AiActionRunner
+	{
+		public static void Run(string action, StaffViewModel staff, DistrictViewModel district, int budget, int logistics, Action doAction, Action showResult)
+		{
+			CandidateViewModel candidate = staff.ParentCandidate;
+			QTableStateData before = QTableStateData.Record(action, budget, logistics, candidate, district);
+			string beforeText = QTableStateData.ResolveTextId(candidate, district);
+			if (candidate.CanAfford(budget))
+			{
+				doAction();
+				showResult();
+			}
+			else
+			{
+				Common.Signal.Signal signal = GameSignals.CONSUME_ACTION;
+				signal.ClearParameters();
+				signal.AddParameter("StaffViewModel", staff);
+				signal.Dispatch();
+			}
+			QTableTraining.Learn(before, beforeText);
+			GameSignals.ACTION_EXECUTION_COMPLETED.Dispatch();
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace Game {
+
+    public interface ITaskExecution {
+        void Execute(TaskActor actor);
+    }
+}

@@ -1,0 +1,6 @@
+namespace ShadowStar.AStar {
+
+    public interface GoalIdentifier<T> {
+        bool IsGoal(T position);
+    }
+}
