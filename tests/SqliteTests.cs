@@ -69,10 +69,19 @@ namespace Tests
 			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(folder);
 			File.Copy(Path.Combine(Application.streamingAssetsPath, DATABASE), Path.Combine(folder, DATABASE));
+			Empty(folder);
 			return folder;
 		}
 
-		private static List<string> Rows(string folder, string sql)
+		// Other tests' opponents write to the output's copy of the file, so the copy is emptied as shipped.
+		internal static void Empty(string folder)
+		{
+			foreach (string table in new[] { "state", "qstate", "qstate_action", "qstate_transition", "sqlite_sequence" }) {
+				Rows(folder, "DELETE FROM " + table);
+			}
+		}
+
+		internal static List<string> Rows(string folder, string sql)
 		{
 			List<string> rows = new List<string>();
 			using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(folder, DATABASE))) {
