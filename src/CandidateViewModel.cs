@@ -253,6 +253,18 @@ public class CandidateViewModel : CandidateViewModelBase
         return null;
     }
 
+    public StaffViewModel FindStaffWithId(string staffId)
+    {
+        foreach (StaffViewModel staff in StaffList)
+        {
+            if (staff.Identifier == staffId)
+            {
+                return staff;
+            }
+        }
+        return null;
+    }
+
     public IssueViewModel FindIssue(string name)
     {
         foreach (IssueViewModel issue in Issues)

@@ -119,12 +119,12 @@ public class CandidatesManagerController : Controller
             // Staff act only once commanded this turn.
             staff.moveCount = 0;
             staff.actionCount = 0;
-            // A threat bought for n turns holds for its target's next n turns.
+            // A threat bought for n turns holds for its target's next n turns; so does being disabled.
             staff.Terrorized = staff.TerrorCount > 0;
             staff.TerrorCount = System.Math.Max(0, staff.TerrorCount - 1);
+            staff.Disabled = staff.DisableCount > 0;
             staff.DisableCount = System.Math.Max(0, staff.DisableCount - 1);
             staff.ActionTurnsCount = System.Math.Max(0, staff.ActionTurnsCount - 1);
-            staff.Disabled = staff.DisableCount > 0;
         }
         foreach (DistrictViewModel district in candidatesManager.ParentModelCenter.DistrictsManager.CurrentMapDistricts)
         {
@@ -194,6 +194,8 @@ public class CandidatesManagerController : Controller
         foreach (StaffData staffData in data.StaffList)
         {
             StaffViewModel staff = (StaffViewModel)staffController.Create();
+            // Known by its candidate and its place, as the events name staff: "Candidate2Staff1".
+            staff.Identifier = identifier + "Staff" + candidate.StaffList.Count;
             staff.Name = staffData.Name;
             staff.Avatar = staffData.CharacterAvatar;
             staff.CharacterAvatar = staffData.CharacterAvatar;

@@ -13,6 +13,8 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
 
     private const string GET_DAY_NUMBER = "GetDayNumber";
 
+    private bool awaitingDayDisplay;
+
     private readonly Dictionary<CandidateViewModel, ViewBase> candidateViews = new Dictionary<CandidateViewModel, ViewBase>();
 
     public override void Awake()
@@ -21,7 +23,7 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         GameSignals.PREPARE_CANDIDATES.AddListener(PrepareCandidates);
         GameSignals.RESTART_TURN_SEQUENCE.AddListener(RestartTurnSequence);
         GameSignals.END_TURN_REQUESTED.AddListener(EndTurn);
-        GameSignals.DAY_COUNT_DISPLAY_FINISHED.AddListener(StartTurn);
+        GameSignals.DAY_COUNT_DISPLAY_FINISHED.AddListener(StartDay);
         // The campaign's day, the first being 1.
         Common.Query.QuerySystem.RegisterResolver(GET_DAY_NUMBER, (request, result) => {
             CampaignManagerViewModel campaign = CandidatesManager.CampaignManager;
@@ -35,7 +37,7 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         GameSignals.PREPARE_CANDIDATES.RemoveListener(PrepareCandidates);
         GameSignals.RESTART_TURN_SEQUENCE.RemoveListener(RestartTurnSequence);
         GameSignals.END_TURN_REQUESTED.RemoveListener(EndTurn);
-        GameSignals.DAY_COUNT_DISPLAY_FINISHED.RemoveListener(StartTurn);
+        GameSignals.DAY_COUNT_DISPLAY_FINISHED.RemoveListener(StartDay);
         Common.Query.QuerySystem.RemoveResolver(GET_DAY_NUMBER);
     }
 
@@ -77,7 +79,18 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
 
     public override void InitialSwitchTurnExecuted()
     {
+        awaitingDayDisplay = false;
         StartTurn(null);
+    }
+
+    // Only a day that has ended has its display start the next turn; the first day's display, during setup, starts none.
+    private void StartDay(ISignalParameters parameters)
+    {
+        if (awaitingDayDisplay)
+        {
+            awaitingDayDisplay = false;
+            StartTurn(null);
+        }
     }
 
     private void StartTurn(ISignalParameters parameters)
@@ -89,6 +102,11 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         signal.ClearParameters();
         signal.AddParameter("CurrentCandidate", CandidatesManager.CurrentCandidate);
         signal.Dispatch();
+
+        Signal openEvent = GameSignals.OPEN_RANDOM_EVENT;
+        openEvent.ClearParameters();
+        openEvent.AddParameter("CandidateViewModel", CandidatesManager.CurrentCandidate);
+        openEvent.Dispatch();
     }
 
     private void EndTurn(ISignalParameters parameters)
@@ -126,9 +144,11 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
             GameSignals.END_OF_WEEK.Dispatch();
             GameSignals.PROCESS_WEEKEND_REPORT.Dispatch();
         }
+        awaitingDayDisplay = true;
         ExecuteCommand(campaign.EndDay);
         if (!campaign.IsElectionDay && (campaign.IsLastDay || AiOptimization.IsAiOptimizationMode()))
         {
+            awaitingDayDisplay = false;
             StartTurn(null);
         }
     }

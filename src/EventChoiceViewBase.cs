@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// One choice inside an event, with its id, text, two flags and a reason string.

@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Holds one story event's definition: ids, sequence position, text, image, flags and weight, all

@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Drives story events. It links the current event, candidate, model center and event instance, and

@@ -48,6 +48,12 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new InspireController());
         Container.RegisterInstance(new ScandalResultController());
         Container.RegisterInstance(new ActionCountController());
+        Container.RegisterInstance(new EventsSystemController());
+        Container.RegisterInstance(new EventEntryController());
+        Container.RegisterInstance(new EventChoiceController());
+        Container.RegisterInstance(new EventInstanceController());
+        Container.RegisterInstance(new EventCandidateInfoController());
+        Container.RegisterInstance(new CandidateProcessedEventController());
         Container.RegisterInstance(new DistrictSelectionManagerController());
         Container.RegisterInstance(new ReputationDecayManagerController());
         Container.RegisterInstance(new ReputationDecayController());

@@ -82,6 +82,11 @@ public class PatronViewModel : ViewModel
     // Each step of effect is worth 10% on raised funds and won reputation.
     private const float EFFECT_RATE_PER_STEP = 0.1f;
 
+    public static PatronType Convert(string type)
+    {
+        return (PatronType)System.Enum.Parse(typeof(PatronType), type);
+    }
+
     public static string ResolveLocalizedName(PatronType type)
     {
         return LocalizationCenter.GetTranslation("Patrons/" + type);

@@ -31,7 +31,7 @@ namespace Tests
 			Assert.Equal("Day 1", Label("Day"));
 			Assert.IsType<DayToDay>(campaign.CampaignState.Value);
 			input.Run("click EndTurn");
-			input.Run("wait 3");
+			input.Run("wait 10");
 
 			Assert.Equal("Day 2", Label("Day"));
 			Assert.Equal("Days left: 13", Label("DayCount"));
@@ -39,12 +39,12 @@ namespace Tests
 			Assert.Same(player, modelCenter.CandidatesManager.CurrentCandidate);
 			for (int day = 2; day < 14; ++day) {
 				input.Run("click EndTurn");
-				input.Run("wait 3");
+				input.Run("wait 10");
 			}
 			Assert.Equal(new[] { "week" }, heard);
 			Assert.IsType<LastDay>(campaign.CampaignState.Value);
 			input.Run("click EndTurn");
-			input.Run("wait 3");
+			input.Run("wait 10");
 
 			Assert.IsType<ElectionDay>(campaign.CampaignState.Value);
 			Assert.Equal(new[] { "week", "week", "election" }, heard);

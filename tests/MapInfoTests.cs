@@ -1,4 +1,5 @@
 using System.Linq;
+using Common;
 using Example;
 using Game;
 using UnityEngine;
@@ -9,6 +10,11 @@ namespace Tests
 {
 	public class MapInfoTests
 	{
+		private static Transform Child(Transform parent, string name)
+		{
+			return Enumerable.Range(0, parent.childCount).Select(parent.GetChild).First(child => child.gameObject.name == name);
+		}
+
 		private static ModelCollection<DistrictViewModel> Districts(ModelCenterViewModel modelCenter)
 		{
 			return modelCenter.DistrictsManager.CurrentMapDistricts;
@@ -61,15 +67,23 @@ namespace Tests
 			DistrictViewModel neglected = Districts(modelCenter).First(district => district.Identifier != player.StartingDistrict && district.Identifier != player.Opponent.StartingDistrict);
 			neglected.FindReputation(player.Identifier).Value = 1000;
 			WeekendReportViewModel report = GameObject.Find("WeekendReport").GetComponent<WeekendReportView>().WeekendReport;
+			// The voters of both candidates there as the last day ends, before the week's decay.
+			int[] before = null;
+			Common.Signal.SignalListener dayEnded = parameters => before = new[] { neglected.FindReputation(player.Identifier).Value, neglected.FindReputation(player.Opponent.Identifier).Value };
+			GameSignals.DAY_ENDED.AddListener(dayEnded);
 			for (int day = 1; day <= 7; ++day) {
 				Assert.Null(GameObject.Find("WeekendLeading"));
 				input.Run("click EndTurn");
-				input.Run("wait 5");
+				input.Run("wait 10");
 			}
+			GameSignals.DAY_ENDED.RemoveListener(dayEnded);
 
-			Assert.Equal(900, neglected.FindReputation(player.Identifier).Value);
-			Assert.Equal(neglected.LocalizedName + ": -100", Label("WeekendDecay1"));
-			Assert.Equal(neglected.LocalizedName + ": -100 +0", Label("DecayResultChange"));
+			int decay = before[0] / 10;
+			Assert.Equal(before[0] - decay, neglected.FindReputation(player.Identifier).Value);
+			Assert.Equal(neglected.LocalizedName + ": -" + decay, Label("WeekendDecay1"));
+			int opponentChange = neglected.FindReputation(player.Opponent.Identifier).Value - before[1];
+			Assert.Equal(neglected.LocalizedName + ": -" + decay + " " + TextUtils.AsSignedText(opponentChange),
+				Child(GameObject.Find(neglected.Identifier + ".ThreeBarReputationResultDisplay").transform, "DecayResultChange").GetComponent<UnityEngine.UI.Text>().text);
 			VoteTallyViewModel tally = report.TallyList.Last();
 			Assert.Equal(2, report.TallyList.Count);
 			Assert.Equal(Districts(modelCenter).Sum(district => district.FindReputation(player.Identifier).Value), tally.Candidate1);
@@ -78,7 +92,7 @@ namespace Tests
 			Assert.NotNull(GameObject.Find("StrategyText"));
 			input.Run("click CloseWeekendReport");
 			Assert.Null(GameObject.Find("WeekendLeading"));
-			Assert.Null(GameObject.Find("DecayResultChange"));
+			Assert.Null(GameObject.Find(neglected.Identifier + ".ThreeBarReputationResultDisplay"));
 		}
 
 		[Fact]

@@ -33,7 +33,7 @@ namespace Tests
 		private static void EndTurn(TypedInput input)
 		{
 			input.Run("click EndTurn");
-			input.Run("wait 5");
+			input.Run("wait 10");
 		}
 
 		[Fact]

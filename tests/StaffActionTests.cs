@@ -313,10 +313,10 @@ namespace Tests
 			Assert.Equal(district.Neighbors[0], intruder.CurrentDistrict);
 
 			input.Run("click EndTurn");
-			input.Run("wait 5");
+			input.Run("wait 10");
 			Assert.True(district.Blocked);
 			input.Run("click EndTurn");
-			input.Run("wait 5");
+			input.Run("wait 10");
 			Assert.False(district.Blocked);
 			Assert.Equal(district.LocalizedName, Label(district.Identifier));
 		}

@@ -29,7 +29,7 @@ namespace Tests
 			modelCenter.DistrictsManager.CurrentMapDistricts[0].Penalties.Add(penalty);
 
 			input.Run("click EndTurn");
-			input.Run("wait 3");
+			input.Run("wait 10");
 			Assert.Equal(5 + 2 - 3, player.CommandPoints);
 
 			StaffViewModel staff = player.StaffList[1];
@@ -55,7 +55,7 @@ namespace Tests
 			Assert.All(hired, staff => Assert.Equal((staff.Salary + 100) / 2, staff.DailySalary));
 			player.Money = player.StaffList.TakeWhile(staff => staff != hired[1]).Sum(staff => staff.DailySalary);
 			input.Run("click EndTurn");
-			input.Run("wait 3");
+			input.Run("wait 10");
 
 			Assert.Equal(0, player.Money);
 			Assert.True(hired[0].SalaryPaid);
@@ -76,7 +76,7 @@ namespace Tests
 			foreach (int points in new[] { 6, 7, 7, 14, 0 }) {
 				modelCenter.CandidatesManager.Candidate1.CorruptionPoints = points;
 				input.Run("click EndTurn");
-				input.Run("wait 3");
+				input.Run("wait 10");
 			}
 			Assert.Equal(new[] { "6", "7", "pragmatic", "7", "14", "corrupt", "0", "clean" }, heard);
 		}

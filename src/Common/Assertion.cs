@@ -22,6 +22,11 @@ namespace Common
 			Assert(pointer != null, "Assertion failed: null");
 		}
 
+		public static void AssertNotNull(object pointer, string name)
+		{
+			Assert(pointer != null, "Assertion failed: " + name + " is null");
+		}
+
 		public static void AssertNotEmpty(string text)
 		{
 			Assert(!string.IsNullOrEmpty(text), "Assertion failed: empty string");
@@ -45,6 +50,11 @@ public static class Assertion
 	public static void AssertNotNull(object pointer)
 	{
 		Common.Assertion.AssertNotNull(pointer);
+	}
+
+	public static void AssertNotNull(object pointer, string name)
+	{
+		Common.Assertion.AssertNotNull(pointer, name);
 	}
 
 	public static void AssertNotEmpty(string text)

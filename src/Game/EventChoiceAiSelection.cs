@@ -1,4 +1,3 @@
-using Common.Util;
 using UtilityBrain;
 using UnityEngine;
 

@@ -197,6 +197,13 @@ namespace UnityEngine
 			return children[index];
 		}
 
+		// Its place among its parent's children.
+		public void SetSiblingIndex(int index)
+		{
+			parentTransform.children.Remove(this);
+			parentTransform.children.Insert(index, this);
+		}
+
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
 			SetParent(newParent);

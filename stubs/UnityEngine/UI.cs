@@ -130,7 +130,7 @@ namespace UnityEngine.UI
 	// Setting the text, by typing or from code, tells the listeners when it changes.
 	public class InputField : Selectable
 	{
-		private string value;
+		private string value = "";
 
 		public Events.UnityEvent<string> onValueChanged { get; } = new Events.UnityEvent<string>();
 

@@ -1,0 +1,10 @@
+namespace Game
+{
+	// A window that the dialog queue shows one at a time.
+	public interface Dialog
+	{
+		string DialogId { get; }
+
+		void Show();
+	}
+}
