@@ -49,6 +49,8 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new ScandalResultController());
         Container.RegisterInstance(new ActionCountController());
         Container.RegisterInstance(new EventsSystemController());
+        Container.RegisterInstance(new AchievementCenterController());
+        Container.RegisterInstance(new AchievementController());
         Container.RegisterInstance(new EventEntryController());
         Container.RegisterInstance(new EventChoiceController());
         Container.RegisterInstance(new EventInstanceController());

@@ -110,6 +110,21 @@ namespace Mono.Data.Sqlite
 			return inner.Read();
 		}
 
+		public int FieldCount
+		{
+			get { return inner.FieldCount; }
+		}
+
+		public bool HasRows
+		{
+			get { return inner.HasRows; }
+		}
+
+		public int GetInt32(int ordinal)
+		{
+			return inner.GetInt32(ordinal);
+		}
+
 		public void Dispose()
 		{
 			inner.Dispose();

@@ -7,4 +7,9 @@ public class SwarmItem : MonoBehaviour
 	{
 		gameObject.SetActive(false);
 	}
+
+	public void Recycle()
+	{
+		Kill();
+	}
 }

@@ -5,16 +5,18 @@ using Common.Xml;
 
 namespace Game
 {
-	// Read from the streaming assets once, at the first request.
+	// Read from the streaming assets at the first request, and again when the streaming assets are elsewhere.
 	public static class GameVariablesQuery
 	{
 		private const string FILE_NAME = "GameVariables.xml";
 
 		private static Dictionary<string, string> variables;
 
+		private static string loadedFrom;
+
 		public static string Get(string key)
 		{
-			if(variables == null) {
+			if(variables == null || loadedFrom != UnityEngine.Application.streamingAssetsPath) {
 				Load();
 			}
 			string value;
@@ -42,6 +44,7 @@ namespace Game
 		{
 			SimpleXmlNode root = Utils.ReadStreamingAssetsXml(FILE_NAME, "GameVariables");
 
+			loadedFrom = UnityEngine.Application.streamingAssetsPath;
 			variables = new Dictionary<string, string>();
 			foreach(SimpleXmlNode node in root.Children) {
 				variables[node.GetAttribute("key")] = node.GetAttribute("value");
