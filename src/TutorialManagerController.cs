@@ -64,6 +64,11 @@ public class TutorialManagerController : TutorialManagerControllerBase
             // Once counted, the set stays closed until ResetTutorialsForThisSession sets the count
             // back to zero.
             set.OpenCount++;
+            // The count is kept across runs only when the game variable asks for it.
+            if (SAVE_TUTORIAL_OPEN_COUNT.Value)
+            {
+                PlayerPrefs.SetInt(ResolveTutorialSetOpentCountKey(setId), set.OpenCount);
+            }
         }
     }
 

@@ -8,6 +8,7 @@ public enum LeanTweenType
 {
 	linear,
 	easeOutQuad,
+	easeInQuad,
 	easeInOutSine
 }
 
@@ -60,6 +61,17 @@ public class LeanTween : MonoBehaviour
 		Vector3 from = gameObject.transform.localScale;
 		LTDescr tween = Add(0, 1, time);
 		tween.onUpdate = ratio => gameObject.transform.localScale = Vector3.Lerp(from, to, ratio);
+		return tween;
+	}
+
+	// Along the anchored position's x.
+	public static LTDescr moveX(RectTransform rectTransform, float to, float time)
+	{
+		LTDescr tween = Add(rectTransform.anchoredPosition3D.x, to, time);
+		tween.onUpdate = x => {
+			Vector3 position = rectTransform.anchoredPosition3D;
+			rectTransform.anchoredPosition3D = new Vector3(x, position.y, position.z);
+		};
 		return tween;
 	}
 

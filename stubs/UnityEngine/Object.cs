@@ -16,6 +16,12 @@ namespace UnityEngine
 			Engine.Destroy(obj);
 		}
 
+		// Destroy is already immediate here.
+		public static void DestroyImmediate(Object obj)
+		{
+			Engine.Destroy(obj);
+		}
+
 		// A copy of the object, its children and their components' fields; references inside the copied hierarchy point into the copy.
 		public static GameObject Instantiate(GameObject original)
 		{
@@ -230,6 +236,8 @@ namespace UnityEngine
 		}
 
 		public Vector2 sizeDelta { get; set; }
+
+		public Vector3 anchoredPosition3D { get; set; }
 
 		public Rect rect
 		{

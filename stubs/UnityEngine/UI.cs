@@ -48,6 +48,8 @@ namespace UnityEngine.UI
 
 		public Color color { get; set; } = new Color(1, 1, 1, 1);
 
+		public bool raycastTarget { get; set; } = true;
+
 		public RectTransform rectTransform
 		{
 			get { return (RectTransform)transform; }
@@ -178,6 +180,11 @@ namespace UnityEngine.UI
 				}
 			}
 		}
+	}
+
+	// Only its presence: the game menu picks languages with its own buttons.
+	public class Dropdown : Selectable
+	{
 	}
 
 	public class LayoutElement : Behaviour
