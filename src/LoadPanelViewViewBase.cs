@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UFSoft;
-using UFSoft.MVCToolKit;
 
 /// <summary>
 /// Shares the persistence model with the save panel; no extra bindings.

@@ -67,5 +67,6 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new PowerInterruptionController());
         Container.RegisterInstance(new VisitController());
         Container.RegisterInstance(new KapitanRelationshipController());
+        Container.RegisterInstance(new PersistenceManagerController());
     }
 }

@@ -246,7 +246,11 @@ public class ModelCenterController : Controller
     public virtual void FinalizeSetup(ModelCenterViewModel modelCenter)
     {
         modelCenter.CandidatesManager.CurrentCandidate = modelCenter.CandidatesManager.Candidate1;
-        ExecuteCommand(modelCenter.CandidatesManager.CampaignManager.SetCampaignDays, GameVariablesQuery.GetInt(NUMBER_OF_DAYS));
+        // A loaded campaign keeps the days it has gone through; a reset one has gone through none.
+        CampaignManagerViewModel campaign = modelCenter.CandidatesManager.CampaignManager;
+        int daysGone = campaign.TotalDays - campaign.DayCount;
+        ExecuteCommand(campaign.SetCampaignDays, GameVariablesQuery.GetInt(NUMBER_OF_DAYS));
+        campaign.DayCount = campaign.DayCount - daysGone;
         foreach (DistrictViewModel district in modelCenter.DistrictsManager.CurrentMapDistricts)
         {
             foreach (ScandalViewModel scandal in district.Scandals)

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UFSoft;
-using UFSoft.MVCToolKit;
 
 /// <summary>
 /// Same model as the other persistence views; adds no bindings.

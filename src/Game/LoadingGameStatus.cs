@@ -4,16 +4,16 @@ using Common.Query;
 
 namespace Game
 {
-	// Answers "IsLoadingGame": whether the game being set up comes from a saved game.
+	// Answers "IsLoadingGame": whether the game being set up comes from a saved game, which is while the persistence manager holds the game it loads.
 	public class LoadingGameStatus : MonoBehaviour
 	{
 		[SerializeField]
-		private bool loadingGame;
+		private PersistenceManagerViewBase persistenceManager;
 
 		private void Awake()
 		{
 			QuerySystem.RegisterResolver("IsLoadingGame", (request, result) => {
-				result.Set(loadingGame);
+				result.Set(persistenceManager.PersistenceManager.LoadedGame != null);
 			});
 		}
 

@@ -317,6 +317,9 @@ namespace UnityEngine
 	{
 		public static string streamingAssetsPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 
+		// The folder the game keeps its files in between runs, under the user's home; tests point it at a folder of their own.
+		public static string persistentDataPath { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PartyAnimals");
+
 		public static int targetFrameRate { get; set; }
 
 		// Set by Quit; the host program ends when it sees it.

@@ -67,6 +67,13 @@ namespace UnityEngine.UI
 	public class Selectable : Behaviour
 	{
 		public bool interactable { get; set; } = true;
+
+		public ColorBlock colors { get; set; }
+	}
+
+	public struct ColorBlock
+	{
+		public Color normalColor { get; set; }
 	}
 
 	public class Button : Selectable
