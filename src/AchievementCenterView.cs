@@ -64,6 +64,13 @@ public class AchievementCenterView : AchievementCenterViewViewBase
     private void Raise(string name)
     {
         AchievementViewModel achievement = AchievementCenter.GetAchievementByName(name);
+        bool unlocked = achievement.IsUnlocked;
         AchievementCenterController.SetValue(AchievementCenter, FullPath, name, achievement.Value + 1);
+        if (!unlocked && achievement.IsUnlocked)
+        {
+            var notification = (AchievementNotificationViewModel)GameManager.Container.Resolve<AchievementNotificationController>().Create();
+            notification.AchievementId = name;
+            ExecuteCommand(GameManager.Container.Resolve<NotificationCenterController>().NotificationCenter.AddAchievementNotification, notification);
+        }
     }
 }

@@ -1,9 +1,5 @@
-using Zenject;
 using UnityEngine;
 
-using Unitana.Frankie;
-using Unitana.Frankie.MVCS;
-using Unitana.Frankie.Controls;
 
 /// <summary>
 /// Describes one action entry with a staff id, an action name and a district id, all seeded from

@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Display data for one action notification. Setup only copies text, ids and type. With no

@@ -22,6 +22,7 @@ public class AiHopView : AiHopViewViewBase
 		ExecuteSetStaff((StaffViewModel)parameters.GetParameter("StaffViewModel"));
 		ExecuteSetDistrict((DistrictViewModel)parameters.GetParameter("District"));
 		ExecuteDoHop();
+		AiActionRunner.Record("Hop", Hop.Staff, Hop.District);
 		GameSignals.ACTION_EXECUTION_COMPLETED.Dispatch();
 	}
 }

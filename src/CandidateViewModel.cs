@@ -284,6 +284,11 @@ public class CandidateViewModel : CandidateViewModelBase
         return issue == null ? 0 : issue.Value;
     }
 
+    public bool IsFirstCandidate()
+    {
+        return ParentCandidatesManager.GetCandidateIndex(this) == 0;
+    }
+
     public bool IsAiControlled()
     {
         return PlayerType == AI_PLAYER_TYPE;

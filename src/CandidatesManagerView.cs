@@ -13,6 +13,8 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
 
     private const string GET_DAY_NUMBER = "GetDayNumber";
 
+    private const string GET_CANDIDATE_VIEW_MODEL = "GetCandidateViewModel";
+
     private bool awaitingDayDisplay;
 
     private readonly Dictionary<CandidateViewModel, ViewBase> candidateViews = new Dictionary<CandidateViewModel, ViewBase>();
@@ -29,6 +31,9 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
             CampaignManagerViewModel campaign = CandidatesManager.CampaignManager;
             result.Set(campaign.TotalDays - campaign.DayCount + 1);
         });
+        Common.Query.QuerySystem.RegisterResolver(GET_CANDIDATE_VIEW_MODEL, (request, result) => {
+            result.Set(CandidatesManager.FindCandidate((string)request.GetParameter("CandidateId")));
+        });
     }
 
     public override void OnDestroy()
@@ -39,6 +44,7 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         GameSignals.END_TURN_REQUESTED.RemoveListener(EndTurn);
         GameSignals.DAY_COUNT_DISPLAY_FINISHED.RemoveListener(StartDay);
         Common.Query.QuerySystem.RemoveResolver(GET_DAY_NUMBER);
+        Common.Query.QuerySystem.RemoveResolver(GET_CANDIDATE_VIEW_MODEL);
     }
 
     private void PrepareCandidates(ISignalParameters parameters)

@@ -128,6 +128,11 @@ public class CandidatesManagerViewModel : ViewModel
         get { return Candidates.Count > 1 ? Candidates[1] : null; }
     }
 
+    public int GetCandidateIndex(CandidateViewModel candidate)
+    {
+        return Candidates.IndexOf(candidate);
+    }
+
     public CandidateViewModel FindCandidate(string candidateId)
     {
         foreach (CandidateViewModel candidate in Candidates)

@@ -1,9 +1,5 @@
-using Zenject;
 using UnityEngine;
 
-using Unitana.Frankie;
-using Unitana.Frankie.MVCS;
-using Unitana.Frankie.Controls;
 
 [DiagramInfo("PartyAnimals")]
 public abstract class CapturedNotificationViewBase : ViewBase {

@@ -274,6 +274,7 @@ public class DistrictViewModel : ViewModel
         this._ScandalsProperty.CollectionChanged += this.ScandalsCollectionChanged;
         this._ReputationCollectionProperty = new ModelCollection<ReputationViewModel>(this, "ReputationCollection");
         this._ReputationCollectionProperty.CollectionChanged += this.ReputationCollectionCollectionChanged;
+        this._PatronsProperty.CollectionChanged += this.PatronsCollectionChanged;
         this._PenaltiesProperty = new ModelCollection<PenaltyViewModel>(this, "Penalties");
         this._PenaltiesProperty.CollectionChanged += this.PenaltiesCollectionChanged;
         this._FundsProperty = new ModelCollection<FundsViewModel>(this, "Funds");
@@ -443,6 +444,29 @@ public class DistrictViewModel : ViewModel
             }
         }
         return null;
+    }
+
+    public PatronViewModel FindPatronById(string patronId)
+    {
+        foreach (PatronViewModel patron in Patrons)
+        {
+            if (patron.Identifier == patronId)
+            {
+                return patron;
+            }
+        }
+        return null;
+    }
+
+    protected virtual void PatronsCollectionChanged(NotifyCollectionChangedEventArgs args)
+    {
+        if (args.NewItems != null)
+        {
+            foreach (PatronViewModel patron in args.NewItems)
+            {
+                patron.ParentDistrict = this;
+            }
+        }
     }
 
     protected virtual void ConcernsCollectionChanged(NotifyCollectionChangedEventArgs args)

@@ -1,9 +1,5 @@
-using Zenject;
 
 
-using Unitana.Frankie;
-using Unitana.Frankie.MVCS;
-using Unitana.Frankie.Controls;
 
 [DiagramInfo("PartyAnimals")]
 public abstract class EnemyActionNotificationViewBase : ViewBase {

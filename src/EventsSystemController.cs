@@ -95,6 +95,10 @@ public class EventsSystemController : Controller
             ProcessChoiceConditions(eventsSystem);
             EventChoiceAiSelection selection = new EventChoiceAiSelection(GameManager.Container.Resolve<IRandomNumberGenerator>());
             ExecuteChoice(eventsSystem, selection.SelectChoice(arg, eventsSystem.CurrentEvent, FindData(eventsSystem, eventsSystem.CurrentEvent.EventId)));
+            var notification = (OpponentEventNotificationViewModel)GameManager.Container.Resolve<OpponentEventNotificationController>().Create();
+            notification.CandidateId = arg.Identifier;
+            notification.DistrictId = eventsSystem.CurrentEventInstance.DistrictId;
+            ExecuteCommand(GameManager.Container.Resolve<NotificationCenterController>().NotificationCenter.AddOpponentEventNotification, notification);
         }
     }
 

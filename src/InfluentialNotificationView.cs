@@ -25,7 +25,7 @@ public class InfluentialNotificationView : InfluentialNotificationViewViewBase {
 	private Text[] reputationChangeLabels;
 
 	[SerializeField]
-	private PatronRelationshipDisplay[] patronDisplays;
+	private PatronTab[] patronDisplays;
 
 	private int currentReputation1;
 	private int currentReputation2;

@@ -1,9 +1,5 @@
-using Zenject;
 using UnityEngine;
 
-using Unitana.Frankie;
-using Unitana.Frankie.MVCS;
-using Unitana.Frankie.Controls;
 
 /// <summary>
 /// Abstract: a subclass adds the visuals, while this part creates the model and seeds it from the

@@ -70,5 +70,24 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new VisitController());
         Container.RegisterInstance(new KapitanRelationshipController());
         Container.RegisterInstance(new PersistenceManagerController());
+        Container.RegisterInstance(new NotificationCenterController());
+        Container.RegisterInstance(new ActionEntryController());
+        Container.RegisterInstance(new ActionNotificationController());
+        Container.RegisterInstance(new AchievementNotificationController());
+        Container.RegisterInstance(new EnemyActionNotificationController());
+        Container.RegisterInstance(new ScandalNotificationController());
+        Container.RegisterInstance(new ScandalRelationshipNotificationController());
+        Container.RegisterInstance(new DistrictAcquisitionNotificationController());
+        Container.RegisterInstance(new FundsDepletedNotificationController());
+        Container.RegisterInstance(new LeadingNotificationController());
+        Container.RegisterInstance(new PopularNotificationController());
+        Container.RegisterInstance(new PopularRelationshipNotificationController());
+        Container.RegisterInstance(new InfluentialNotificationController());
+        Container.RegisterInstance(new InfluentialRelationshipNotificationController());
+        Container.RegisterInstance(new CapturedNotificationController());
+        Container.RegisterInstance(new CapturedRelationshipNotificationController());
+        Container.RegisterInstance(new LostSupportNotificationController());
+        Container.RegisterInstance(new LostSupportRelationshipNotificationController());
+        Container.RegisterInstance(new OpponentEventNotificationController());
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using UrbanFolk.Framework;
 
 /// <summary>
 /// Central view for notifications. Most notification kinds have an Add and a Remove wrapper, and

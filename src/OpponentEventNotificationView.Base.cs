@@ -1,9 +1,5 @@
-using Zenject;
 using UnityEngine;
 
-using Unitana.Frankie;
-using Unitana.Frankie.MVCS;
-using Unitana.Frankie.Controls;
 
 /// <summary>
 /// Seeds the same candidate and district ids as the captured and lost-support notifications, but no

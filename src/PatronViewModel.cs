@@ -76,6 +76,8 @@ public class PatronViewModel : ViewModel
     
     #region Methods
     
+    public DistrictViewModel ParentDistrict { get; set; }
+
     // The effect of a relationship by level: the worst two levels give -2, the best two +2.
     private static readonly int[] EFFECT_PER_LEVEL = new int[] { -2, -2, -1, -1, 0, 0, 1, 1, 2, 2 };
 

@@ -20,7 +20,7 @@ public class PopularNotificationView : PopularNotificationViewViewBase
     [SerializeField]
     private Text[] reputationChangeLabels = null;
     [SerializeField]
-    private PatronRelationshipDisplay[] patronDisplays = null;
+    private PatronTab[] patronDisplays = null;
     private int currentReputation1;
     private int currentReputation2;
     private int currentUndecided;

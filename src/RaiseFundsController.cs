@@ -37,7 +37,16 @@ public class RaiseFundsController : StaffActionController
         int amount = raiseFunds.ExpectedFundsRaised;
         candidate.Money = candidate.Money + amount;
         candidate.RaiseFundsAmount = candidate.RaiseFundsAmount + amount;
-        ExecuteCommand(raiseFunds.District.FindFunds(candidate.Identifier).Use, amount);
+        FundsViewModel funds = raiseFunds.District.FindFunds(candidate.Identifier);
+        ExecuteCommand(funds.Use, amount);
+        // The donors of the district have given all they had.
+        if (amount > 0 && funds.Available == 0)
+        {
+            var notification = (FundsDepletedNotificationViewModel)GameManager.Container.Resolve<FundsDepletedNotificationController>().Create();
+            notification.DistrictId = raiseFunds.District.Identifier;
+            notification.CandidateId = candidate.Identifier;
+            ExecuteCommand(GameManager.Container.Resolve<NotificationCenterController>().NotificationCenter.AddFundDepletedNotification, notification);
+        }
         ExecuteCommand(candidate.ParentCandidatesManager.ConsumeAction, raiseFunds.Staff);
     }
 

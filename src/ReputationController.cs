@@ -17,6 +17,8 @@ public class ReputationController : Controller
         IncreaseSilently(reputation, arg);
         reputation.ViewSignal = reputation.ViewSignal + 1;
         reputation.ParentDistrict.ReputationChangedSignal = reputation.ParentDistrict.ReputationChangedSignal + 1;
+        ExecuteCommand(reputation.ParentDistrict.ProcessAcquisition, reputation.CandidateId);
+        ExecuteCommand(reputation.ParentDistrict.ProcessFullyOwnedAcquisition, reputation.CandidateId);
         Game.GameSignals.REPUTATION_CHANGED.Dispatch();
     }
 

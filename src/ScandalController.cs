@@ -84,6 +84,15 @@ public class ScandalController : Controller
         signal.AddParameter("ReputationChange", -penalty.ReputationDeducted);
         signal.AddParameter("Penalty", penalty);
         signal.Dispatch();
+
+        var notification = (ScandalNotificationViewModel)GameManager.Container.Resolve<ScandalNotificationController>().Create();
+        notification.DistrictId = district.Identifier;
+        notification.CandidateId = candidate.Identifier;
+        notification.ScandalLevel = penalty.ScandalLevel;
+        notification.RelationshipPenalty = penalty.RelationshipDeducted;
+        notification.ReputationPenalty = penalty.ReputationDeducted;
+        notification.PreviousReputation = reputation.PreviousValue;
+        ExecuteCommand(GameManager.Container.Resolve<NotificationCenterController>().NotificationCenter.AddScandal, notification);
     }
 
     private static CandidateViewModel FindCandidate(ScandalViewModel scandal)

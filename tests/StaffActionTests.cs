@@ -28,7 +28,7 @@ namespace Tests
 		}
 
 		// A new game whose player, with points enough for all its staff, has commanded its first staff member.
-		private static StaffViewModel Commanded(TypedInput input, out ModelCenterViewModel modelCenter)
+		internal static StaffViewModel Commanded(TypedInput input, out ModelCenterViewModel modelCenter)
 		{
 			modelCenter = QuickPlayTests.QuickPlay(input);
 			modelCenter.CandidatesManager.Candidate1.CommandPoints = 20;

@@ -13,6 +13,7 @@ namespace Game
 			if (candidate.CanAfford(budget))
 			{
 				doAction();
+				Record(action, staff, district);
 				showResult();
 			}
 			else
@@ -24,6 +25,17 @@ namespace Game
 			}
 			QTableTraining.Learn(before, beforeText);
 			GameSignals.ACTION_EXECUTION_COMPLETED.Dispatch();
+		}
+
+		// What the opponent's staff member did, told to the player at the start of the player's turn.
+		public static void Record(string action, StaffViewModel staff, DistrictViewModel district)
+		{
+			ActionEntryViewModel entry = (ActionEntryViewModel)GameManager.Container.Resolve<ActionEntryController>().Create();
+			entry.StaffId = staff.Identifier;
+			entry.ActionName = action;
+			entry.DistrictId = district.Identifier;
+			NotificationCenterController notifications = GameManager.Container.Resolve<NotificationCenterController>();
+			notifications.AddOpponentAction(notifications.NotificationCenter, entry);
 		}
 	}
 }

@@ -24,6 +24,13 @@ namespace Game
 			return GetDistrictIslandView(districtId).District;
 		}
 
+		public static CandidateViewModel GetCandidateViewModel(this string candidateId)
+		{
+			IQueryRequest request = QuerySystem.Start("GetCandidateViewModel");
+			request.AddParameter("CandidateId", candidateId);
+			return QuerySystem.Complete<CandidateViewModel>(request);
+		}
+
 		// Of the district's concerns on the candidate's platform, the one it cares for most; none when it cares for none of them.
 		public static ConcernViewModel GetBestConcern(DistrictViewModel district, CandidateViewModel candidate)
 		{

@@ -1,0 +1,50 @@
+using Common;
+using Common.Signal;
+using Game;
+using UnityEngine;
+
+[RequireComponent(typeof(SwarmItem))]
+public class LostSupportNotificationOpenerView : LostSupportNotificationOpenerViewViewBase, IRecyclable, Initializable {
+	private const string OPENER_HOVER_TOOLTIP = "LostSupportNotificationTooltip";
+
+	[SerializeField]
+	private NotificationOpenerBehaviour behaviour;
+	[SerializeField]
+	private HoverTextDispatcher hover;
+
+	private SwarmItem swarm;
+
+	public override void Awake() {
+		base.Awake();
+		Assertion.AssertNotNull(behaviour);
+		behaviour.Init(ShowDetails, RemoveNotification);
+		Assertion.AssertNotNull(hover);
+		swarm = GetComponent<SwarmItem>();
+		Assertion.AssertNotNull(swarm);
+	}
+
+	private void ShowDetails() {
+		Signal signal = GameSignals.SHOW_LOST_SUPPORT_NOTIFICATION_DETAILS;
+		signal.ClearParameters();
+		signal.AddParameter("LostSupportNotificationViewModel", LostSupportNotification);
+		signal.Dispatch();
+	}
+
+	private void RemoveNotification() {
+		Signal signal = GameSignals.REMOVE_LOST_SUPPORT_NOTIFICATION;
+		signal.ClearParameters();
+		signal.AddParameter("LostSupportNotificationViewModel", LostSupportNotification);
+		signal.Dispatch();
+	}
+
+	public void Init() {
+		DistrictViewModel district = LostSupportNotification.DistrictId.GetDistrictViewModel();
+		CandidateViewModel candidate = LostSupportNotification.CandidateId.GetCandidateViewModel();
+		hover.ExplicitText = string.Format(LocalizationCenter.GetTranslation(OPENER_HOVER_TOOLTIP), candidate.Name, district.LocalizedName);
+		behaviour.Begin();
+	}
+
+	public void Recycle() {
+		swarm.Kill();
+	}
+}

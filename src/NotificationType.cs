@@ -1,0 +1,6 @@
+// What an action notification tells of.
+public enum NotificationType
+{
+	Action,
+	Result
+}
