@@ -72,7 +72,7 @@ public class PatronController : Controller
                 {
                     var capturedRelationship = (CapturedRelationshipNotificationViewModel)GameManager.Container.Resolve<CapturedRelationshipNotificationController>().Create();
                     capturedRelationship.PatronIdentifier = other.Identifier;
-                    capturedRelationship.PreviousInfluence = other == patron ? relationship.PreviousValue : other.FindRelationship(relationship.CandidateId).Value;
+                    capturedRelationship.PreviousInfluence = other.FindRelationship(relationship.CandidateId).PreviousValue;
                     captured.Relationships.Add(capturedRelationship);
                 }
                 ExecuteCommand(center.AddCapturedNotification, captured);
