@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Example
 {
@@ -6,6 +7,8 @@ namespace Example
 	{
 		public static int Main()
 		{
+			// The statistics that the game sends at the end of a campaign, as the collector receives them.
+			StatisticsCollector.Instance.Received += form => Console.WriteLine("statistics received: " + string.Join(", ", form.Select(field => field.Key + "=" + field.Value)));
 			MainScene.Build();
 			TypedInput input = new TypedInput();
 			Console.Write(input.Run("look"));

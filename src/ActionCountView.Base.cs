@@ -1,9 +1,5 @@
-using Zenject;
 using UnityEngine;
 
-using Unitana.Frankie;
-using Unitana.Frankie.MVCS;
-using Unitana.Frankie.Controls;
 
 /// <summary>
 /// Pairs a candidate id with an integer value, both seeded from the editor.

@@ -59,7 +59,8 @@ public class AiHandlerView : AiHandlerViewViewBase
 
     private void BeginTurnIfAi()
     {
-        if (CandidatesManager.CurrentCandidate.IsAiControlled())
+        // No turn is played once the campaign has reached its election day.
+        if (CandidatesManager.CurrentCandidate.IsAiControlled() && !CandidatesManager.CampaignManager.IsElectionDay)
         {
             StartCoroutine(BeginTurn());
         }

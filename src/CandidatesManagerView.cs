@@ -152,6 +152,15 @@ public class CandidatesManagerView : CandidatesManagerViewViewBase
         }
         awaitingDayDisplay = true;
         ExecuteCommand(campaign.EndDay);
+        if (campaign.IsElectionDay)
+        {
+            // The campaign is over: no day follows, and the last day's screen tallies each district before the count.
+            awaitingDayDisplay = false;
+            LastDaySettingsViewModel lastDay = GameManager.Container.Resolve<LastDaySettingsController>().LastDaySettings;
+            lastDay.Player = CandidatesManager.Candidate1;
+            lastDay.AI = CandidatesManager.Candidate2;
+            ExecuteCommand(lastDay.TallyVotes);
+        }
         if (!campaign.IsElectionDay && (campaign.IsLastDay || AiOptimization.IsAiOptimizationMode()))
         {
             awaitingDayDisplay = false;

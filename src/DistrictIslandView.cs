@@ -80,7 +80,12 @@ public class DistrictIslandView : DistrictIslandViewViewBase
     // The undecided voters' factors the current candidate leads in: voters, patrons, platform, fewer scandals, more acts.
     public int GetUndecidedScore()
     {
-        CandidateViewModel candidate = District.ParentDistrictsManager.ParentModelCenter.CandidatesManager.CurrentCandidate;
+        return GetUndecidedScore(District.ParentDistrictsManager.ParentModelCenter.CandidatesManager.CurrentCandidate);
+    }
+
+    // How many of the five factors the undecided voters weigh the candidate leads in.
+    public int GetUndecidedScore(CandidateViewModel candidate)
+    {
         string self = candidate.Identifier;
         string opponent = candidate.Opponent.Identifier;
         bool[] leads = {

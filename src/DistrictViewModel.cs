@@ -61,6 +61,8 @@ public class DistrictViewModel : ViewModel
     public ModelCollection<FundsViewModel> _FundsProperty;
 
     public ModelCollection<ActionCountViewModel> _ActionCountsProperty;
+
+    public ModelCollection<LastDayActionViewModel> _LastDayActionsProperty;
     #endregion
     
     #region Constructors
@@ -226,6 +228,11 @@ public class DistrictViewModel : ViewModel
     {
         get { return this._ActionCountsProperty; }
     }
+    
+    public virtual ModelCollection<LastDayActionViewModel> LastDayActions
+    {
+        get { return this._LastDayActionsProperty; }
+    }
     #endregion
     
     #region Commands
@@ -279,6 +286,7 @@ public class DistrictViewModel : ViewModel
         this._PenaltiesProperty.CollectionChanged += this.PenaltiesCollectionChanged;
         this._FundsProperty = new ModelCollection<FundsViewModel>(this, "Funds");
         this._ActionCountsProperty = new ModelCollection<ActionCountViewModel>(this, "ActionCounts");
+        this._LastDayActionsProperty = new ModelCollection<LastDayActionViewModel>(this, "LastDayActions");
     }
 
     protected override void WireCommands(Controller controller)

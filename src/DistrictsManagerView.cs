@@ -26,6 +26,10 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
             string districtId = (string)request.GetParameter(QueryParameterKeys.DISTRICT_ID);
             result.Set(DistrictIslandView.Islands.Find(island => island.District.Identifier == districtId));
         });
+        QuerySystem.RegisterResolver("GetDistrictVisualElement", (request, result) => {
+            string districtId = (string)request.GetParameter("DistrictId");
+            result.Set(DistrictIslandView.Islands.Find(island => island.District.Identifier == districtId).GetComponent<DistrictVisualElements>());
+        });
         // The next district on the cheapest way to the destination through districts the candidate's opponent does not blockade; none when there is no way.
         QuerySystem.RegisterResolver("ResolveNextDistrictPath", (request, result) => {
             DistrictReachabilityByBlockade reachability = new DistrictReachabilityByBlockade();
@@ -43,6 +47,7 @@ public class DistrictsManagerView : DistrictsManagerViewViewBase
         GameSignals.DISTRIBUTE_RELATIONSHIP.RemoveListener(DistributeRelationship);
         QuerySystem.RemoveResolver("GetAllDistrictViews");
         QuerySystem.RemoveResolver("GetDistrictIslandView");
+        QuerySystem.RemoveResolver("GetDistrictVisualElement");
         QuerySystem.RemoveResolver("ResolveNextDistrictPath");
     }
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UFSoft;
-using UFSoft.MVCToolKit;
 
 public class ElectionActionsViewViewBase : CampaignManagerViewBase
 {

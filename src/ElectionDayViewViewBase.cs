@@ -1,5 +1,4 @@
 using UnityEngine;
-using Vectrosity;
 
 /// <summary>
 /// Auto generated view bindings for the ElectionDayView View.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 // Defines the view and its main bindings. Extend this class and add your own extensions for custom logic.

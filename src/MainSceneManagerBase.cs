@@ -89,5 +89,9 @@ public class MainSceneManagerBase : SceneManagerBase
         Container.RegisterInstance(new LostSupportNotificationController());
         Container.RegisterInstance(new LostSupportRelationshipNotificationController());
         Container.RegisterInstance(new OpponentEventNotificationController());
+        Container.RegisterInstance(new LastDaySettingsController());
+        Container.RegisterInstance(new LastDayActionController());
+        Container.RegisterInstance(new GameTrackerController());
+        Container.RegisterInstance(new GameEventController());
     }
 }

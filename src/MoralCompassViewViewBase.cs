@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UFSoft;
-using UFSoft.MVCToolKit;
 
 /// <summary>
 /// Adds no bindings; its model comes from ModelCenterController.

@@ -72,8 +72,8 @@ public class QuickSetupView : QuickSetupViewViewBase
     private IEnumerator DoFinalSetup()
     {
         yield return null;
-        ExecuteSetCandidate1StartingDistrict(startingDistrict);
         ExecuteSetSelectedDistrictSet(districtSetId);
+        ExecuteSetCandidate1StartingDistrict(startingDistrict);
         GameSignals.EXECUTE_FINAL_SETUP.Dispatch();
     }
 }

@@ -1,3 +1,5 @@
+using System.Linq;
+
 [DiagramInfoAttribute("PartyAnimals")]
 public class ReputationViewModel : ViewModel
 {
@@ -85,5 +87,11 @@ public class ReputationViewModel : ViewModel
     #region Methods
     
     public DistrictViewModel ParentDistrict { get; set; }
+
+    // The other candidate's reputation in the same district.
+    public ReputationViewModel Opponent
+    {
+        get { return ParentDistrict.ReputationCollection.First(reputation => reputation != this); }
+    }
     #endregion
 }

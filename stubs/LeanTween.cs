@@ -56,6 +56,22 @@ public class LeanTween : MonoBehaviour
 		return tween;
 	}
 
+	public static LTDescr value(GameObject gameObject, Action<Color> onUpdate, Color from, Color to, float time)
+	{
+		LTDescr tween = Add(0, 1, time);
+		tween.onUpdate = ratio => onUpdate(Color.Lerp(from, to, ratio));
+		return tween;
+	}
+
+	// Turns the object by the angle, in degrees, about the axis.
+	public static LTDescr rotateAround(GameObject gameObject, Vector3 axis, float add, float time)
+	{
+		Vector3 from = gameObject.transform.rotation.eulerAngles;
+		LTDescr tween = Add(0, add, time);
+		tween.onUpdate = angle => gameObject.transform.rotation = Quaternion.Euler(new Vector3(from.x + axis.x * angle, from.y + axis.y * angle, from.z + axis.z * angle));
+		return tween;
+	}
+
 	public static LTDescr scale(GameObject gameObject, Vector3 to, float time)
 	{
 		Vector3 from = gameObject.transform.localScale;

@@ -67,7 +67,7 @@ namespace Tests
 
 			Assert.Equal("StartingFundsModifier", wealthy.Bonus.Type);
 			Assert.Equal(2000, wealthy.Bonus.GetParameterAsInt("Amount"));
-			Assert.Null(wealthy.Bonus.DisplayTextId);
+			Assert.Equal("Traits/Wealthy", wealthy.Bonus.DisplayTextId);
 			Assert.StartsWith("+2K", CandidateBonusType.Convert(wealthy.Bonus.Type).GenerateDisplay(wealthy.Bonus));
 			Assert.Null(QuerySystem.Complete<BonusEntryData>(request));
 		}

@@ -20,6 +20,7 @@ namespace Game
 			viewModel.Id = data.Id;
 			viewModel.Data = data;
 			viewModel.Type = data.Type;
+			viewModel.DisplayTextId = data.DisplayTextId;
 
 			// Copies each parameter's key and value into a new ParameterViewModel, in the data's
 			// order.

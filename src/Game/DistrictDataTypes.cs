@@ -2,6 +2,8 @@ namespace Game
 {
 	public class DistrictStaticData
 	{
+		// The sound signal played when the district is picked out, if it has one.
+		public string SoundSignalOnSelect { get; set; }
 	}
 
 	public class ReputationData

@@ -45,6 +45,7 @@ public class TimeReferenceManager: MonoBehaviour
         GameSignals.RESUME_WORLD.AddListener(ResumeWorld);
 
         GameSignals.SPEED_UP_WORLD.AddListener(SpeedUpWorld);
+        GameSignals.NORMALIZE_ELECTION_TIME.AddListener(ResumeWorld);
     }
 
     private void OnDestroy()
@@ -53,6 +54,7 @@ public class TimeReferenceManager: MonoBehaviour
         GameSignals.RESUME_WORLD.RemoveListener(ResumeWorld);
 
         GameSignals.SPEED_UP_WORLD.RemoveListener(SpeedUpWorld);
+        GameSignals.NORMALIZE_ELECTION_TIME.RemoveListener(ResumeWorld);
     }
 
     private void PauseWorld(ISignalParameters parameters)

@@ -38,6 +38,16 @@ namespace UnityEngine
 			get { return new Vector3(1, 1, 1); }
 		}
 
+		public static Vector3 zero
+		{
+			get { return new Vector3(0, 0, 0); }
+		}
+
+		public static Vector3 forward
+		{
+			get { return new Vector3(0, 0, 1); }
+		}
+
 		public static Vector3 operator -(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -61,6 +71,17 @@ namespace UnityEngine
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
 			return new Vector3(Mathf.Lerp(a.x, b.x, t), Mathf.Lerp(a.y, b.y, t), Mathf.Lerp(a.z, b.z, t));
+		}
+	}
+
+	// A rotation kept as its angles about each axis, in degrees.
+	public struct Quaternion
+	{
+		public Vector3 eulerAngles;
+
+		public static Quaternion Euler(Vector3 euler)
+		{
+			return new Quaternion { eulerAngles = euler };
 		}
 	}
 

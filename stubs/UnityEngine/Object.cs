@@ -187,6 +187,8 @@ namespace UnityEngine
 
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
+		public Quaternion rotation { get; set; }
+
 		public Transform parent
 		{
 			get { return parentTransform; }

@@ -1,0 +1,7 @@
+public class MoralCompassAchievementResolverViewViewBase : AchievementCenterViewBase
+{
+	public override ViewModel CreateModel()
+	{
+		return RequestViewModel(GameManager.Container.Resolve<AchievementCenterController>());
+	}
+}
