@@ -3,7 +3,7 @@ using Game;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The selected district's figures: its voters, each patron's leaning, the current candidate's funds there and both candidates' scandals.
+// The selected district's figures: its voters, each patron's leaning, the current candidate's funds there, both candidates' scandals and the undecided voters' factors the current candidate leads in.
 public class DistrictInfoPanelView : DistrictInfoPanelViewViewBase
 {
 	[SerializeField]
@@ -24,6 +24,9 @@ public class DistrictInfoPanelView : DistrictInfoPanelViewViewBase
 	[SerializeField]
 	private Text scandalsLabel;
 
+	[SerializeField]
+	private UndecidedFactorsDisplay undecidedFactorsDisplay;
+
 	public override void ShowDistrictInfoExecuted()
 	{
 		DistrictViewModel district = DistrictSelectionManager.SelectedDistrict;
@@ -40,6 +43,7 @@ public class DistrictInfoPanelView : DistrictInfoPanelViewViewBase
 		patronsLabel.text = patrons.ToString().Trim();
 		fundsDisplay.UpdateDisplay(district.FindFunds(candidates.CurrentCandidate.Identifier).Available);
 		scandalsLabel.text = district.FindScandal(candidate1).DisplayCount + " / " + district.FindScandal(candidate2).DisplayCount;
+		undecidedFactorsDisplay.UpdateDisplay(district);
 		panel.Activate();
 	}
 
