@@ -1,6 +1,5 @@
 // What an action notification tells of.
 public enum NotificationType
 {
-	Action,
-	Result
+	Action
 }
