@@ -110,8 +110,10 @@ public class AiHandlerView : AiHandlerViewViewBase
         Step();
     }
 
+    // An action only spent, with nothing done, is no act in the district.
     private void ConsumeAction(ISignalParameters parameters)
     {
-        ExecuteConsumeAction((StaffViewModel)parameters.GetParameter("StaffViewModel"));
+        StaffViewModel staff = (StaffViewModel)parameters.GetParameter("StaffViewModel");
+        staff.actionCount = staff.actionCount - 1;
     }
 }

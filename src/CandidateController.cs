@@ -14,11 +14,11 @@ public class CandidateController : CandidateControllerBase
         return UnityEngine.Mathf.Clamp((float)corruptionPoints / FULL_CORRUPTION_POINTS, 0, 1);
     }
 
-    // Commanding a staff member for the turn lets it move and act; it costs its price, the district's logistics and the candidate's command cost bonuses.
+    // Commanding a staff member on its candidate's turn lets it move and act; it costs its price, the district's logistics and the candidate's command cost bonuses.
     public override void SpendCommandPoints(CandidateViewModel candidate, StaffViewModel staff)
     {
         int cost = ResolveCommandCost(staff);
-        if (staff.moveCount > 0 || staff.actionCount > 0 || cost > candidate.CommandPoints)
+        if (staff.moveCount > 0 || staff.actionCount > 0 || cost > candidate.CommandPoints || candidate != candidate.ParentCandidatesManager.CurrentCandidate)
         {
             return;
         }

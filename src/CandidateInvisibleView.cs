@@ -42,10 +42,7 @@ public class CandidateInvisibleView : CandidateInvisibleViewViewBase
 
     public override void CommandPointsChanged(int value)
     {
-        if (Candidate.CommandPointsProperty.LastValue != null)
-        {
-            Dispatch(GameSignals.COMMAND_POINTS_CHANGED);
-        }
+        Dispatch(GameSignals.COMMAND_POINTS_CHANGED);
     }
 
     private void Dispatch(Signal signal)

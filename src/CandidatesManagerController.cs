@@ -114,11 +114,17 @@ public class CandidatesManagerController : Controller
     public virtual void RunStartOfTurnProcesses(CandidatesManagerViewModel candidatesManager)
     {
         CandidateViewModel candidate = candidatesManager.CurrentCandidate;
+        foreach (CandidateViewModel each in candidatesManager.Candidates)
+        {
+            foreach (StaffViewModel staff in each.StaffList)
+            {
+                // Staff act only once commanded this turn, their own candidate's.
+                staff.moveCount = 0;
+                staff.actionCount = 0;
+            }
+        }
         foreach (StaffViewModel staff in candidate.StaffList)
         {
-            // Staff act only once commanded this turn.
-            staff.moveCount = 0;
-            staff.actionCount = 0;
             // A threat bought for n turns holds for its target's next n turns; so does being disabled.
             staff.Terrorized = staff.TerrorCount > 0;
             staff.TerrorCount = System.Math.Max(0, staff.TerrorCount - 1);
@@ -207,10 +213,10 @@ public class CandidatesManagerController : Controller
         return candidate;
     }
 
-    // A replacement costs a number of the staff member's daily salaries, more with each replacement the candidate has made.
+    // A replacement has one price whatever the types, more with each replacement the candidate has made, so the cost shown before the new type is the cost paid after it.
     public static int ResolveReplacementCost(StaffViewModel staff)
     {
-        return staff.Salary * REPLACEMENT_SALARY_DAYS * (1 + staff.ParentCandidate.ReplaceStaffCount);
+        return REPLACEMENT_PRICE * (1 + staff.ParentCandidate.ReplaceStaffCount);
     }
     #endregion
 
@@ -224,6 +230,6 @@ public class CandidatesManagerController : Controller
     // The command points of a turn before bonuses and penalties.
     private const int BASE_COMMAND_POINTS = 5;
 
-    private const int REPLACEMENT_SALARY_DAYS = 5;
+    private const int REPLACEMENT_PRICE = 1500;
     #endregion
 }

@@ -180,8 +180,8 @@ public class ReplaceStaffView : ReplaceStaffViewViewBase
         StaffStaticData staffData = newStaff.SelectedStaffData;
         StaffController.SetStaffData(currentStaff, staffData, 0);
         currentStaff.Name = newStaff.SelectedStaffName;
-        // The cost is resolved after SetStaffData has changed currentStaff, so it follows the
-        // newly applied data.
+        // The cost is resolved after SetStaffData has changed currentStaff; it is the one shown
+        // before.
         int cost = CandidatesManagerController.ResolveReplacementCost(currentStaff);
         CandidatesManager.CurrentCandidate.Withdraw(cost);
         CandidatesManager.CurrentCandidate.ReplaceStaff(currentStaff);

@@ -154,7 +154,7 @@ public class ReportView :	ReportViewViewBase
 	private void UpdateGoButton(ScandalViewModel scandal)
 	{
 		bool hasUncheckedScandal = scandal.UncheckedCount > 0;
-		goButton.interactable = hasUncheckedScandal;
+		goButton.interactable = hasUncheckedScandal && Report.Staff.ParentCandidate.CanAfford(Report.Budget);
 		// An empty text id while enabled means the hover explanation appears only when the button
 		// is disabled.
 		goButtonHoverText.TextId = hasUncheckedScandal ? string.Empty : NO_ACTIVE_SCANDAL;

@@ -45,10 +45,7 @@ public class TerrorizeView :	TerrorizeViewViewBase
 	public override void SetDistrictExecuted()
 	{
 		staffSelectionHandler.ChangePerspective(Terrorize.Staff.ParentCandidate, Terrorize.District.Identifier);
-		Terrorize.Budget = TerrorizeController.ResolveBudget(Terrorize, currentNumberOfTurns);
-		// Requires an affordable budget and at least one opposing staff member in the district.
-		executeButton.interactable = (Terrorize.Staff.ParentCandidate.CanAfford(Terrorize.Budget) && (staffSelectionHandler.OpponentStaffCount > 0));
-
+		UpdateBudgetRow();
 	}
 	
 	public override void BudgetChanged(int value)
@@ -81,6 +78,8 @@ public class TerrorizeView :	TerrorizeViewViewBase
 	private void UpdateBudgetRow()
 	{
 		Terrorize.Budget = TerrorizeController.ResolveBudget(Terrorize, currentNumberOfTurns);
+		// Requires an affordable budget and at least one opposing staff member in the district.
+		executeButton.interactable = (Terrorize.Staff.ParentCandidate.CanAfford(Terrorize.Budget) && (staffSelectionHandler.OpponentStaffCount > 0));
 	}
 	
 	public override void ExecuteDoTerrorize()

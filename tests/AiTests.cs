@@ -205,6 +205,37 @@ namespace Tests
 			Assert.NotEmpty(checkedBudgets);
 		}
 
+		[Fact]
+		public void WithNoMoneyTheOpponentsStaffTakeNoActionThatNeedsABudget()
+		{
+			// No event brings it money either.
+			string variables = Path.Combine(folder, "GameVariables.xml");
+			File.WriteAllText(variables, File.ReadAllText(variables).Replace("\"EventsEnabled\" value=\"true\"", "\"EventsEnabled\" value=\"false\""));
+			TypedInput input = new TypedInput();
+			ModelCenterViewModel modelCenter = QuickPlayTests.QuickPlay(input);
+			CandidateViewModel opponent = Opponent(modelCenter);
+			Func<int> acts = () => modelCenter.DistrictsManager.CurrentMapDistricts.Sum(district => district.FindActionCount(opponent.Identifier).Value);
+			int unbudgeted = 0;
+			Common.Signal.SignalListener counted = parameters => unbudgeted++;
+			GameSignals.EXECUTE_RAISE_FUNDS.AddListener(counted);
+			GameSignals.EXECUTE_PEOPLE_POWER.AddListener(counted);
+			int before = acts();
+			try {
+				for (int day = 0; day < 3; ++day) {
+					// With no funds to raise either, the money stays 0 all the turn.
+					opponent.Money = 0;
+					foreach (DistrictViewModel district in modelCenter.DistrictsManager.CurrentMapDistricts) {
+						district.FindFunds(opponent.Identifier).Available = 0;
+					}
+					EndTurn(input);
+				}
+			} finally {
+				GameSignals.EXECUTE_RAISE_FUNDS.RemoveListener(counted);
+				GameSignals.EXECUTE_PEOPLE_POWER.RemoveListener(counted);
+			}
+			Assert.Equal(unbudgeted, acts() - before);
+		}
+
 		private static DistrictIslandView NextStep(DistrictViewModel start, DistrictViewModel destination, CandidateViewModel candidate)
 		{
 			IQueryRequest request = QuerySystem.Start("ResolveNextDistrictPath");

@@ -83,6 +83,8 @@ namespace Tests
 			input.Run("toggle Action7 off");
 			input.Run("toggle Action7 on");
 			Assert.True(Interactable("ThreatenGo"));
+			input.Run("click MoreThreatenTurns");
+			Assert.False(Interactable("ThreatenGo"));
 		}
 
 		[Fact]
@@ -153,17 +155,21 @@ namespace Tests
 			scandal.UncheckedCount = 2;
 			ReputationViewModel opponentReputation = district.FindReputation(player.Opponent.Identifier);
 			opponentReputation.Value = 200;
+			player.Money = 999;
+			input.Run("toggle Action7 off");
+			input.Run("toggle Action7 on");
+			Assert.False(Interactable("ReportGo"));
+			player.Money = 1000;
 			input.Run("toggle Action7 off");
 			input.Run("toggle Action7 on");
 			Assert.Equal("-20", Label("ReportReputationChange"));
-			int money = player.Money;
 			input.Run("click ReportGo");
 
 			int penalties = district.Penalties.Sum(penalty => penalty.ReputationDeducted);
 			Assert.Equal(180 - penalties, opponentReputation.Value);
 			Assert.Equal(0, scandal.UncheckedCount);
 			Assert.Equal(scandal.DisplayCount > 0, district.Penalties.Any(penalty => penalty.CandidateId == player.Opponent.Identifier));
-			Assert.Equal(money - 1000, player.Money);
+			Assert.Equal(0, player.Money);
 		}
 
 		[Fact]
@@ -282,12 +288,14 @@ namespace Tests
 			ModelCenterViewModel modelCenter = QuickPlayTests.QuickPlay(input);
 			CandidateViewModel player = modelCenter.CandidatesManager.Candidate1;
 			StaffViewModel staff = player.StaffList[1];
+			Hire(staff, StaffType.Lawyer);
 			input.Run("click ReplaceStaff");
 			Assert.StartsWith(staff.Name + " (" + staff.Type + ")", Label("ReplaceStaff1"));
 			input.Run("click ReplaceStaff1");
+			Assert.False(Interactable("ReplaceStaffGo"));
 			input.Run("click NextStaffType");
 			input.Run("type NewStaffName Santos");
-			Assert.Equal(CandidatesManagerController.ResolveReplacementCost(staff).AsCommaSeparated(), Label("ReplacementCost").Split(' ').Last());
+			int cost = Number(Label("ReplacementCost").Split(' ').Last());
 			staff.ActionTurnsCount = 1;
 			input.Run("click NextStaffType");
 			input.Run("click PreviousStaffType");
@@ -300,9 +308,9 @@ namespace Tests
 
 			Assert.Equal(StaffType.Activist, staff.Type);
 			Assert.Equal("Santos", staff.Name);
-			Assert.Equal(money - 300 * 5, player.Money);
+			Assert.Equal(money - cost, player.Money);
 			Assert.Equal(1, player.ReplaceStaffCount);
-			Assert.Equal(300 * 5 * 2, CandidatesManagerController.ResolveReplacementCost(staff));
+			Assert.Equal(cost * 2, CandidatesManagerController.ResolveReplacementCost(staff));
 			Assert.Null(GameObject.Find("ReplaceStaffGo"));
 		}
 	}

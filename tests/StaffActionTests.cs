@@ -105,6 +105,14 @@ namespace Tests
 			Assert.Equal(money - 5000, player.Money);
 			Assert.Equal("+" + (reputation.Value - before).AsCommaSeparated(), Label("ReputationResultChange"));
 			Assert.Null(GameObject.Find("CampaignGo"));
+
+			// A second staff member there opens the panel again, its budget bounded by the money now.
+			input.Run("click " + player.StaffList[1].Name);
+			input.Run("click Command");
+			input.Run("toggle Action3 on");
+			input.Run("slide CampaignBudget 50000");
+			input.Run("click CampaignGo");
+			Assert.Equal(0, player.Money);
 		}
 
 		[Fact]

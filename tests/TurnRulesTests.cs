@@ -21,6 +21,7 @@ namespace Tests
 			TypedInput input = new TypedInput();
 			ModelCenterViewModel modelCenter = QuickPlayTests.QuickPlay(input);
 			CandidateViewModel player = modelCenter.CandidatesManager.Candidate1;
+			Assert.Equal(player.CommandPoints.ToString(), StaffActionTests.Label("CommandPoints"));
 			player.Bonuses.Clear();
 			player.Bonuses.Add(Bonus("AddCommandPoints", "Amount", "2"));
 			PenaltyViewModel penalty = (PenaltyViewModel)GameManager.Container.Resolve<PenaltyController>().Create();
@@ -39,6 +40,26 @@ namespace Tests
 			input.Run("click Command");
 			Assert.Equal(4 - cost, player.CommandPoints);
 			Assert.Equal(staff.maxActionCount, staff.actionCount);
+		}
+
+		[Fact]
+		public void ThePlayersTurnBeginsWithNoneOfTheOpponentsStaffSelectedOrAtItsCommand()
+		{
+			TypedInput input = new TypedInput();
+			ModelCenterViewModel modelCenter = QuickPlayTests.QuickPlay(input);
+			CandidateViewModel opponent = modelCenter.CandidatesManager.Candidate2;
+			input.Run("click EndTurn");
+			input.Run("wait 10");
+			Assert.Null(StaffActionTests.Label("SelectedStaff"));
+
+			StaffViewModel staff = opponent.StaffList[0];
+			string district = staff.CurrentDistrict;
+			int points = opponent.CommandPoints;
+			input.Run("click " + staff.Name);
+			input.Run("click Command");
+			input.Run("click " + CoreUtils.GetDistrictViewModel(district).Neighbors[0]);
+			Assert.Equal(district, staff.CurrentDistrict);
+			Assert.Equal(points, opponent.CommandPoints);
 		}
 
 		[Fact]

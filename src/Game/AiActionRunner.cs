@@ -2,15 +2,18 @@ using System;
 
 namespace Game
 {
-	// Runs an opponent's action: what the district was like before is kept, the action runs (one it cannot afford only spends the staff member's action), the Q-table learns from the change, its result shows, and the opponent's turn goes on.
+	// Runs an opponent's action: what the district was like before is kept, the action runs (one it cannot afford, or one with no budget that needs one, only spends the staff member's action), the Q-table learns from the change, its result shows, and the opponent's turn goes on.
 	public static class AiActionRunner
 	{
+		// Raising funds and people power take no money; every other action's panel refuses a budget of 0.
+		private static readonly string[] NO_BUDGET_ACTIONS = { "RaiseFunds", "PeoplePower" };
+
 		public static void Run(string action, StaffViewModel staff, DistrictViewModel district, int budget, int logistics, Action doAction, Action showResult)
 		{
 			CandidateViewModel candidate = staff.ParentCandidate;
 			QTableStateData before = QTableStateData.Record(action, budget, logistics, candidate, district);
 			string beforeText = QTableStateData.ResolveTextId(candidate, district);
-			if (candidate.CanAfford(budget))
+			if (candidate.CanAfford(budget) && (budget > 0 || Array.IndexOf(NO_BUDGET_ACTIONS, action) >= 0))
 			{
 				doAction();
 				Record(action, staff, district);

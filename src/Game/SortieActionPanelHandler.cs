@@ -21,7 +21,9 @@ namespace Game
 		{
 			base.Open(parameters);
 			StaffTokenView staffRequester = (StaffTokenView)parameters.GetParameter(SignalParameterKeys.STAFF_TOKEN_VIEW_REQUESTER);
-			// The view reads its requester's staff member when the district is drawn, so the requester comes first.
+			// The view reads its requester's staff member when the district is drawn, so the requester comes first;
+			// the district is unset first so that a panel opened again in the same district is drawn again for the money now.
+			sortieView.ExecuteSetDistrict(null);
 			sortieView.SetStaffRequester(staffRequester);
 			sortieView.ExecuteSetDistrict(CoreUtils.GetDistrictViewModel(staffRequester.CurrentDistrict));
 			sortieView.ExecuteSetBudget(0);
