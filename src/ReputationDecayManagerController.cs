@@ -37,7 +37,7 @@ public class ReputationDecayManagerController : Controller
                 {
                     continue;
                 }
-                ExecuteCommand(reputation.DecreaseSilently, decay);
+                ExecuteCommand(reputation.Decrease, decay);
                 ReputationDecayViewModel item = (ReputationDecayViewModel)controller.Create();
                 item.District = district;
                 item.DecayAmount = decay;

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Common;
+using Common.Query;
 using Common.Signal;
 using Example;
 using Game;
@@ -119,6 +121,9 @@ namespace Tests
 				input.Run("click RandomMap");
 				Assert.Null(GameObject.Find("LockedText"));
 			}
+
+			// Quick Play's random map skips the locked ones too.
+			Assert.All(Enumerable.Range(0, 20).Select(i => QuerySystem.Query<DistrictSetData>("GetRandomDistrictSetData")), districtSet => Assert.False(districtSet.IsUnlockedWithAchievement));
 
 			Earn("MoralPragmatic");
 			while (GameObject.Find("LockedText") == null && !Label("MapName").Contains("Highland")) {

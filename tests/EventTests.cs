@@ -56,6 +56,11 @@ namespace Tests
 			Assert.Equal(LocalizationCenter.GetTranslation("Event") + " " + Target(eventsSystem.CurrentEvent.EventId).LocalizedName, Label("EventButton"));
 
 			Assert.All(eventsSystem.DataCenter.Entries.Where(data => data.Enabled), data => Assert.NotNull(GameObject.Find(data.EventId)));
+			// Another map's event is listed but does not open.
+			string elsewhere = eventsSystem.Entries.First(entry => entry.Locked && Data(entry.EventId).Enabled).EventId;
+			input.Run("click " + elsewhere);
+			Assert.NotNull(GameObject.Find("CloseEventsMenu"));
+			Assert.NotEqual(elsewhere, eventsSystem.CurrentEvent.EventId);
 			input.Run("type EventsFilter donor");
 			Assert.Null(GameObject.Find(MapEvent(eventsSystem, "Storm")));
 			string donor = MapEvent(eventsSystem, "Donor");

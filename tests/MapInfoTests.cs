@@ -93,6 +93,9 @@ namespace Tests
 			input.Run("click CloseWeekendReport");
 			Assert.Null(GameObject.Find("WeekendLeading"));
 			Assert.Null(GameObject.Find(neglected.Identifier + ".ThreeBarReputationResultDisplay"));
+			// The HUD and the grid show the decayed figures.
+			Assert.Equal(tally.Candidate1.AsCommaSeparated(), Label("Candidate1Voters"));
+			Assert.StartsWith(neglected.LocalizedName + ": " + neglected.FindReputation(player.Identifier).Value.AsCommaSeparated() + " /", Label(neglected.Identifier + "Info"));
 		}
 
 		[Fact]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 using UnityEngine;
 
@@ -12,6 +13,8 @@ namespace Game
 	{
 		[SerializeField, Tooltip("Relative to StreamingAssets")]
 		private string districtSetsXmlPath;
+
+		private static readonly BoolGameVariable ENABLE_CONTENT_LOCKING = new BoolGameVariable("EnableContentLocking");
 
 		private readonly List<DistrictSetData> districtSets = new List<DistrictSetData>();
 
@@ -31,8 +34,10 @@ namespace Game
 				result.Set(districtSets.Find(districtSet => districtSet.Id == id));
 			});
 
+			// Drawn among the sets not locked by content locking, as the map screen's random map is.
 			QuerySystem.RegisterResolver("GetRandomDistrictSetData", (request, result) => {
-				result.Set(districtSets[UnityEngine.Random.Range(0, districtSets.Count)]);
+				List<DistrictSetData> open = districtSets.FindAll(districtSet => !IsLocked(districtSet));
+				result.Set(open[UnityEngine.Random.Range(0, open.Count)]);
 			});
 		}
 
@@ -41,6 +46,16 @@ namespace Game
 			QuerySystem.RemoveResolver("GetDistrictSetDataAtIndex");
 			QuerySystem.RemoveResolver("GetDistrictSetDataById");
 			QuerySystem.RemoveResolver("GetRandomDistrictSetData");
+		}
+
+		private static bool IsLocked(DistrictSetData districtSet)
+		{
+			if (!districtSet.IsUnlockedWithAchievement || !ENABLE_CONTENT_LOCKING.Value)
+			{
+				return false;
+			}
+			ModelCollection<AchievementViewModel> achievements = QuerySystem.Query<ModelCollection<AchievementViewModel>>("GetAchievementViewModel");
+			return !achievements.Any(achievement => achievement.Name == districtSet.AchievementName && achievement.IsUnlocked);
 		}
 
 		private void Parse()

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 namespace Game
 {
-	// A row of the events menu: an event's id and header; clicking it loads the event.
+	// A row of the events menu: an event's id and header; clicking it loads the event when its district is on the map.
 	public class EventRowEntry : MonoBehaviour
 	{
 		[SerializeField]
@@ -16,17 +16,25 @@ namespace Game
 
 		public string Text { get; private set; }
 
+		private string targetDistrict;
+
 		public void Init(EventData eventData)
 		{
 			EventId = eventData.EventId;
 			Header = eventData.Header;
 			Text = eventData.Text;
+			targetDistrict = ((Common.NamedString)eventData.Variables.Get("TargetDistrict", Common.NamedValueType.STRING)).Value;
 			button.GetComponent<Text>().text = EventId + ": " + Header;
 			button.onClick.AddListener(Load);
 		}
 
 		private void Load()
 		{
+			// An event whose district is not on this map is locked: it does not open.
+			if (CoreUtils.GetDistrictIslandView(targetDistrict) == null)
+			{
+				return;
+			}
 			Signal signal = GameSignals.LOAD_EVENT;
 			signal.ClearParameters();
 			signal.AddParameter("EventId", EventId);
