@@ -217,8 +217,10 @@ namespace Tests
 			Func<int> acts = () => modelCenter.DistrictsManager.CurrentMapDistricts.Sum(district => district.FindActionCount(opponent.Identifier).Value);
 			int unbudgeted = 0;
 			Common.Signal.SignalListener counted = parameters => unbudgeted++;
-			GameSignals.EXECUTE_RAISE_FUNDS.AddListener(counted);
-			GameSignals.EXECUTE_PEOPLE_POWER.AddListener(counted);
+			Common.Signal.Signal[] unbudgetedActions = { GameSignals.EXECUTE_RAISE_FUNDS, GameSignals.EXECUTE_PEOPLE_POWER, GameSignals.EXECUTE_HOP };
+			foreach (Common.Signal.Signal signal in unbudgetedActions) {
+				signal.AddListener(counted);
+			}
 			int before = acts();
 			try {
 				for (int day = 0; day < 3; ++day) {
@@ -230,8 +232,9 @@ namespace Tests
 					EndTurn(input);
 				}
 			} finally {
-				GameSignals.EXECUTE_RAISE_FUNDS.RemoveListener(counted);
-				GameSignals.EXECUTE_PEOPLE_POWER.RemoveListener(counted);
+				foreach (Common.Signal.Signal signal in unbudgetedActions) {
+					signal.RemoveListener(counted);
+				}
 			}
 			Assert.Equal(unbudgeted, acts() - before);
 		}
