@@ -56,17 +56,35 @@ namespace Example
 				Text text = gameObject.GetComponent<Text>();
 				InputField field = gameObject.GetComponent<InputField>();
 				string shown = text != null && text.enabled ? text.text : field != null ? field.text : null;
-				if (gameObject.activeInHierarchy && !string.IsNullOrEmpty(shown)) {
+				if (Shown(gameObject) && !string.IsNullOrEmpty(shown)) {
 					output.AppendFormat("[{0}] {1}\n", gameObject.name, shown);
 				}
 			}
 			return output.ToString();
 		}
 
+		// The title's panel covers the screens below it: while it is open, only it and the game menu opened over it show and answer.
+		private static readonly string[] OVER_TITLE = { "TitleScreen", "GameMenu" };
+
+		private static bool Shown(GameObject gameObject)
+		{
+			Transform root = gameObject.transform;
+			while (root.parent != null) {
+				root = root.parent;
+			}
+			return gameObject.activeInHierarchy && (GameObject.Find("TitlePanel") == null || System.Array.IndexOf(OVER_TITLE, root.gameObject.name) >= 0);
+		}
+
+		private static GameObject Find(string name)
+		{
+			GameObject gameObject = GameObject.Find(name);
+			return gameObject != null && Shown(gameObject) ? gameObject : null;
+		}
+
 		// A button, or an object of the world that answers touches.
 		private static string Click(string name)
 		{
-			GameObject gameObject = GameObject.Find(name);
+			GameObject gameObject = Find(name);
 			Button button = gameObject == null ? null : gameObject.GetComponent<Button>();
 			BoundedTouchRoutines touch = gameObject == null ? null : gameObject.GetComponent<BoundedTouchRoutines>();
 			if (button != null && button.enabled && button.interactable) {
@@ -84,7 +102,7 @@ namespace Example
 		private static string TypeText(string argument)
 		{
 			string[] words = argument.Split(new[] { ' ' }, 2);
-			GameObject gameObject = GameObject.Find(words[0]);
+			GameObject gameObject = Find(words[0]);
 			InputField field = gameObject == null ? null : gameObject.GetComponent<InputField>();
 			if (field == null || !field.interactable) {
 				return "type takes a text field's name and the text\n";
@@ -97,7 +115,7 @@ namespace Example
 		private static string Slide(string argument)
 		{
 			string[] words = argument.Split(' ');
-			GameObject gameObject = GameObject.Find(words[0]);
+			GameObject gameObject = Find(words[0]);
 			Slider slider = gameObject == null ? null : gameObject.GetComponent<Slider>();
 			float value;
 			if (slider == null || !slider.interactable || words.Length < 2 || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value)) {
@@ -111,7 +129,7 @@ namespace Example
 		private static string Toggle(string argument)
 		{
 			string[] words = argument.Split(' ');
-			GameObject gameObject = GameObject.Find(words[0]);
+			GameObject gameObject = Find(words[0]);
 			Toggle toggle = gameObject == null ? null : gameObject.GetComponent<Toggle>();
 			if (toggle == null || !toggle.interactable || words.Length < 2 || (words[1] != "on" && words[1] != "off")) {
 				return "toggle takes a toggle's name and on or off\n";

@@ -27,6 +27,24 @@ public class DistrictInfoPanelView : DistrictInfoPanelViewViewBase
 	[SerializeField]
 	private UndecidedFactorsDisplay undecidedFactorsDisplay;
 
+	public override void Awake()
+	{
+		base.Awake();
+		GameSignals.BEGIN_SETUP.AddListener(OnBeginSetup);
+	}
+
+	public override void OnDestroy()
+	{
+		base.OnDestroy();
+		GameSignals.BEGIN_SETUP.RemoveListener(OnBeginSetup);
+	}
+
+	// A new game starts with no district selected.
+	private void OnBeginSetup(Common.Signal.ISignalParameters parameters)
+	{
+		Close();
+	}
+
 	public override void ShowDistrictInfoExecuted()
 	{
 		DistrictViewModel district = DistrictSelectionManager.SelectedDistrict;

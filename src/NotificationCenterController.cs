@@ -55,6 +55,7 @@ public class NotificationCenterController : Controller
         notificationCenter.AchievementNotifs.Clear();
         notificationCenter.EnemyActionNotifs.Clear();
         notificationCenter.OpponentEventNotifs.Clear();
+        notificationCenter.OpponentActions.Clear();
     }
 
     public virtual void AddFundDepletedNotification(NotificationCenterViewModel notificationCenter, FundsDepletedNotificationViewModel arg)

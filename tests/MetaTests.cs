@@ -89,7 +89,7 @@ namespace Tests
 		public void TheGameMenuPausesTheWorldChangesTheLanguageAndGoesBackToTheTitle()
 		{
 			TypedInput input = new TypedInput();
-			QuickPlayTests.QuickPlay(input);
+			ModelCenterViewModel modelCenter = QuickPlayTests.QuickPlay(input);
 			TimeReference world = TimeReferencePool.GetInstance().Get(TimeReferenceManager.WORLD_TIME);
 			float scale = GameObject.Find("TimeReferenceManager").GetComponent<TimeReferenceManager>().WorldTimeScale;
 			Assert.Equal(scale, world.TimeScale);
@@ -109,13 +109,24 @@ namespace Tests
 			Assert.Equal(scale, world.TimeScale);
 			Assert.Null(GameObject.Find("Language"));
 
+			input.Run("click " + modelCenter.CandidatesManager.Candidate1.StartingDistrict);
+			input.Run("click EndTurn");
+			input.Run("wait 10");
 			input.Run("click HudMenu");
 			input.Run("click MainMenu");
 			Assert.Equal(scale, world.TimeScale);
 			input.Run("wait 3");
-			Assert.Contains("[NewGame] New Game", input.Run("look"));
+			string title = input.Run("look");
+			Assert.Contains("[NewGame] New Game", title);
+			Assert.DoesNotContain("[EndTurn]", title);
 			Assert.True(SceneManager.IsLoaded(TitleScreenView.MOCK_GAME_SCENE));
 			Assert.Null(GameObject.Find("MainMenu"));
+
+			// A new game from the title keeps no selection or notification of the one before.
+			input.Run("click QuickPlay");
+			input.Run("wait 10");
+			Assert.Null(StaffActionTests.Label("SelectedDistrict"));
+			Assert.Null(GameObject.Find("EnemyActionNotificationOpener"));
 		}
 
 		[Fact]

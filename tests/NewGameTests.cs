@@ -202,7 +202,9 @@ namespace Tests
 			input.Run("click CandidateBack");
 			input.Run("wait 3");
 
-			Assert.Contains("[NewGame] New Game", input.Run("look"));
+			string title = input.Run("look");
+			Assert.Contains("[NewGame] New Game", title);
+			Assert.DoesNotContain("[CandidateNext]", title);
 			Assert.True(SceneManager.IsLoaded(TitleScreenView.MOCK_GAME_SCENE));
 			input.Run("click NewGame");
 			input.Run("wait 3");
