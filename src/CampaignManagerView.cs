@@ -25,6 +25,8 @@ public class CampaignManagerView : CampaignManagerViewViewBase
     private void StartCampaign(ISignalParameters parameters)
     {
         CampaignManager.CampaignState.StartDayToDay.Invoke();
+        // A one-day campaign's first day is already its last.
+        DayCountChanged(CampaignManager.DayCount);
     }
 
     private void DayCountChanged(int dayCount)

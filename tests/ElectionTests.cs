@@ -103,13 +103,19 @@ namespace Tests
 		[Fact]
 		public void TheLastDayShowsEachDistrictsStandingAndGoStartsTheElection()
 		{
+			// Two campaigns of one day in a run: the second's last day lists its own districts alone.
+			Variable("NumberOfDays", "2", "1");
 			TypedInput input = new TypedInput();
 			ModelCenterViewModel modelCenter = QuickPlayTests.QuickPlay(input);
+			ToElectionDay(input, modelCenter);
+			GameSignals.REQUEST_QUICK_PLAY.Dispatch();
+			input.Run("wait 10");
 			CandidatesManagerViewModel candidates = modelCenter.CandidatesManager;
 			ToElectionDay(input, modelCenter);
 
 			string look = input.Run("look");
 			List<DistrictViewModel> districts = modelCenter.DistrictsManager.CurrentMapDistricts.ToList();
+			Assert.Equal(districts.Count, look.Split('\n').Count(line => line.StartsWith("[LastDayAction]")));
 			foreach (DistrictViewModel district in districts) {
 				int player = district.FindReputation(candidates.Candidate1.Identifier).Value;
 				int opponent = district.FindReputation(candidates.Candidate2.Identifier).Value;

@@ -103,6 +103,7 @@ namespace Tests
 			int fundsModifiers = new[] { trait, flaw }.Where(entry => entry.Bonus.Type == CandidateBonusType.STARTING_FUNDS_MODIFIER.Name).Sum(entry => entry.Bonus.GetParameterAsInt("Amount"));
 			Assert.Equal(funds + fundsModifiers, player.Money);
 			Assert.Equal("Hop", candidates.Candidate2.UniqueAction);
+			Assert.DoesNotContain(candidates.Candidate2.Name, QuerySystem.Query<CharacterStaticData[]>("GetAllCharacterStaticData").Select(each => each.Name));
 			Assert.Contains("[Day] Day 1", input.Run("look"));
 		}
 

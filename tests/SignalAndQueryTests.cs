@@ -26,7 +26,7 @@ namespace Tests
 
 			// One call although added twice, none once removed, and the earlier parameter cleared.
 			Assert.Equal(new[] { "Reyes,False" }, received);
-			Assert.Equal("Villar", ((CandidateData)prepare.GetParameter("Candidate2")).Name);
+			Assert.Equal("Ramos", ((CandidateData)prepare.GetParameter("Candidate2")).Name);
 			Assert.Null(prepare.GetParameter("Candidate3"));
 		}
 

@@ -19,7 +19,7 @@ namespace Tests
 			string look = new TypedInput().Run("look");
 
 			Assert.Same(GameObject.Find("RandomNumberGenerator").GetComponent<RandomNumberGenerator>(), GameManager.Container.Resolve<IRandomNumberGenerator>());
-			Assert.Equal("Villar", GameManager.Container.Resolve<ICandidateDataSource>().GetCandidate2().Name);
+			Assert.Equal("Ramos", GameManager.Container.Resolve<ICandidateDataSource>().GetCandidate2().Name);
 			Assert.Same(GameObject.Find("EventDataCenter").GetComponent<EventDataCenter>(), GameManager.Container.Resolve<EventDataCenter>());
 			Assert.NotNull(GameObject.Find("TitleScreen").GetComponent<TitleScreenView>().ModelCenter);
 			Assert.True(SceneManager.IsLoaded(TitleScreenView.MOCK_GAME_SCENE));
