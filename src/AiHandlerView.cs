@@ -4,10 +4,13 @@ using Common.Signal;
 using Game;
 using UnityEngine;
 
-// The opponent's player: it readies its strategy once the candidates exist, and on its turn commands its staff, then plans and takes one step at a time, each after the last one's action is done, until no task is left.
+// The AI players: once the candidates exist each AI candidate's own strategy is readied; on an AI candidate's turn its staff are commanded, then its strategy plans and takes one step at a time, each after the last one's action is done, until no task is left.
 public class AiHandlerView : AiHandlerViewViewBase
 {
+    // One for each candidate, in the candidates' order: each AI candidate plans with its own.
     [SerializeField]
+    private AiStrategy[] strategies;
+
     private AiStrategy strategy;
 
     [SerializeField]
@@ -23,7 +26,7 @@ public class AiHandlerView : AiHandlerViewViewBase
     public override void Awake()
     {
         base.Awake();
-        Assertion.AssertNotNull(strategy);
+        Assertion.Assert(strategies.Length == 2);
         GameSignals.ACTION_EXECUTION_COMPLETED.AddListener(StepLater);
         GameSignals.CONSUME_ACTION.AddListener(ConsumeAction);
     }
@@ -41,8 +44,8 @@ public class AiHandlerView : AiHandlerViewViewBase
         {
             if (candidate.IsAiControlled())
             {
-                strategy.SetScorerSet(scorerSet);
-                strategy.Init(candidate);
+                strategies[CandidatesManager.GetCandidateIndex(candidate)].SetScorerSet(scorerSet);
+                strategies[CandidatesManager.GetCandidateIndex(candidate)].Init(candidate);
             }
         }
     }
@@ -77,6 +80,7 @@ public class AiHandlerView : AiHandlerViewViewBase
         }
         playing = true;
         steps = 0;
+        strategy = strategies[CandidatesManager.GetCandidateIndex(candidate)];
         strategy.PlanTurn();
         Step();
     }

@@ -66,4 +66,9 @@ public class BlockadeView : BlockadeViewViewBase
 		GameSignals.OPEN_ACTIONS_PANEL_NO_PARAMETERS.Dispatch();
 		staffRequester.DoGenericAction();
 	}
+
+	public override void ExecuteDoBlockade()
+	{
+		CoreUtils.RunToldAction("Blockade", Blockade.Staff, Blockade.District, base.ExecuteDoBlockade);
+	}
 }

@@ -92,4 +92,9 @@ public class BribeView : BribeViewViewBase
 		signal.AddParameter("Text", LocalizationCenter.GetTranslation(Bribe.Successful ? "BribeTaken" : "BribeRefused"));
 		signal.Dispatch();
 	}
+
+	public override void ExecuteDoBribe()
+	{
+		CoreUtils.RunToldAction("Bribe", Bribe.Staff, Bribe.District, base.ExecuteDoBribe);
+	}
 }

@@ -113,4 +113,9 @@ public class CampaignView : CampaignViewViewBase
 		resultView.gameObject.Activate();
 		resultView.Init(concern.Name, concern.Value, concern.Value - concern.PreviousValue, LocalizationCenter.GetTranslation(Campaign.Successful ? "RallySucceeded" : "RallyFailed"), Campaign.Staff.Avatar);
 	}
+
+	public override void ExecuteDoCampaign()
+	{
+		CoreUtils.RunToldAction("Rally", Campaign.Staff, Campaign.District, base.ExecuteDoCampaign);
+	}
 }

@@ -48,7 +48,7 @@ public class ExpelView : ExpelViewViewBase
 	public override void ExecuteDoExpel()
 	{
 		ExecuteSetTargetStaff(staffSelectionHandler.SelectedStaff);
-		base.ExecuteDoExpel();
+		CoreUtils.RunToldAction("Expel", Expel.Staff, Expel.District, base.ExecuteDoExpel);
 	}
 
 	public override void DoExpelExecuted()

@@ -47,4 +47,9 @@ public class FabricateView : FabricateViewViewBase
 		GameSignals.OPEN_ACTIONS_PANEL_NO_PARAMETERS.Dispatch();
 		ExpelView.ResolveStaffToken(Fabricate.Staff).DoGenericAction();
 	}
+
+	public override void ExecuteDoFabricate()
+	{
+		CoreUtils.RunToldAction("Fabricate", Fabricate.Staff, Fabricate.District, base.ExecuteDoFabricate);
+	}
 }

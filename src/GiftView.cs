@@ -94,7 +94,7 @@ public class GiftView : GiftViewViewBase
 	public override void ExecuteDoGift()
 	{
 		relationshipBefore = Gift.District.FindPatronByType(Gift.PatronType).FindRelationship(Gift.Staff.ParentCandidate.Identifier).Value;
-		base.ExecuteDoGift();
+		CoreUtils.RunToldAction("Gift", Gift.Staff, Gift.District, base.ExecuteDoGift);
 	}
 
 	public override void DoGiftExecuted()

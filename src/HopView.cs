@@ -6,6 +6,6 @@ public class HopView : HopViewBase
 		ExecuteClear();
 		ExecuteSetStaff(staff);
 		ExecuteSetDistrict(district);
-		ExecuteDoHop();
+		Game.CoreUtils.RunToldAction("Hop", staff, district, ExecuteDoHop);
 	}
 }

@@ -35,4 +35,9 @@ public class InspireView : InspireViewViewBase
 		GameSignals.OPEN_ACTIONS_PANEL_NO_PARAMETERS.Dispatch();
 		ExpelView.ResolveStaffToken(Inspire.Staff).DoGenericAction();
 	}
+
+	public override void ExecuteDoInspire()
+	{
+		CoreUtils.RunToldAction("Inspire", Inspire.Staff, Inspire.District, base.ExecuteDoInspire);
+	}
 }

@@ -37,4 +37,9 @@ public class InvestigateView : InvestigateViewViewBase
 		ExpelView.ResolveStaffToken(Investigate.Staff).DoGenericAction();
 		resultLabel.text = LocalizationCenter.GetTranslation(Investigate.Exposed ? "InvestigateExposed" : "InvestigateNothing");
 	}
+
+	public override void ExecuteDoInvestigate()
+	{
+		CoreUtils.RunToldAction("Investigate", Investigate.Staff, Investigate.District, base.ExecuteDoInvestigate);
+	}
 }

@@ -64,4 +64,9 @@ public class PeoplePowerView : PeoplePowerViewViewBase
 		signal.AddParameter("Text", LocalizationCenter.GetTranslation("PeoplePowerText"));
 		signal.Dispatch();
 	}
+
+	public override void ExecuteDoPeoplePower()
+	{
+		CoreUtils.RunToldAction("PeoplePower", PeoplePower.Staff, PeoplePower.District, base.ExecuteDoPeoplePower);
+	}
 }

@@ -202,4 +202,9 @@ public class ReportView :	ReportViewViewBase
 		
 		GameSignals.PEOPLE_POWER_EXECUTED.Dispatch();
 	}
+
+	public override void ExecuteDoReport()
+	{
+		CoreUtils.RunToldAction("Report", Report.Staff, Report.District, base.ExecuteDoReport);
+	}
 }

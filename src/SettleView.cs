@@ -91,4 +91,9 @@ public class SettleView :	SettleViewViewBase
 		// even though it is affordable.
 		executeButton.interactable = Settle.Budget > 0 && candidate.CanAfford(Settle.Budget);
 	}
+
+	public override void ExecuteDoSettle()
+	{
+		CoreUtils.RunToldAction("Settle", Settle.Staff, Settle.District, base.ExecuteDoSettle);
+	}
 }

@@ -90,7 +90,9 @@ public class TerrorizeView :	TerrorizeViewViewBase
 		// action uses the current selection.
 		ExecuteSetTargetStaff(selectedStaff);
 		ExecuteSetNumberOfTurns(currentNumberOfTurns);
+		CoreUtils.DispatchExecutionSignal(GameSignals.BEFORE_ACTION_EXECUTION, "Threaten", Terrorize.Staff.ParentCandidate, Terrorize.District);
 		base.ExecuteDoTerrorize();
+		CoreUtils.DispatchExecutionSignal(GameSignals.AFTER_ACTION_EXECUTION, "Threaten", Terrorize.Staff.ParentCandidate, Terrorize.District);
 	}
 	
 	public override void DoTerrorizeExecuted()

@@ -229,6 +229,11 @@ namespace Tests
 			input.Run("toggle Action3 on");
 			input.Run("slide CampaignBudget 5000");
 			input.Run("click CampaignGo");
+			input.Run("click " + player.StaffList[1].Name);
+			input.Run("click Command");
+			input.Run("toggle Action6 on");
+			input.Run("slide BribeBudget 1000");
+			input.Run("click BribeGo");
 			ToElectionDay(input, modelCenter);
 
 			Dictionary<string, int> counted = Count(input);
@@ -247,6 +252,7 @@ namespace Tests
 			Assert.Equal(player.Expenditures.ToString(), form["expenditure"]);
 			Assert.Equal("Traits/" + player.Bonuses[0].Id, form["trait"]);
 			Assert.Equal("1", form["action_campaign"]);
+			Assert.Equal("1", form["action_bribe"]);
 			Assert.Equal("0", form["action_raise_funds"]);
 		}
 
@@ -256,9 +262,12 @@ namespace Tests
 			Variable("AiOptimizationMode", "false", "true");
 			Variable("Player1Type", "Human", "AI");
 			List<float> shares = new List<float>();
+			List<int[]> acts = new List<int[]>();
 			MainScene.Build();
 			ModelCenterViewModel modelCenter = GameObject.Find("TitleScreen").GetComponent<TitleScreenView>().ModelCenter;
 			GameSignals.AI_OPTIMIZATION_ELECTION_COUNT_DONE.AddListener(parameters => {
+				// Each candidate's acts in the game.
+				acts.Add(modelCenter.CandidatesManager.Candidates.Select(candidate => modelCenter.DistrictsManager.CurrentMapDistricts.Sum(district => district.FindActionCount(candidate.Identifier).Value)).ToArray());
 				ElectionCountManager count = Common.Query.QuerySystem.Query<ElectionCountManager>("GetElectionCountManager");
 				count.ComputeTotalVoters();
 				shares.Add(count.ResolvePercentage(modelCenter.CandidatesManager.Candidate1) + count.ResolvePercentage(modelCenter.CandidatesManager.Candidate2));
@@ -270,6 +279,7 @@ namespace Tests
 
 			Assert.Equal(2, shares.Count);
 			Assert.All(shares, share => Assert.Equal(1, share, 3));
+			Assert.All(acts, game => Assert.All(game, count => Assert.True(count > 0)));
 		}
 }
 }

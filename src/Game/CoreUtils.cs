@@ -78,5 +78,13 @@ namespace Game
 			signal.AddParameter("District", district);
 			signal.Dispatch();
 		}
+
+		// Runs a player's action between the signals that tell of it, as the campaign's panel does.
+		public static void RunToldAction(string actionName, StaffViewModel staff, DistrictViewModel district, System.Action run)
+		{
+			DispatchExecutionSignal(GameSignals.BEFORE_ACTION_EXECUTION, actionName, staff.ParentCandidate, district);
+			run();
+			DispatchExecutionSignal(GameSignals.AFTER_ACTION_EXECUTION, actionName, staff.ParentCandidate, district);
+		}
 	}
 }
