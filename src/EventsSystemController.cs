@@ -160,7 +160,7 @@ public class EventsSystemController : Controller
         return eventsSystem.DataCenter.Entries.Find(data => data.EventId == eventId);
     }
 
-    private static string TargetDistrict(EventData data)
+    public static string TargetDistrict(EventData data)
     {
         return ((Common.NamedString)data.Variables.Get("TargetDistrict", Common.NamedValueType.STRING)).Value;
     }

@@ -90,9 +90,7 @@ public class TerrorizeView :	TerrorizeViewViewBase
 		// action uses the current selection.
 		ExecuteSetTargetStaff(selectedStaff);
 		ExecuteSetNumberOfTurns(currentNumberOfTurns);
-		CoreUtils.DispatchExecutionSignal(GameSignals.BEFORE_ACTION_EXECUTION, "Threaten", Terrorize.Staff.ParentCandidate, Terrorize.District);
-		base.ExecuteDoTerrorize();
-		CoreUtils.DispatchExecutionSignal(GameSignals.AFTER_ACTION_EXECUTION, "Threaten", Terrorize.Staff.ParentCandidate, Terrorize.District);
+		CoreUtils.RunToldAction("Threaten", Terrorize.Staff, Terrorize.District, base.ExecuteDoTerrorize);
 	}
 	
 	public override void DoTerrorizeExecuted()

@@ -23,7 +23,7 @@ namespace Game
 			EventId = eventData.EventId;
 			Header = eventData.Header;
 			Text = eventData.Text;
-			targetDistrict = ((Common.NamedString)eventData.Variables.Get("TargetDistrict", Common.NamedValueType.STRING)).Value;
+			targetDistrict = EventsSystemController.TargetDistrict(eventData);
 			button.GetComponent<Text>().text = EventId + ": " + Header;
 			button.onClick.AddListener(Load);
 		}
