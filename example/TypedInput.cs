@@ -63,8 +63,13 @@ namespace Example
 			return output.ToString();
 		}
 
-		// The title's panel covers the screens below it: while it is open, only it and the game menu opened over it show and answer.
-		private static readonly string[] OVER_TITLE = { "TitleScreen", "GameMenu" };
+		// The covers in the order the engine draws them, the lowest first, each with the screens' roots drawn over it; a cover
+		// that is up hides every root below it, and the roots named nowhere here (the world's, the HUD's) are below them all.
+		private static readonly (string, string[])[] COVERS = {
+			("FinalSetupCover", new[] { "Setup", "CandidatesSplash", "TutorialPanel" }),
+			("TitlePanel", new[] { "TitleScreen", "GameMenu" }),
+			("QuickPlayCover", new string[0]),
+			("FadeCover", new string[0]) };
 
 		private static bool Shown(GameObject gameObject)
 		{
@@ -72,7 +77,15 @@ namespace Example
 			while (root.parent != null) {
 				root = root.parent;
 			}
-			return gameObject.activeInHierarchy && (GameObject.Find("TitlePanel") == null || System.Array.IndexOf(OVER_TITLE, root.gameObject.name) >= 0);
+			int drawn = System.Array.FindIndex(COVERS, cover => System.Array.IndexOf(cover.Item2, root.gameObject.name) >= 0);
+			for (int above = drawn + 1; above < COVERS.Length; ++above) {
+				GameObject cover = GameObject.Find(COVERS[above].Item1);
+				Image image = cover == null ? null : cover.GetComponent<Image>();
+				if (cover != null && (image == null || image.color.a > 0)) {
+					return false;
+				}
+			}
+			return gameObject.activeInHierarchy;
 		}
 
 		private static GameObject Find(string name)

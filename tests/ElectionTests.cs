@@ -97,6 +97,8 @@ namespace Tests
 			for (int i = 0; i < 60 && counted.Count == 0; ++i) {
 				input.Run("wait 1");
 			}
+			// The news opens under the fade's cover, which clears in a second.
+			input.Run("wait 1");
 			return counted;
 		}
 

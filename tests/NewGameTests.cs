@@ -31,7 +31,11 @@ namespace Tests
 			TypedInput input = new TypedInput();
 			ModelCenterViewModel modelCenter = NewGame(input);
 			CandidatesManagerViewModel candidates = modelCenter.CandidatesManager;
-			Assert.Contains("[CandidateNext] Next", input.Run("look"));
+			string setup = input.Run("look");
+			Assert.Contains("[CandidateNext] Next", setup);
+			// The HUD stands behind the setup's cover until the game begins.
+			Assert.DoesNotContain("[EndTurn]", setup);
+			Assert.Equal("nothing to click named EndTurn\n", input.Run("click EndTurn"));
 
 			string firstCharacter = candidates.Candidate1.CharacterId;
 			input.Run("click NextCandidate");
