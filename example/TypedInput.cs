@@ -64,7 +64,8 @@ namespace Example
 		}
 
 		// The covers in the order the engine draws them, the lowest first, each with the screens' roots drawn over it; a cover
-		// that is up hides every root below it, and the roots named nowhere here (the world's, the HUD's) are below them all.
+		// that is up (shown, and not clear if an image) hides every root below it; the roots named nowhere here (the world's,
+		// the HUD's) are below them all.
 		private static readonly (string, string[])[] COVERS = {
 			("FinalSetupCover", new[] { "Setup", "CandidatesSplash", "TutorialPanel" }),
 			("TitlePanel", new[] { "TitleScreen", "GameMenu" }),
