@@ -52,11 +52,12 @@ namespace Example
 		private static string Look()
 		{
 			StringBuilder output = new StringBuilder();
+			int top = TopCover();
 			foreach (GameObject gameObject in Engine.Objects) {
 				Text text = gameObject.GetComponent<Text>();
 				InputField field = gameObject.GetComponent<InputField>();
 				string shown = text != null && text.enabled ? text.text : field != null ? field.text : null;
-				if (Shown(gameObject) && !string.IsNullOrEmpty(shown)) {
+				if (Shown(gameObject, top) && !string.IsNullOrEmpty(shown)) {
 					output.AppendFormat("[{0}] {1}\n", gameObject.name, shown);
 				}
 			}
@@ -64,35 +65,43 @@ namespace Example
 		}
 
 		// The covers in the order the engine draws them, the lowest first, each with the screens' roots drawn over it; a cover
-		// that is up (shown, and not clear if an image) hides every root below it; the roots named nowhere here (the world's,
-		// the HUD's) are below them all.
+		// that is up (shown and, if an image, catching clicks and not clear) hides every root below it; the roots named nowhere
+		// here (the world's, the HUD's) are below them all. Each tutorial set's scene has its own cover.
 		private static readonly (string, string[])[] COVERS = {
-			("FinalSetupCover", new[] { "Setup", "CandidatesSplash", "TutorialPanel" }),
+			("FinalSetupCover", new[] { "Setup", "CandidatesSplash" }),
+			("TutorialCover", new[] { "TutorialPanel" }),
 			("TitlePanel", new[] { "TitleScreen", "GameMenu" }),
 			("QuickPlayCover", new string[0]),
 			("FadeCover", new string[0]) };
 
-		private static bool Shown(GameObject gameObject)
+		// The index of the highest cover that is up, or -1.
+		private static int TopCover()
+		{
+			int top = -1;
+			foreach (GameObject cover in Engine.Objects) {
+				int index = System.Array.FindIndex(COVERS, named => named.Item1 == cover.name);
+				Image image = cover.GetComponent<Image>();
+				if (index > top && cover.activeInHierarchy && (image == null || image.raycastTarget && image.color.a > 0)) {
+					top = index;
+				}
+			}
+			return top;
+		}
+
+		private static bool Shown(GameObject gameObject, int top)
 		{
 			Transform root = gameObject.transform;
 			while (root.parent != null) {
 				root = root.parent;
 			}
 			int drawn = System.Array.FindIndex(COVERS, cover => System.Array.IndexOf(cover.Item2, root.gameObject.name) >= 0);
-			for (int above = drawn + 1; above < COVERS.Length; ++above) {
-				GameObject cover = GameObject.Find(COVERS[above].Item1);
-				Image image = cover == null ? null : cover.GetComponent<Image>();
-				if (cover != null && (image == null || image.color.a > 0)) {
-					return false;
-				}
-			}
-			return gameObject.activeInHierarchy;
+			return drawn >= top && gameObject.activeInHierarchy;
 		}
 
 		private static GameObject Find(string name)
 		{
 			GameObject gameObject = GameObject.Find(name);
-			return gameObject != null && Shown(gameObject) ? gameObject : null;
+			return gameObject != null && Shown(gameObject, TopCover()) ? gameObject : null;
 		}
 
 		// A button, or an object of the world that answers touches.

@@ -55,6 +55,8 @@ namespace Tests
 			Assert.Contains("[TutorialHeader] " + Header(CANDIDATE_GENERATION), look);
 			Assert.Contains("[TutorialText] " + LocalizationCenter.GetTranslation("Tutorial/CandidateGeneration1"), look);
 			Assert.Contains("[TutorialStep] Start", look);
+			Assert.DoesNotContain("[CandidateNext]", look);
+			Assert.Equal("nothing to click named CandidateNext\n", input.Run("click CandidateNext"));
 			input.Run("click TutorialNext");
 			look = input.Run("look");
 			Assert.Contains("[TutorialText] " + LocalizationCenter.GetTranslation("Tutorial/CandidateGeneration2"), look);
@@ -78,6 +80,7 @@ namespace Tests
 			input.Run("wait 10");
 			OpenRally(input, GameObject.Find("TitleScreen").GetComponent<TitleScreenView>().ModelCenter);
 			Assert.Contains("[TutorialHeader] " + Header("Tutorial.Rally"), input.Run("look"));
+			Assert.Equal("nothing to click named EndTurn\n", input.Run("click EndTurn"));
 			input.Run("click TutorialClose");
 			input.Run("wait 1");
 			ReopenRally(input);

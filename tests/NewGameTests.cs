@@ -118,6 +118,9 @@ namespace Tests
 			ModelCenterViewModel modelCenter = NewGame(input, "NewGameTutorial");
 			CandidateViewModel player = modelCenter.CandidatesManager.Candidate1;
 			Assert.True(GameObject.Find("TitleScreen").GetComponent<TutorialTitleView>().TutorialManager.TutorialsEnabled);
+			// The candidate's set, if it opens, covers the setup until it is closed.
+			input.Run("click TutorialClose");
+			input.Run("wait 1");
 
 			input.Run("type NameField");
 			Assert.Equal("", player.Name);

@@ -125,6 +125,10 @@ namespace Tests
 			int before = concern.Value;
 
 			input.Run("toggle Action2 on");
+			// The Rally set, if it opens, covers the panel until it is closed.
+			input.Run("wait 1");
+			input.Run("click TutorialClose");
+			input.Run("wait 1");
 			input.Run("toggle RallyConcern2Toggle on");
 			input.Run("toggle RallyPro off");
 			input.Run("slide RallyBudget 4000");
