@@ -110,7 +110,7 @@ public class AchievementCenterController : AchievementCenterControllerBase
 				return achievement;
 			}
 		}
-		Assertion.Assert(true, "Cannot find achievement with name: " + name);
+		Assertion.Assert(false, "Cannot find achievement with name: " + name);
 		return null;
 	}
 

@@ -83,7 +83,7 @@ public class CloudBehaviour : MonoBehaviour
 		fadingOut = false;
 		startTime = Time.time;
 		startPoint = position;
-		endPoint = new Vector3(position.x - distance, position.y);
+		endPoint = new Vector3(position.x - distance, position.y, position.z);
 		journeyLength = Vector3.Distance(startPoint, endPoint);
 		cloudSprite.scale = Vector3.one * size;
 		transform.position = position;

@@ -31,6 +31,12 @@ public class CommandPointsView : CommandPointsViewViewBase
         GameSignals.COMMAND_POINTS_CHANGED.AddListener(OnCommandPointsChanged);
     }
 
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        GameSignals.COMMAND_POINTS_CHANGED.RemoveListener(OnCommandPointsChanged);
+    }
+
     /// <summary>
     /// Refreshes the label on a turn change; a null candidate, or a hidden AI one, keeps the
     /// previous text.

@@ -39,6 +39,7 @@ public class CurrentCandidateMoneyView : CurrentCandidateMoneyViewViewBase
 
     public override void OnDestroy()
     {
+        base.OnDestroy();
         GameSignals.CANDIDATE_MONEY_CHANGED.RemoveListener(OnCandidateMoneyChanged);
     }
 

@@ -101,7 +101,7 @@ public class DataTrackerView : DataTrackerViewViewBase
         {
             if(candidate.StaffHistory[i].Type == type)
             {
-                count = 1;
+                ++count;
             }
         }
         return count;
@@ -159,7 +159,9 @@ public class DataTrackerView : DataTrackerViewViewBase
 
         // Yielding waits until the request finishes. The response is never read, so a failed post
         // goes unnoticed.
-        WWW www = new WWW(loginURL, form);
-        yield return www;
+        using (WWW www = new WWW(loginURL, form))
+        {
+            yield return www;
+        }
     }    
 }

@@ -97,6 +97,7 @@ public class ElectionView : ElectionViewViewBase
         base.OnDestroy();
         GameSignals.OPEN_ELECTION_PANEL.RemoveListener( ResetElection );
         GameSignals.CLOSE_ELECTION_PANEL.RemoveListener( OnClose );
+        QuerySystem.RemoveResolver( "GetElectionCountManager" );
     }
 
     private void PrepareFsm()

@@ -47,17 +47,26 @@ public class LastDaySettingsView : LastDaySettingsViewViewBase {
 
 	public override void DistrictsRemoved(DistrictViewModel district) {
 		base.DistrictsRemoved(district);
+		// The district's panel was built from its last-day action, still in place.
+		for(int i = lastDayDistrictContainer.childCount - 1; i >= 0; --i) {
+			LastDayDistrictView panel = lastDayDistrictContainer.GetChild(i).GetComponent<LastDayDistrictView>();
+			if(district.LastDayActions.Contains(panel.LastDayAction)) {
+				Destroy(panel.gameObject);
+			}
+		}
 		UpdateReputationLabel();
 	}
 
 	public override void PlayerChanged(CandidateViewModel value) {
 		base.PlayerChanged(value);
 		player = value;
+		UpdateReputationLabel();
 	}
 
 	public override void AIChanged(CandidateViewModel value) {
 		base.AIChanged(value);
 		ai = value;
+		UpdateReputationLabel();
 	}
 
 	public void OnClickGo() {

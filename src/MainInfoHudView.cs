@@ -122,6 +122,7 @@ public class MainInfoHudView : MainInfoHudViewViewBase {
     private void UpdateUndecidedTextDisplay(HoverTextDispatcher hoverText) 
     {
         string undecidedText = LocalizationCenter.GetTranslation("Undecided");
+        hoverText.ExplicitText = undecidedText;
     }
 
 //******** EVENT HANDLERS ***************************

@@ -327,16 +327,16 @@ public class MapSelectionView : MapSelectionViewViewBase
     private void DoSelectedMapChanged() 
     {
         // The set is resolved before the district, because the district is read from that set. The
-        // lock check comes last and may disable the navigation buttons.
+        // lock check comes before the district display, which reads it, and may disable the
+        // navigation buttons.
         ResolveCurrentDistrictSet();
         ResolveCurrentDistrict();
         UpdateMapDisplay();
+        CheckMapLock();
         UpdateDistrictDisplay();
 
         ExecuteSetSelectedDistrictSet(currentDistrictSet.Id);
         ExecuteSetCandidate1StartingDistrict(currentDistrictData.Id);
-        
-        CheckMapLock();
     }
 
     private void CheckMapLock()

@@ -77,6 +77,14 @@ public class PopulationOverlayManagerView : PopulationOverlayManagerViewViewBase
         PopulationOverlayView overlay = FindView(district.Identifier);
         overlayViews.Remove(overlay);
         overlay.Recycle();
+
+        // The bounds are taken again from the districts that remain.
+        Reset(null);
+        for (int index = 0; index < overlayViews.Count; ++index)
+        {
+            leastPopulation = Mathf.Min(leastPopulation, overlayViews[index].District.Population);
+            mostPopulation = Mathf.Max(mostPopulation, overlayViews[index].District.Population);
+        }
     }
 
     private PopulationOverlayView FindView(string districtId)
@@ -143,8 +151,9 @@ public class PopulationOverlayManagerView : PopulationOverlayManagerViewViewBase
     private Color ResolveColor(DistrictViewModel district)
     {
         // Position of the district between the least and most populated. For example, 3,000
-        // between 1,000 and 5,000 gives 0.5. Color.Lerp clamps this to 0..1.
-        float percentage = (float)(district.Population - leastPopulation) / (mostPopulation - leastPopulation);
+        // between 1,000 and 5,000 gives 0.5. Color.Lerp clamps this to 0..1. Districts of one
+        // population all take minColor.
+        float percentage = (float)(district.Population - leastPopulation) / Mathf.Max(1, mostPopulation - leastPopulation);
         return Color.Lerp(minColor, maxColor, percentage);
     }
 }

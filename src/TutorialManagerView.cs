@@ -19,6 +19,9 @@ public class TutorialManagerView : TutorialManagerViewViewBase
     [SerializeField]
     private string inputLayerName;
 
+    // Undoes the per-set listeners that Parse adds.
+    private Action removeSetListeners;
+
     public override void Awake()
     {
         base.Awake();
@@ -32,6 +35,10 @@ public class TutorialManagerView : TutorialManagerViewViewBase
     {
         base.OnDestroy();
         Game.GameSignals.UNLOAD_TUTORIAL.RemoveListener(CloseTutorial);
+        if (removeSetListeners != null)
+        {
+            removeSetListeners();
+        }
     }
 
     private void Parse()
@@ -52,10 +59,12 @@ public class TutorialManagerView : TutorialManagerViewViewBase
                 if (Game.GameSignals.HasSignal(setId))
                 {
                     Signal setSignal = Game.GameSignals.GetSignal(setId);
-                    setSignal.AddListener((ISignalParameters parameters) => {
+                    SignalListener open = (ISignalParameters parameters) => {
                      
                         this.ExecuteOpen(setId);
-                    });
+                    };
+                    setSignal.AddListener(open);
+                    removeSetListeners += () => setSignal.RemoveListener(open);
                 }
             }
         }

@@ -236,6 +236,9 @@ namespace Tests
 			input.Run("toggle Action6 on");
 			input.Run("slide BribeBudget 1000");
 			input.Run("click BribeGo");
+			// Two couriers hired in all.
+			StaffActionTests.Hire(player.StaffList[1], StaffType.Courier);
+			StaffActionTests.Hire(player.StaffList[2], StaffType.Courier);
 			ToElectionDay(input, modelCenter);
 
 			Dictionary<string, int> counted = Count(input);
@@ -256,6 +259,7 @@ namespace Tests
 			Assert.Equal("1", form["action_campaign"]);
 			Assert.Equal("1", form["action_bribe"]);
 			Assert.Equal("0", form["action_raise_funds"]);
+			Assert.Equal("2", form["staff_courier"]);
 		}
 
 		[Fact]

@@ -42,6 +42,7 @@ namespace Tests
 				Assert.Equal(district.LocalizedName + ": " + district.Population.AsCommaSeparated(), Label(district.Identifier + ".PopulationOverlayView"));
 			}
 			input.Run("toggle Undecided on");
+			Assert.Equal(LocalizationCenter.GetTranslation("Undecided"), GameObject.Find("Standing").GetComponent<HoverTextDispatcher>().ExplicitText);
 			DistrictViewModel home = Districts(modelCenter).Single(district => district.Identifier == player.StartingDistrict);
 			Assert.StartsWith(home.LocalizedName + ": ", Label(home.Identifier + ".UndecidedOverlayView"));
 			input.Run("toggle Undecided off");

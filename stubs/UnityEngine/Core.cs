@@ -176,6 +176,11 @@ namespace UnityEngine
 			return Math.Min(a, b);
 		}
 
+		public static int Max(int a, int b)
+		{
+			return Math.Max(a, b);
+		}
+
 		public static float Max(float a, float b)
 		{
 			return Math.Max(a, b);

@@ -1,4 +1,5 @@
 // Stand-in for Unity's WWW and WWWForm: a form really posted over HTTP, waited on by yielding it from a coroutine.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -22,11 +23,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class WWW : IEnumerator
+	public class WWW : IEnumerator, IDisposable
 	{
 		private static readonly HttpClient client = new HttpClient();
 
-		private readonly Task request;
+		private readonly Task<HttpResponseMessage> request;
 
 		public WWW(string url, WWWForm form)
 		{
@@ -51,6 +52,14 @@ namespace UnityEngine
 
 		void IEnumerator.Reset()
 		{
+		}
+
+		// Frees the answer once it has come; a post still on its way is left to finish.
+		public void Dispose()
+		{
+			if (request.Status == TaskStatus.RanToCompletion) {
+				request.Result.Dispose();
+			}
 		}
 	}
 }
