@@ -108,6 +108,14 @@ namespace Tests
 			GameSignals.EVENT_DONE.RemoveListener(done);
 
 			Assert.Equal(new[] { 700, 1, 1000 }, atItsEvent);
+			// With no choice it can take, it still takes one.
+			EventEntryViewModel stormEntry = eventsSystem.Entries.First(candidate => candidate.EventId == storm);
+			foreach (EventChoiceViewModel choice in stormEntry.Choices) {
+				choice.Selectable = false;
+			}
+			System.Threading.Tasks.Task<string> chosen = System.Threading.Tasks.Task.Run(() => new EventChoiceAiSelection(GameManager.Container.Resolve<IRandomNumberGenerator>()).SelectChoice(opponent, stormEntry, Data(storm)));
+			Assert.True(chosen.Wait(System.TimeSpan.FromSeconds(10)));
+			Assert.Contains(chosen.Result, stormEntry.Choices.Select(choice => choice.ChoiceId));
 		}
 
 		[Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Common.Query;
 using Example;
@@ -63,12 +64,23 @@ namespace Tests
 			request.AddParameter("Id", "Wealthy");
 			BonusEntryData wealthy = QuerySystem.Complete<BonusEntryData>(request);
 			request = QuerySystem.Start("GetBonusEntry");
+			request.AddParameter("Id", "Charismatic");
+			BonusEntryData charismatic = QuerySystem.Complete<BonusEntryData>(request);
+			request = QuerySystem.Start("GetBonusEntry");
 			request.AddParameter("Id", "Unknown");
 
 			Assert.Equal("StartingFundsModifier", wealthy.Bonus.Type);
 			Assert.Equal(2000, wealthy.Bonus.GetParameterAsInt("Amount"));
 			Assert.Equal("Traits/Wealthy", wealthy.Bonus.DisplayTextId);
-			Assert.StartsWith("+2K", CandidateBonusType.Convert(wealthy.Bonus.Type).GenerateDisplay(wealthy.Bonus));
+			Assert.Equal("+2K <a name=\"Funds\"><quad class=\"starting_funds\" /></a> to starting funds", CandidateBonusType.Convert(wealthy.Bonus.Type).GenerateDisplay(wealthy.Bonus));
+			// A system that writes decimals with a comma reads the data's rates alike.
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try {
+				Assert.Equal(0.15f, charismatic.Bonus.GetParameterAsFloat("BonusRate"));
+			} finally {
+				CultureInfo.CurrentCulture = culture;
+			}
 			Assert.Null(QuerySystem.Complete<BonusEntryData>(request));
 		}
 	}

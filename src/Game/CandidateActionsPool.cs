@@ -51,6 +51,7 @@ namespace Game {
 
 		private void OnDestroy() {
 			QuerySystem.RemoveResolver(QueryKeys.GET_CANDIDATE_ACTION_ENTRIES);
+			QuerySystem.RemoveResolver(QueryKeys.GET_RANDOM_CANDIDATE_ACTION_ENTRY);
 		}
 
 		private void Parse() {

@@ -31,7 +31,7 @@ namespace Game
 		private string spritePoolQueryId = "GetSmallCharacterAvatarSprite";
 
 		[SerializeField]
-		private Color emptyColor = new Color (185, 195, 230);
+		private Color emptyColor = new Color32 (185, 195, 230, 255);
 
 		private static Color32 GREY = new Color32(105, 105, 105, 255);
 

@@ -115,7 +115,7 @@ namespace Game
 			string param = GetParameter(key);
 			if (!string.IsNullOrEmpty(param))
 			{
-				return float.Parse(param);
+				return float.Parse(param, System.Globalization.CultureInfo.InvariantCulture);
 			}
 
 			Assertion.Assert(false, string.Format("Can't find parameter with key \"{0}\".", key));

@@ -161,12 +161,9 @@ namespace Game
 
 		public static readonly CandidateBonusType STARTING_FUNDS_MODIFIER = new CandidateBonusType("StartingFundsModifier", delegate(CandidateBonusData bonus) { 
 			int amount = bonus.GetParameterAsInt("Amount");
-			string hoverName = LocalizationCenter.GetTranslation("XToStartingFunds");
-			// The translation is concatenated into the format string, so it must not contain { or
-			// }, or Format throws.
-			return string.Format("{0} <a name=\"" + hoverName + "\"><quad class=\"starting_funds\" /></a>",
-				amount.AsKiloSignedText()
-			);
+			string startingFundsText = LocalizationCenter.GetTranslation("XToStartingFunds");
+			string bonusText = string.Format("{0} <a name=\"Funds\"><quad class=\"starting_funds\" /></a>", amount.AsKiloSignedText());
+			return string.Format(startingFundsText, bonusText);
 		});
 
 		public static readonly CandidateBonusType PATRON_GLOBAL = new CandidateBonusType("PatronGlobal", delegate(CandidateBonusData bonus) { 

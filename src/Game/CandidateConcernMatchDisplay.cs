@@ -42,7 +42,7 @@ namespace Game
 			}
 			// Runs after the avatar update so the empty look replaces the portrait. The issue
 			// value is still shown.
-			if (!hasIssue)
+			if (!hasIssue && candidateAvatar != null)
 			{
 				candidateAvatar.ShowAsEmpty();
 			}
@@ -59,7 +59,7 @@ namespace Game
 			{
 				worldCharacterImage.sprite = SpritePool.ResolveSprite("GetWorldCharacterSprite", candidate.CharacterAvatar);
 			}
-			if (!hasIssue)
+			if (!hasIssue && candidateAvatar != null)
 			{
 				candidateAvatar.ShowAsEmpty();
 			}

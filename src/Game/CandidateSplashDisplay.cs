@@ -49,7 +49,7 @@ namespace Game
 			Assertion.AssertNotNull(startingDistrictStructure);
 
 			Assertion.AssertNotNull(ability);
-			Assertion.AssertNotNull(traitDisplays.Length == 2);
+			Assertion.Assert(traitDisplays.Length == 2);
 			Assertion.Assert(platformDisplays.Length == 2);
 
 			Assertion.Assert(staffDisplays.Length > 0);

@@ -94,7 +94,7 @@ namespace Game
                 foreach (var districtImage in districtImages)
                 {
                     districtImage.MapImage.material = material;
-                    mapImage.color = DARK_GREY;
+                    districtImage.MapImage.color = DARK_GREY;
                 }
 				
                 foreach (Button button in districtButtons)
@@ -115,7 +115,7 @@ namespace Game
                 foreach (var districtImage in districtImages)
                 {
                     districtImage.MapImage.material = null;
-                    mapImage.color = Color.white;
+                    districtImage.MapImage.color = Color.white;
                 }
                 foreach (Button button in districtButtons)
                 {

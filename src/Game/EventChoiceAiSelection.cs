@@ -66,13 +66,18 @@ namespace Game {
         }
 
         /// <summary>
-        /// Draws random indexes until one lands on a selectable choice.
+        /// Draws random indexes until one lands on a selectable choice. With none selectable, the
+        /// first drawn is taken, as a lone choice is.
         /// </summary>
         private string SelectRandomChoice(EventEntryViewModel entry, EventData eventData) {
+            bool anySelectable = false;
+            for(int i = 0; i < eventData.ChoiceCount; i++) {
+                anySelectable = anySelectable || entry.Choices[i].Selectable;
+            }
             while(true) {
                 int index = randomGenerator.Range(0, eventData.ChoiceCount);
                 EventChoiceViewModel eventChoiceVm = entry.Choices[index];
-                if(!eventChoiceVm.Selectable) {
+                if(!eventChoiceVm.Selectable && anySelectable) {
                     continue;
                 }
                 return eventChoiceVm.ChoiceId;

@@ -35,7 +35,7 @@ namespace Game
 					{
 						while (reader.Read())
 						{
-							values[reader[0].ToString()] = float.Parse(reader[1].ToString(), CultureInfo.InvariantCulture);
+							values[reader[0].ToString()] = System.Convert.ToSingle(reader[1], CultureInfo.InvariantCulture);
 						}
 					}
 				}

@@ -37,6 +37,7 @@ internal class SqliteTest: MonoBehaviour
             SqliteCommand insert = new SqliteCommand(INSERT_STATE_SQL, connection);
             insert.Parameters.AddWithValue("@textId", textId);
             insert.ExecuteNonQuery();
+            insert.Dispose();
             Debug.LogFormat("Executed SQL: {0} ({1})", INSERT_STATE_SQL, textId);
 
             TestQuery(connection);
@@ -58,6 +59,8 @@ internal class SqliteTest: MonoBehaviour
         while(reader.Read()) {
             Debug.LogFormat("Queried [{0}, {1}]", reader["id"], reader["text_id"]);
         }
+        reader.Dispose();
+        selectAll.Dispose();
     }
 
     private const string INSERT_STATE_SQL = "INSERT INTO state (text_id) VALUES (@textId)";

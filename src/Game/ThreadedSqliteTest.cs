@@ -68,15 +68,22 @@ internal class ThreadedSqliteTest: MonoBehaviour, Command
 
     private void Log(string text)
     {
-        logList.Add(text);   
+        lock (logList)
+        {
+            logList.Add(text);
+        }
     }
     private void OnGUI()
     {
         GUILayout.BeginVertical();
-        // Walks backwards so the newest log line is drawn first.
-        for(int i = logList.Count-1; i >= 0; i--)
+        // Walks backwards so the newest log line is drawn first; the queue's threads add lines
+        // meanwhile.
+        lock (logList)
         {
-            GUILayout.Label(logList[i]);
+            for(int i = logList.Count-1; i >= 0; i--)
+            {
+                GUILayout.Label(logList[i]);
+            }
         }
         GUILayout.EndVertical();
     }
