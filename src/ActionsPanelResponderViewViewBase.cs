@@ -20,8 +20,7 @@ public class ActionsPanelResponderViewViewBase : StaffSelectionManagerViewBase
 
   public override ViewModel CreateModel()
   {
-    StaffSelectionManagerController service = GameManager.Container.Resolve<StaffSelectionManagerController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<StaffSelectionManagerController>(null, false));
   }
 
   /// <summary>
@@ -44,12 +43,12 @@ public class ActionsPanelResponderViewViewBase : StaffSelectionManagerViewBase
     base.Bind();
     // SelectedStaff is bound before either command, so its handler is hooked up first.
     if (this._BindSelectedStaff)
-      ViewBindings.BindProperty<StaffViewModel>((IBindable) this, StaffSelectionManager._SelectedStaffProperty, new System.Action<StaffViewModel>(this.SelectedStaffChanged), true);
+      ViewBindings.BindProperty<StaffViewModel>(this, StaffSelectionManager._SelectedStaffProperty, new System.Action<StaffViewModel>(this.SelectedStaffChanged), true);
     if (this._BindSelectStaff)
-      ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) StaffSelectionManager.SelectStaff, new System.Action(this.SelectStaffExecuted));
+      ViewBindings.BindCommandExecuted(this, StaffSelectionManager.SelectStaff, new System.Action(this.SelectStaffExecuted));
     // Bindings placed below this return run only while SelectStaffSilently stays bound.
     if (!this._BindSelectStaffSilently)
       return;
-    ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) StaffSelectionManager.SelectStaffSilently, new System.Action(this.SelectStaffSilentlyExecuted));
+    ViewBindings.BindCommandExecuted(this, StaffSelectionManager.SelectStaffSilently, new System.Action(this.SelectStaffSilentlyExecuted));
   }
 }

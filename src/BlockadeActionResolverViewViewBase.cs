@@ -8,8 +8,7 @@ public class BlockadeActionResolverViewViewBase : BlockadeViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    BlockadeController service = GameManager.Container.Resolve<BlockadeController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<BlockadeController>(null, false));
   }
 
   public override void Bind()

@@ -8,8 +8,7 @@ public class BribeActionResolverViewViewBase : BribeViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    BribeController service = GameManager.Container.Resolve<BribeController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<BribeController>(null, false));
   }
 
   public override void Bind()

@@ -8,8 +8,7 @@ public class CampaignActionResolverViewViewBase : SortieViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    SortieController service = GameManager.Container.Resolve<SortieController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<SortieController>(null, false));
   }
 
   public override void Bind()

@@ -8,8 +8,7 @@ public class CommandRequirementViewViewBase : DistrictViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    DistrictController service = GameManager.Container.Resolve<DistrictController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<DistrictController>(null, false));
   }
 
   public override void Bind()

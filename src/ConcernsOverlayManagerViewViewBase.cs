@@ -13,8 +13,7 @@ public class ConcernsOverlayManagerViewViewBase : DistrictsManagerViewBase
 
   public override ViewModel CreateModel()
   {
-    DistrictsManagerController service = GameManager.Container.Resolve<DistrictsManagerController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<DistrictsManagerController>(null, false));
   }
 
   /// <summary>
@@ -36,6 +35,6 @@ public class ConcernsOverlayManagerViewViewBase : DistrictsManagerViewBase
     base.Bind();
     if (!this._BindCurrentMapDistricts)
       return;
-    ViewBindings.BindCollection<DistrictViewModel>((IBindable) this, DistrictsManager._CurrentMapDistrictsProperty, new System.Action<DistrictViewModel>(this.CurrentMapDistrictsAdded), new System.Action<DistrictViewModel>(this.CurrentMapDistrictsRemoved));
+    ViewBindings.BindCollection<DistrictViewModel>(this, DistrictsManager._CurrentMapDistrictsProperty, new System.Action<DistrictViewModel>(this.CurrentMapDistrictsAdded), new System.Action<DistrictViewModel>(this.CurrentMapDistrictsRemoved));
   }
 }

@@ -14,8 +14,7 @@ public class ConcernsOverlayViewViewBase : DistrictViewBase
 
   public override ViewModel CreateModel()
   {
-    DistrictController service = GameManager.Container.Resolve<DistrictController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<DistrictController>(null, false));
   }
 
   /// <summary>
@@ -32,6 +31,6 @@ public class ConcernsOverlayViewViewBase : DistrictViewBase
       return;
     // The property is read through this.District, so District must be non-null here or a
     // NullReferenceException is thrown.
-    ViewBindings.BindProperty<string>((IBindable) this, this.District._LastUpdatedConcernProperty, new System.Action<string>(this.LastUpdatedConcernChanged), true);
+    ViewBindings.BindProperty<string>(this, this.District._LastUpdatedConcernProperty, new System.Action<string>(this.LastUpdatedConcernChanged), true);
   }
 }

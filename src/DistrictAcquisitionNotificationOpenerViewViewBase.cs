@@ -8,8 +8,7 @@ public class DistrictAcquisitionNotificationOpenerViewViewBase : DistrictAcquisi
   /// </summary>
   public override ViewModel CreateModel()
   {
-    DistrictAcquisitionNotificationController service = GameManager.Container.Resolve<DistrictAcquisitionNotificationController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<DistrictAcquisitionNotificationController>(null, false));
   }
 
   public override void Bind()

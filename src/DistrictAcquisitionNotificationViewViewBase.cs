@@ -8,8 +8,7 @@ public class DistrictAcquisitionNotificationViewViewBase : NotificationCenterVie
   /// </summary>
   public override ViewModel CreateModel()
   {
-    NotificationCenterController service = GameManager.Container.Resolve<NotificationCenterController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<NotificationCenterController>(null, false));
   }
 
   public override void Bind()

@@ -9,8 +9,7 @@ public class DistrictsManagerResolverViewViewBase : DistrictsManagerViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    DistrictsManagerController service = GameManager.Container.Resolve<DistrictsManagerController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<DistrictsManagerController>(null, false));
   }
 
   public override void Bind()

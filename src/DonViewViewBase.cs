@@ -16,8 +16,7 @@ public class DonViewViewBase : DonViewBase
 
   public override ViewModel CreateModel()
   {
-    DonController service = GameManager.Container.Resolve<DonController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<DonController>(null, false));
   }
 
   public virtual void SetDistrictExecuted()
@@ -32,10 +31,10 @@ public class DonViewViewBase : DonViewBase
   {
     base.Bind();
     if (this._BindSetDistrict)
-      ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) Don.SetDistrict, new System.Action(this.SetDistrictExecuted));
+      ViewBindings.BindCommandExecuted(this, Don.SetDistrict, new System.Action(this.SetDistrictExecuted));
     // An early return ends Bind here, so bindings appended below it run only while DoDon is bound.
     if (!this._BindDoDon)
       return;
-    ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) Don.DoDon, new System.Action(this.DoDonExecuted));
+    ViewBindings.BindCommandExecuted(this, Don.DoDon, new System.Action(this.DoDonExecuted));
   }
 }

@@ -8,8 +8,7 @@ public class ElectionNewsViewViewBase : ModelCenterViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    ModelCenterController service = GameManager.Container.Resolve<ModelCenterController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<ModelCenterController>(null, false));
   }
 
   public override void Bind()

@@ -8,8 +8,7 @@ public class EventsSystemReadonlyViewViewBase : EventsSystemViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    EventsSystemController service = GameManager.Container.Resolve<EventsSystemController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<EventsSystemController>(null, false));
   }
 
   public override void Bind()

@@ -8,8 +8,7 @@ public class ExpelActionResolverViewViewBase : ExpelViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    ExpelController service = GameManager.Container.Resolve<ExpelController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<ExpelController>(null, false));
   }
 
   public override void Bind()

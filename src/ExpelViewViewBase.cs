@@ -21,8 +21,7 @@ public class ExpelViewViewBase : ExpelViewBase
 
   public override ViewModel CreateModel()
   {
-    ExpelController service = GameManager.Container.Resolve<ExpelController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<ExpelController>(null, false));
   }
 
   public virtual void SetDistrictExecuted()
@@ -45,12 +44,12 @@ public class ExpelViewViewBase : ExpelViewBase
   {
     base.Bind();
     if (this._BindSetDistrict)
-      ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) Expel.SetDistrict, new System.Action(this.SetDistrictExecuted));
+      ViewBindings.BindCommandExecuted(this, Expel.SetDistrict, new System.Action(this.SetDistrictExecuted));
     if (this._BindBudget)
-      ViewBindings.BindProperty<int>((IBindable) this, Expel._BudgetProperty, new System.Action<int>(this.BudgetChanged), true);
+      ViewBindings.BindProperty<int>(this, Expel._BudgetProperty, new System.Action<int>(this.BudgetChanged), true);
     // Anything added after this early return is skipped whenever DoExpel binding is turned off.
     if (!this._BindDoExpel)
       return;
-    ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) Expel.DoExpel, new System.Action(this.DoExpelExecuted));
+    ViewBindings.BindCommandExecuted(this, Expel.DoExpel, new System.Action(this.DoExpelExecuted));
   }
 }

@@ -8,8 +8,7 @@ public class ExtraMoveActionResolverViewViewBase : MoveViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    MoveController service = GameManager.Container.Resolve<MoveController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<MoveController>(null, false));
   }
 
   public override void Bind()

@@ -8,8 +8,7 @@ public class FabricateActionResolverViewViewBase : FabricateViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    FabricateController service = GameManager.Container.Resolve<FabricateController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<FabricateController>(null, false));
   }
 
   public override void Bind()

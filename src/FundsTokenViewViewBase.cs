@@ -14,8 +14,7 @@ public class FundsTokenViewViewBase : FundsViewBase
 
   public override ViewModel CreateModel()
   {
-    FundsController service = GameManager.Container.Resolve<FundsController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<FundsController>(null, false));
   }
 
   /// <summary>
@@ -31,6 +30,6 @@ public class FundsTokenViewViewBase : FundsViewBase
     base.Bind();
     if (!this._BindReputationUpdateSignal)
       return;
-    ViewBindings.BindProperty<int>((IBindable) this, Funds._ReputationUpdateSignalProperty, new System.Action<int>(this.ReputationUpdateSignalChanged), true);
+    ViewBindings.BindProperty<int>(this, Funds._ReputationUpdateSignalProperty, new System.Action<int>(this.ReputationUpdateSignalChanged), true);
   }
 }

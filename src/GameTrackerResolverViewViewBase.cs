@@ -9,8 +9,7 @@ public class GameTrackerResolverViewViewBase : GameTrackerViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    GameTrackerController service = GameManager.Container.Resolve<GameTrackerController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<GameTrackerController>(null, false));
   }
 
   public override void Bind()

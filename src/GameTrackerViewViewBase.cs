@@ -12,8 +12,7 @@ public class GameTrackerViewViewBase : GameTrackerViewBase
 
   public override ViewModel CreateModel()
   {
-    GameTrackerController service = GameManager.Container.Resolve<GameTrackerController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<GameTrackerController>(null, false));
   }
 
   /// <summary>
@@ -32,6 +31,6 @@ public class GameTrackerViewViewBase : GameTrackerViewBase
     base.Bind();
     if (!this._BindGameEvents)
       return;
-    ViewBindings.BindCollection<GameEventViewModel>((IBindable) this, GameTracker._GameEventsProperty, new System.Action<GameEventViewModel>(this.GameEventsAdded), new System.Action<GameEventViewModel>(this.GameEventsRemoved));
+    ViewBindings.BindCollection<GameEventViewModel>(this, GameTracker._GameEventsProperty, new System.Action<GameEventViewModel>(this.GameEventsAdded), new System.Action<GameEventViewModel>(this.GameEventsRemoved));
   }
 }

@@ -8,8 +8,7 @@ public class GiftActionResolverViewViewBase : GiftViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    GiftController service = GameManager.Container.Resolve<GiftController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<GiftController>(null, false));
   }
 
   public override void Bind()

@@ -9,8 +9,7 @@ public class InvestigateActionResolverViewViewBase : InvestigateViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    InvestigateController service = GameManager.Container.Resolve<InvestigateController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<InvestigateController>(null, false));
   }
 
   public override void Bind()

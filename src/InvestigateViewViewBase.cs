@@ -21,8 +21,7 @@ public class InvestigateViewViewBase : InvestigateViewBase
 
   public override ViewModel CreateModel()
   {
-    InvestigateController service = GameManager.Container.Resolve<InvestigateController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<InvestigateController>(null, false));
   }
 
   public virtual void DoInvestigateExecuted()
@@ -44,13 +43,13 @@ public class InvestigateViewViewBase : InvestigateViewBase
   {
     base.Bind();
     if (this._BindDoInvestigate)
-      ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) Investigate.DoInvestigate, new System.Action(this.DoInvestigateExecuted));
+      ViewBindings.BindCommandExecuted(this, Investigate.DoInvestigate, new System.Action(this.DoInvestigateExecuted));
     if (this._BindSetDistrict)
-      ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) Investigate.SetDistrict, new System.Action(this.SetDistrictExecuted));
+      ViewBindings.BindCommandExecuted(this, Investigate.SetDistrict, new System.Action(this.SetDistrictExecuted));
     // Budget is bound last, so any binding placed below this return runs only while _BindBudget is
     // true.
     if (!this._BindBudget)
       return;
-    ViewBindings.BindProperty<int>((IBindable) this, Investigate._BudgetProperty, new System.Action<int>(this.BudgetChanged), true);
+    ViewBindings.BindProperty<int>(this, Investigate._BudgetProperty, new System.Action<int>(this.BudgetChanged), true);
   }
 }

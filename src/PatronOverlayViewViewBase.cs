@@ -11,8 +11,7 @@ public class PatronOverlayViewViewBase : DistrictViewBase
 
   public override ViewModel CreateModel()
   {
-    DistrictController service = GameManager.Container.Resolve<DistrictController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<DistrictController>(null, false));
   }
 
   /// <summary>
@@ -29,6 +28,6 @@ public class PatronOverlayViewViewBase : DistrictViewBase
       return;
     // The property is read through this.District, so District must be non-null when this line runs
     // or it throws a NullReferenceException.
-    ViewBindings.BindProperty<string>((IBindable) this, this.District._LastUpdatedPatronProperty, new System.Action<string>(this.LastUpdatedPatronChanged), true);
+    ViewBindings.BindProperty<string>(this, this.District._LastUpdatedPatronProperty, new System.Action<string>(this.LastUpdatedPatronChanged), true);
   }
 }

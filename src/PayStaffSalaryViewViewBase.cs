@@ -8,8 +8,7 @@ public class PayStaffSalaryViewViewBase : CandidatesManagerViewBase
 {
   public override ViewModel CreateModel()
   {
-    CandidatesManagerController service = GameManager.Container.Resolve<CandidatesManagerController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<CandidatesManagerController>(null, false));
   }
 
   public override void Bind()

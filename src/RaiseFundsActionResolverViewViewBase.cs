@@ -8,8 +8,7 @@ public class RaiseFundsActionResolverViewViewBase : RaiseFundsViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    RaiseFundsController service = GameManager.Container.Resolve<RaiseFundsController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<RaiseFundsController>(null, false));
   }
 
   public override void Bind()

@@ -8,8 +8,7 @@ public class RallyActionResolverViewViewBase : CampaignViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    CampaignController service = GameManager.Container.Resolve<CampaignController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<CampaignController>(null, false));
   }
 
   public override void Bind()

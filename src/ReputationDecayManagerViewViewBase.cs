@@ -6,8 +6,7 @@ public class ReputationDecayManagerViewViewBase : ReputationDecayManagerViewBase
   public override ViewModel CreateModel()
   {
     // The controller is looked up by type alone, with a null registration name.
-    ReputationDecayManagerController service = GameManager.Container.Resolve<ReputationDecayManagerController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<ReputationDecayManagerController>(null, false));
   }
 
   public override void Bind()

@@ -14,8 +14,7 @@ public class ReputationOverlayViewViewBase : DistrictViewBase
 
   public override ViewModel CreateModel()
   {
-    DistrictController service = GameManager.Container.Resolve<DistrictController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<DistrictController>(null, false));
   }
 
   /// <summary>
@@ -32,6 +31,6 @@ public class ReputationOverlayViewViewBase : DistrictViewBase
       return;
     // The property is read through this.District, so District must be non-null when this line runs
     // or a NullReferenceException is thrown.
-    ViewBindings.BindProperty<int>((IBindable) this, this.District._ReputationChangedSignalProperty, new System.Action<int>(this.ReputationChangedSignalChanged), true);
+    ViewBindings.BindProperty<int>(this, this.District._ReputationChangedSignalProperty, new System.Action<int>(this.ReputationChangedSignalChanged), true);
   }
 }

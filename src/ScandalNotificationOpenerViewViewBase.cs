@@ -9,8 +9,7 @@ public class ScandalNotificationOpenerViewViewBase : ScandalNotificationViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    ScandalNotificationController service = GameManager.Container.Resolve<ScandalNotificationController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<ScandalNotificationController>(null, false));
   }
 
   public override void Bind()

@@ -13,8 +13,7 @@ public class ScandalNotificationViewViewBase : NotificationCenterViewBase
 
   public override ViewModel CreateModel()
   {
-    NotificationCenterController service = GameManager.Container.Resolve<NotificationCenterController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<NotificationCenterController>(null, false));
   }
 
   /// <summary>
@@ -33,6 +32,6 @@ public class ScandalNotificationViewViewBase : NotificationCenterViewBase
     base.Bind();
     if (!this._BindScandals)
       return;
-    ViewBindings.BindCollection<ScandalNotificationViewModel>((IBindable) this, NotificationCenter._ScandalsProperty, new System.Action<ScandalNotificationViewModel>(this.ScandalsAdded), new System.Action<ScandalNotificationViewModel>(this.ScandalsRemoved));
+    ViewBindings.BindCollection<ScandalNotificationViewModel>(this, NotificationCenter._ScandalsProperty, new System.Action<ScandalNotificationViewModel>(this.ScandalsAdded), new System.Action<ScandalNotificationViewModel>(this.ScandalsRemoved));
   }
 }

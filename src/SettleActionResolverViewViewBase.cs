@@ -8,8 +8,7 @@ public class SettleActionResolverViewViewBase : SettleViewBase
   /// </summary>
   public override ViewModel CreateModel()
   {
-    SettleController service = GameManager.Container.Resolve<SettleController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<SettleController>(null, false));
   }
 
   public override void Bind()

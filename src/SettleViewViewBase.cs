@@ -20,8 +20,7 @@ public class SettleViewViewBase : SettleViewBase
 
   public override ViewModel CreateModel()
   {
-    SettleController service = GameManager.Container.Resolve<SettleController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<SettleController>(null, false));
   }
 
   /// <summary>
@@ -43,13 +42,13 @@ public class SettleViewViewBase : SettleViewBase
   {
     base.Bind();
     if (this._BindDoSettle)
-      ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) Settle.DoSettle, new System.Action(this.DoSettleExecuted));
+      ViewBindings.BindCommandExecuted(this, Settle.DoSettle, new System.Action(this.DoSettleExecuted));
     if (this._BindSetBudget)
-      ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) Settle.SetBudget, new System.Action(this.SetBudgetExecuted));
+      ViewBindings.BindCommandExecuted(this, Settle.SetBudget, new System.Action(this.SetBudgetExecuted));
     // This early return ends Bind, so any binding added below it is skipped whenever SetDistrict
     // binding is off.
     if (!this._BindSetDistrict)
       return;
-    ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) Settle.SetDistrict, new System.Action(this.SetDistrictExecuted));
+    ViewBindings.BindCommandExecuted(this, Settle.SetDistrict, new System.Action(this.SetDistrictExecuted));
   }
 }

@@ -13,8 +13,7 @@ public class StaffActionsManagerViewViewBase : StaffActionsManagerViewBase
 
   public override ViewModel CreateModel()
   {
-    StaffActionsManagerController service = GameManager.Container.Resolve<StaffActionsManagerController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<StaffActionsManagerController>(null, false));
   }
 
   /// <summary>
@@ -29,6 +28,6 @@ public class StaffActionsManagerViewViewBase : StaffActionsManagerViewBase
     base.Bind();
     if (!this._BindSetStaff)
       return;
-    ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) StaffActionsManager.SetStaff, new System.Action(this.SetStaffExecuted));
+    ViewBindings.BindCommandExecuted(this, StaffActionsManager.SetStaff, new System.Action(this.SetStaffExecuted));
   }
 }

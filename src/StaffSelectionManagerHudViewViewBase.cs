@@ -17,8 +17,7 @@ public class StaffSelectionManagerHudViewViewBase : StaffSelectionManagerViewBas
 
   public override ViewModel CreateModel()
   {
-    StaffSelectionManagerController service = GameManager.Container.Resolve<StaffSelectionManagerController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<StaffSelectionManagerController>(null, false));
   }
 
   public virtual void SelectStaffExecuted()
@@ -34,9 +33,9 @@ public class StaffSelectionManagerHudViewViewBase : StaffSelectionManagerViewBas
     base.Bind();
     // SelectStaff is bound first, then SelectStaffSilently, and both come after the base bindings.
     if (this._BindSelectStaff)
-      ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) StaffSelectionManager.SelectStaff, new System.Action(this.SelectStaffExecuted));
+      ViewBindings.BindCommandExecuted(this, StaffSelectionManager.SelectStaff, new System.Action(this.SelectStaffExecuted));
     if (!this._BindSelectStaffSilently)
       return;
-    ViewBindings.BindCommandExecuted((IBindable) this, (ICommand) StaffSelectionManager.SelectStaffSilently, new System.Action(this.SelectStaffSilentlyExecuted));
+    ViewBindings.BindCommandExecuted(this, StaffSelectionManager.SelectStaffSilently, new System.Action(this.SelectStaffSilentlyExecuted));
   }
 }

@@ -8,8 +8,7 @@ public class ThreatenActionResolverViewViewBase : TerrorizeViewBase
 {
   public override ViewModel CreateModel()
   {
-    TerrorizeController service = GameManager.Container.Resolve<TerrorizeController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<TerrorizeController>(null, false));
   }
 
   public override void Bind()

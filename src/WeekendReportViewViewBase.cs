@@ -9,8 +9,7 @@ public class WeekendReportViewViewBase : WeekendReportViewBase
 
   public override ViewModel CreateModel()
   {
-    WeekendReportController service = GameManager.Container.Resolve<WeekendReportController>((string) null, false);
-    return this.RequestViewModel((Controller) service);
+    return this.RequestViewModel(GameManager.Container.Resolve<WeekendReportController>(null, false));
   }
 
   /// <summary>
@@ -31,6 +30,6 @@ public class WeekendReportViewViewBase : WeekendReportViewBase
     // bound here.
     if (!this._BindTallyList)
       return;
-    ViewBindings.BindCollection<VoteTallyViewModel>((IBindable) this, WeekendReport._TallyListProperty, new System.Action<VoteTallyViewModel>(this.TallyListAdded), new System.Action<VoteTallyViewModel>(this.TallyListRemoved));
+    ViewBindings.BindCollection<VoteTallyViewModel>(this, WeekendReport._TallyListProperty, new System.Action<VoteTallyViewModel>(this.TallyListAdded), new System.Action<VoteTallyViewModel>(this.TallyListRemoved));
   }
 }
