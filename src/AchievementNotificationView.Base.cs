@@ -25,8 +25,8 @@ public abstract class AchievementNotificationViewBase : ViewBase {
 	/// Only the achievement id is seeded from the editor, and an empty id is copied like any other.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((AchievementNotificationViewModel)viewModel);
-		useCaseViewModel.AchievementId = _AchievementId;
+		var model = ((AchievementNotificationViewModel)viewModel);
+		model.AchievementId = _AchievementId;
 	}
 
 		

@@ -53,14 +53,14 @@ public abstract class AchievementViewBase : ViewBase {
 	/// All seven fields are copied in one pass.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((AchievementViewModel)viewModel);
-		useCaseViewModel.Name = _Name;
-		useCaseViewModel.Description = _Description;
-		useCaseViewModel.ApiName = _ApiName;
-		useCaseViewModel.Value = _Value;
-		useCaseViewModel.MaxValue = _MaxValue;
-		useCaseViewModel.Display = _Display;
-		useCaseViewModel.ResetOnStart = _ResetOnStart;
+		var model = ((AchievementViewModel)viewModel);
+		model.Name = _Name;
+		model.Description = _Description;
+		model.ApiName = _ApiName;
+		model.Value = _Value;
+		model.MaxValue = _MaxValue;
+		model.Display = _Display;
+		model.ResetOnStart = _ResetOnStart;
 	}
 
 		

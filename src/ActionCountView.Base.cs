@@ -28,9 +28,9 @@ public abstract class ActionCountViewBase : ViewBase {
 	/// Both fields are copied into the model without validation.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((ActionCountViewModel)viewModel);
-		useCaseViewModel.CandidateId = _CandidateId;
-		useCaseViewModel.Value = _Value;
+		var model = ((ActionCountViewModel)viewModel);
+		model.CandidateId = _CandidateId;
+		model.Value = _Value;
 	}
 
 		

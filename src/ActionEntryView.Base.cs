@@ -34,10 +34,10 @@ public abstract class ActionEntryViewBase : ViewBase {
 	/// as empty.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((ActionEntryViewModel)viewModel);
-		useCaseViewModel.StaffId = _StaffId;
-		useCaseViewModel.ActionName = _ActionName;
-		useCaseViewModel.DistrictId = _DistrictId;
+		var model = ((ActionEntryViewModel)viewModel);
+		model.StaffId = _StaffId;
+		model.ActionName = _ActionName;
+		model.DistrictId = _DistrictId;
 	}
 
 		

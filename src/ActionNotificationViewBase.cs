@@ -38,13 +38,13 @@ public abstract class ActionNotificationViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        ActionNotificationViewModel _viewModel = (ActionNotificationViewModel)viewModel;
+        ActionNotificationViewModel model = (ActionNotificationViewModel)viewModel;
         // Strings are copied as is, so a null field reaches the model as null.
-        _viewModel.CandidateName = _CandidateName;
-        _viewModel.CharacterAvatar = _CharacterAvatar;
-        _viewModel.ActionName = _ActionName;
-        _viewModel.DistrictId = _DistrictId;
-        _viewModel.Text = _Text;
-        _viewModel.Type = _Type;
+        model.CandidateName = _CandidateName;
+        model.CharacterAvatar = _CharacterAvatar;
+        model.ActionName = _ActionName;
+        model.DistrictId = _DistrictId;
+        model.Text = _Text;
+        model.Type = _Type;
     }
 }

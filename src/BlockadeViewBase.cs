@@ -39,13 +39,13 @@ public override Type ViewModelType { get { return typeof(BlockadeViewModel); } }
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (BlockadeViewModel)viewModel;
+		var model = (BlockadeViewModel)viewModel;
 		// This is null when the view is missing or when it holds a model of another type.
-		converted.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
-		converted.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
-		converted.Budget	 =	_Budget;
-		converted.NumberOfTurns	 =	_NumberOfTurns;
-		converted.Logistics	 =	_Logistics;
+		model.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
+		model.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
+		model.Budget	 =	_Budget;
+		model.NumberOfTurns	 =	_NumberOfTurns;
+		model.Logistics	 =	_Logistics;
 	}
 	public virtual void ExecuteSetStaff(StaffViewModel staff)
 

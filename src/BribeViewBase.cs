@@ -57,17 +57,17 @@ public override Type ViewModelType { get { return typeof(BribeViewModel); } }
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (BribeViewModel)viewModel;
+		var model = (BribeViewModel)viewModel;
 		// This is null when the view is missing or when its model has another type.
-		converted.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
-		converted.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
-		converted.Budget	 =	_Budget;
-		converted.Chance	 =	_Chance;
-		converted.Successful	 =	_Successful;
-		converted.ReputationChange	 =	_ReputationChange;
-		converted.MinReputationChange	 =	_MinReputationChange;
-		converted.MaxReputationChange	 =	_MaxReputationChange;
-		converted.Logistics	 =	_Logistics;
+		model.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
+		model.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
+		model.Budget	 =	_Budget;
+		model.Chance	 =	_Chance;
+		model.Successful	 =	_Successful;
+		model.ReputationChange	 =	_ReputationChange;
+		model.MinReputationChange	 =	_MinReputationChange;
+		model.MaxReputationChange	 =	_MaxReputationChange;
+		model.Logistics	 =	_Logistics;
 	}
 	public virtual void ExecuteSetStaff(StaffViewModel staff)
 

@@ -36,14 +36,14 @@ public override Type ViewModelType { get { return typeof(CampaignManagerViewMode
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (CampaignManagerViewModel)viewModel;
-		converted.DayCount	 =	_DayCount;
-		converted.Human	 =	_Human == null?	 null	: _Human.ViewModelObject as CandidateViewModel;
+		var model = (CampaignManagerViewModel)viewModel;
+		model.DayCount	 =	_DayCount;
+		model.Human	 =	_Human == null?	 null	: _Human.ViewModelObject as CandidateViewModel;
 		// Both Human and AI expect views whose model is a CandidateViewModel. Anything else
 		// becomes null.
-		converted.AI	 =	_AI == null?	 null	: _AI.ViewModelObject as CandidateViewModel;
-		converted.TotalDays	 =	_TotalDays;
-		converted.IsTutorialMode	 =	_IsTutorialMode;
+		model.AI	 =	_AI == null?	 null	: _AI.ViewModelObject as CandidateViewModel;
+		model.TotalDays	 =	_TotalDays;
+		model.IsTutorialMode	 =	_IsTutorialMode;
 	}
 	public virtual void ExecuteEndDay()
 	{

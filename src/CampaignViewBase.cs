@@ -63,20 +63,20 @@ public override Type ViewModelType { get { return typeof(CampaignViewModel); } }
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (CampaignViewModel)viewModel;
+		var model = (CampaignViewModel)viewModel;
 		// A missing view gives null. A view whose model is not a StaffViewModel also gives null
 		// through the as cast, with no error.
-		converted.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
-		converted.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
-		converted.Pro	 =	_Pro;
-		converted.Concern	 =	_Concern;
-		converted.Budget	 =	_Budget;
-		converted.Chance	 =	_Chance;
-		converted.Successful	 =	_Successful;
-		converted.ConcernChange	 =	_ConcernChange;
-		converted.MinEffect	 =	_MinEffect;
-		converted.MaxEffect	 =	_MaxEffect;
-		converted.Logistics	 =	_Logistics;
+		model.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
+		model.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
+		model.Pro	 =	_Pro;
+		model.Concern	 =	_Concern;
+		model.Budget	 =	_Budget;
+		model.Chance	 =	_Chance;
+		model.Successful	 =	_Successful;
+		model.ConcernChange	 =	_ConcernChange;
+		model.MinEffect	 =	_MinEffect;
+		model.MaxEffect	 =	_MaxEffect;
+		model.Logistics	 =	_Logistics;
 	}
 	public virtual void ExecuteDoCampaign()
 	{

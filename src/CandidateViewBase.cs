@@ -91,23 +91,23 @@ public abstract class CandidateViewBase : ViewBase
     {
         // Every field is written, including editor defaults of zero or null, so values already on
         // the view model are overwritten.
-        var d = (CandidateViewModel)viewModel;
-        d.Name = _Name;
-        d.CharacterId = _CharacterId;
-        d.PlayerType = _PlayerType;
-        d.StartingMoney = _StartingMoney;
+        var model = (CandidateViewModel)viewModel;
+        model.Name = _Name;
+        model.CharacterId = _CharacterId;
+        model.PlayerType = _PlayerType;
+        model.StartingMoney = _StartingMoney;
         // Money and StartingMoney are copied separately; neither is derived from the other here.
-        d.Money = _Money;
-        d.CommandPoints = _CommandPoints;
-        d.StartingDistrict = _StartingDistrict;
-        d.UniqueAction = _UniqueAction;
-        d.ReplaceStaffCount = _ReplaceStaffCount;
-        d.CorruptionPoints = _CorruptionPoints;
-        d.ScandalousActionCount = _ScandalousActionCount;
-        d.CorruptionMultiplier = _CorruptionMultiplier;
-        d.Expenditures = _Expenditures;
-        d.RaiseFundsAmount = _RaiseFundsAmount;
-        d.ScandalThreshold = _ScandalThreshold;
+        model.Money = _Money;
+        model.CommandPoints = _CommandPoints;
+        model.StartingDistrict = _StartingDistrict;
+        model.UniqueAction = _UniqueAction;
+        model.ReplaceStaffCount = _ReplaceStaffCount;
+        model.CorruptionPoints = _CorruptionPoints;
+        model.ScandalousActionCount = _ScandalousActionCount;
+        model.CorruptionMultiplier = _CorruptionMultiplier;
+        model.Expenditures = _Expenditures;
+        model.RaiseFundsAmount = _RaiseFundsAmount;
+        model.ScandalThreshold = _ScandalThreshold;
     }
     // Some helpful execution methods
 

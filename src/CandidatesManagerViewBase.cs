@@ -43,11 +43,11 @@ public abstract class CandidatesManagerViewBase : ViewBase
     /// </summary>
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        var d = (CandidatesManagerViewModel)viewModel;
+        var model = (CandidatesManagerViewModel)viewModel;
         // An unassigned view, a view without a model yet, or a model of another type all give null
         // here through `as`, with no error.
-        d.CurrentCandidate = _CurrentCandidate == null ? null : _CurrentCandidate.ViewModelObject as CandidateViewModel;
-        d.CampaignManager = _CampaignManager == null ? null : _CampaignManager.ViewModelObject as CampaignManagerViewModel;
+        model.CurrentCandidate = _CurrentCandidate == null ? null : _CurrentCandidate.ViewModelObject as CandidateViewModel;
+        model.CampaignManager = _CampaignManager == null ? null : _CampaignManager.ViewModelObject as CampaignManagerViewModel;
     }
     // Some helpful execution methods
 

@@ -30,10 +30,10 @@ public abstract class CapturedNotificationViewBase : ViewBase {
 	/// is passed on unchecked.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((CapturedNotificationViewModel)viewModel);
-		useCaseViewModel.CandidateId = _CandidateId;
-		useCaseViewModel.DistrictId = _DistrictId;
-		useCaseViewModel.PreviousReputation = _PreviousReputation;
+		var model = ((CapturedNotificationViewModel)viewModel);
+		model.CandidateId = _CandidateId;
+		model.DistrictId = _DistrictId;
+		model.PreviousReputation = _PreviousReputation;
 	}
 
 		

@@ -30,9 +30,9 @@ public abstract class CapturedRelationshipNotificationViewBase : ViewBase {
 	/// notifications.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((CapturedRelationshipNotificationViewModel)viewModel);
-		useCaseViewModel.PatronIdentifier = _PatronIdentifier;
-		useCaseViewModel.PreviousInfluence = _PreviousInfluence;
+		var model = ((CapturedRelationshipNotificationViewModel)viewModel);
+		model.PatronIdentifier = _PatronIdentifier;
+		model.PreviousInfluence = _PreviousInfluence;
 	}
 
 		

@@ -32,9 +32,9 @@ public override Type ViewModelType { get { return typeof(ConcernViewModel); } }
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (ConcernViewModel)viewModel;
-		converted.Name	 =	_Name;
-		converted.Value	 =	_Value;
-		converted.PreviousValue	 =	_PreviousValue;
+		var model = (ConcernViewModel)viewModel;
+		model.Name	 =	_Name;
+		model.Value	 =	_Value;
+		model.PreviousValue	 =	_PreviousValue;
 	}
 }

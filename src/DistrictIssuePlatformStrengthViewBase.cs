@@ -44,8 +44,8 @@ public abstract class DistrictIssuePlatformStrengthViewBase : ViewBase
     protected override void InitializeViewModel(ViewModel viewModel)
     {
         // Both slots are always written, so editor defaults of zero replace any earlier values.
-        var d = (DistrictIssuePlatformStrengthViewModel)viewModel;
-        d.Candidate1 = _Candidate1;
-        d.Candidate2 = _Candidate2;
+        var model = (DistrictIssuePlatformStrengthViewModel)viewModel;
+        model.Candidate1 = _Candidate1;
+        model.Candidate2 = _Candidate2;
     }
 }

@@ -60,13 +60,13 @@ public abstract class DistrictIssuesViewBase : ViewBase
     {
         // All seven issues are copied. Removing a line leaves that issue at whatever the view
         // model already held.
-        var d = (DistrictIssuesViewModel)viewModel;
-        d.Employment = _Employment;
-        d.Environment = _Environment;
-        d.LawOrder = _LawOrder;
-        d.PublicWorks = _PublicWorks;
-        d.Education = _Education;
-        d.Health = _Health;
-        d.Religion = _Religion;
+        var model = (DistrictIssuesViewModel)viewModel;
+        model.Employment = _Employment;
+        model.Environment = _Environment;
+        model.LawOrder = _LawOrder;
+        model.PublicWorks = _PublicWorks;
+        model.Education = _Education;
+        model.Health = _Health;
+        model.Religion = _Religion;
     }
 }

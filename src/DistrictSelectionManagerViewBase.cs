@@ -30,11 +30,11 @@ public override Type ViewModelType { get { return typeof(DistrictSelectionManage
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (DistrictSelectionManagerViewModel)viewModel;
-		converted.SelectedDistrict	 =	_SelectedDistrict == null?	 null	: _SelectedDistrict.ViewModelObject as DistrictViewModel;
+		var model = (DistrictSelectionManagerViewModel)viewModel;
+		model.SelectedDistrict	 =	_SelectedDistrict == null?	 null	: _SelectedDistrict.ViewModelObject as DistrictViewModel;
 		// This needs a view whose model is a ModelCenterViewModel. Any other model type becomes
 		// null without an error.
-		converted.ModelCenter	 =	_ModelCenter == null?	 null	: _ModelCenter.ViewModelObject as ModelCenterViewModel;
+		model.ModelCenter	 =	_ModelCenter == null?	 null	: _ModelCenter.ViewModelObject as ModelCenterViewModel;
 	}
 	public virtual void ExecuteSelectDistrict(DistrictViewModel district)
 

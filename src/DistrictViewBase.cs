@@ -104,26 +104,26 @@ public abstract class DistrictViewBase : ViewBase
     {
         // Each field is copied straight across with no validation, so negative or zero prices and
         // populations reach the view model unchanged.
-        var d = (DistrictViewModel)viewModel;
-        d.DistrictSet = _DistrictSet;
-        d.Population = _Population;
-        d.Name = _Name;
-        d.LastDayAction = _LastDayAction;
-        d.BlockedBy = _BlockedBy;
-        d.BlockedCount = _BlockedCount;
-        d.Blocked = _Blocked;
-        d.LastCampaignedCandidate = _LastCampaignedCandidate;
-        d.CampaignPrice = _CampaignPrice;
-        d.DecidedCampaignPrice = _DecidedCampaignPrice;
-        d.BribePrice = _BribePrice;
-        d.DecidedBribePrice = _DecidedBribePrice;
-        d.BribeCount = _BribeCount;
-        d.Selected = _Selected;
-        d.LastUpdatedPatron = _LastUpdatedPatron;
-        d.UnaccountedVoters = _UnaccountedVoters;
-        d.LastUpdatedConcern = _LastUpdatedConcern;
-        d.OwnershipSignal = _OwnershipSignal;
-        d.ReputationChangedSignal = _ReputationChangedSignal;
+        var model = (DistrictViewModel)viewModel;
+        model.DistrictSet = _DistrictSet;
+        model.Population = _Population;
+        model.Name = _Name;
+        model.LastDayAction = _LastDayAction;
+        model.BlockedBy = _BlockedBy;
+        model.BlockedCount = _BlockedCount;
+        model.Blocked = _Blocked;
+        model.LastCampaignedCandidate = _LastCampaignedCandidate;
+        model.CampaignPrice = _CampaignPrice;
+        model.DecidedCampaignPrice = _DecidedCampaignPrice;
+        model.BribePrice = _BribePrice;
+        model.DecidedBribePrice = _DecidedBribePrice;
+        model.BribeCount = _BribeCount;
+        model.Selected = _Selected;
+        model.LastUpdatedPatron = _LastUpdatedPatron;
+        model.UnaccountedVoters = _UnaccountedVoters;
+        model.LastUpdatedConcern = _LastUpdatedConcern;
+        model.OwnershipSignal = _OwnershipSignal;
+        model.ReputationChangedSignal = _ReputationChangedSignal;
     }
     // Some helpful execution methods
 

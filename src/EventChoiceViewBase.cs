@@ -35,13 +35,13 @@ public abstract class EventChoiceViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        EventChoiceViewModel _viewModel = (EventChoiceViewModel)viewModel;
-        _viewModel.ChoiceId = _ChoiceId;
-        _viewModel.Text = _Text;
+        EventChoiceViewModel model = (EventChoiceViewModel)viewModel;
+        model.ChoiceId = _ChoiceId;
+        model.Text = _Text;
         // Enabled and Selectable are independent flags copied as set. This class keeps them
         // consistent neither with each other nor with Reason.
-        _viewModel.Enabled = _Enabled;
-        _viewModel.Selectable = _Selectable;
-        _viewModel.Reason = _Reason;
+        model.Enabled = _Enabled;
+        model.Selectable = _Selectable;
+        model.Reason = _Reason;
     }
 }

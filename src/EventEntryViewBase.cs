@@ -55,20 +55,20 @@ public abstract class EventEntryViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        EventEntryViewModel _viewModel = (EventEntryViewModel)viewModel;
-        _viewModel.EventId = _EventId;
-        _viewModel.Type = _Type;
-        _viewModel.GroupId = _GroupId;
-        _viewModel.RendererId = _RendererId;
+        EventEntryViewModel model = (EventEntryViewModel)viewModel;
+        model.EventId = _EventId;
+        model.Type = _Type;
+        model.GroupId = _GroupId;
+        model.RendererId = _RendererId;
         // SequenceName and SequenceNumber are copied separately. Nothing here ties a number to its
         // name or checks for duplicates.
-        _viewModel.SequenceName = _SequenceName;
-        _viewModel.SequenceNumber = _SequenceNumber;
-        _viewModel.Text = _Text;
-        _viewModel.Image = _Image;
-        _viewModel.Repeating = _Repeating;
-        _viewModel.Locked = _Locked;
-        _viewModel.Weight = _Weight;
+        model.SequenceName = _SequenceName;
+        model.SequenceNumber = _SequenceNumber;
+        model.Text = _Text;
+        model.Image = _Image;
+        model.Repeating = _Repeating;
+        model.Locked = _Locked;
+        model.Weight = _Weight;
     }
 
 }

@@ -38,16 +38,16 @@ public abstract class EventsSystemViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        EventsSystemViewModel _viewModel = (EventsSystemViewModel)viewModel;
+        EventsSystemViewModel model = (EventsSystemViewModel)viewModel;
         // Each link is resolved on its own. A missing view, a view without a model, or a model of
         // another type leaves that property null without an error. Models are read once here, so a
         // linked view that gets its model later leaves the property null.
-        _viewModel.CurrentEvent = _CurrentEvent == null ? null : _CurrentEvent.ViewModelObject as EventEntryViewModel;
-        _viewModel.CurrentCandidate = _CurrentCandidate == null ? null : _CurrentCandidate.ViewModelObject as CandidateViewModel;
-        _viewModel.ModelCenter = _ModelCenter == null ? null : _ModelCenter.ViewModelObject as ModelCenterViewModel;
-        _viewModel.CurrentEventInstance = _CurrentEventInstance == null ? null : _CurrentEventInstance.ViewModelObject as EventInstanceViewModel;
-        _viewModel.OpenedEvent = _OpenedEvent;
-        _viewModel.OpenedEventTargetDistrict = _OpenedEventTargetDistrict;
+        model.CurrentEvent = _CurrentEvent == null ? null : _CurrentEvent.ViewModelObject as EventEntryViewModel;
+        model.CurrentCandidate = _CurrentCandidate == null ? null : _CurrentCandidate.ViewModelObject as CandidateViewModel;
+        model.ModelCenter = _ModelCenter == null ? null : _ModelCenter.ViewModelObject as ModelCenterViewModel;
+        model.CurrentEventInstance = _CurrentEventInstance == null ? null : _CurrentEventInstance.ViewModelObject as EventInstanceViewModel;
+        model.OpenedEvent = _OpenedEvent;
+        model.OpenedEventTargetDistrict = _OpenedEventTargetDistrict;
     }
 
     public virtual void ExecuteInitialize()

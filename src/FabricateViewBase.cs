@@ -26,8 +26,8 @@ public abstract class FabricateViewBase : StaffActionViewBase
     {
         // Base setup must run first so the shared staff-action fields are set before Budget.
         base.InitializeViewModel(viewModel);
-        FabricateViewModel _viewModel = (FabricateViewModel)viewModel;
-        _viewModel.Budget = _Budget;
+        FabricateViewModel model = (FabricateViewModel)viewModel;
+        model.Budget = _Budget;
     }
 
     public virtual void ExecuteSetBudget(int arg)

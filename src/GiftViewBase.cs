@@ -40,12 +40,12 @@ public override Type ViewModelType { get { return typeof(GiftViewModel); } }
 		// This runs first so staff, district and logistics are set. That cast requires
 		// GiftViewModel to be a StaffActionViewModel.
 		base.InitializeViewModel(viewModel);
-		var converted = (GiftViewModel)viewModel;
-		converted.Budget	 =	_Budget;
-		converted.Chance	 =	_Chance;
-		converted.RelationshipChange	 =	_RelationshipChange;
-		converted.Successful	 =	_Successful;
-		converted.PatronType	 =	_PatronType;
+		var model = (GiftViewModel)viewModel;
+		model.Budget	 =	_Budget;
+		model.Chance	 =	_Chance;
+		model.RelationshipChange	 =	_RelationshipChange;
+		model.Successful	 =	_Successful;
+		model.PatronType	 =	_PatronType;
 	}
 	public virtual void ExecuteDoGift()
 	{

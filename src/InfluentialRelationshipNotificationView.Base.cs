@@ -32,9 +32,9 @@ public abstract class InfluentialRelationshipNotificationViewBase : ViewBase {
 	/// The values are copied once, so editing the fields afterwards leaves the model unchanged.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((InfluentialRelationshipNotificationViewModel)viewModel);
-		useCaseViewModel.PatronIdentifier = _PatronIdentifier;
-		useCaseViewModel.PreviousInfluence = _PreviousInfluence;
+		var model = ((InfluentialRelationshipNotificationViewModel)viewModel);
+		model.PatronIdentifier = _PatronIdentifier;
+		model.PreviousInfluence = _PreviousInfluence;
 	}
 
 		

@@ -41,8 +41,8 @@ public abstract class IssueViewBase : ViewBase
     {
         // This is a direct cast, so a wrong view model type throws. Both fields are always
         // overwritten, including defaults of null and zero.
-        var d = (IssueViewModel)viewModel;
-        d.Name = _Name;
-        d.Value = _Value;
+        var model = (IssueViewModel)viewModel;
+        model.Name = _Name;
+        model.Value = _Value;
     }
 }

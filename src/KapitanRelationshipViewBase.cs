@@ -31,10 +31,10 @@ public override Type ViewModelType { get { return typeof(KapitanRelationshipView
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (KapitanRelationshipViewModel)viewModel;
-		converted.Value	 =	_Value;
-		converted.CandidateName	 =	_CandidateName;
+		var model = (KapitanRelationshipViewModel)viewModel;
+		model.Value	 =	_Value;
+		model.CandidateName	 =	_CandidateName;
 		// PreviousValue is copied as set in the inspector, not derived from Value.
-		converted.PreviousValue	 =	_PreviousValue;
+		model.PreviousValue	 =	_PreviousValue;
 	}
 }

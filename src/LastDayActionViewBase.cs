@@ -41,11 +41,11 @@ public override Type ViewModelType { get { return typeof(LastDayActionViewModel)
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (LastDayActionViewModel)viewModel;
-		converted.CandidateName	 =	_CandidateName;
-		converted.Type	 =	_Type;
-		converted.Budget	 =	_Budget;
-		converted.DistrictName	 =	_DistrictName;
+		var model = (LastDayActionViewModel)viewModel;
+		model.CandidateName	 =	_CandidateName;
+		model.Type	 =	_Type;
+		model.Budget	 =	_Budget;
+		model.DistrictName	 =	_DistrictName;
 	}
 	public virtual void ExecuteReady()
 	{

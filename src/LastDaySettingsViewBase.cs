@@ -27,10 +27,10 @@ public override Type ViewModelType { get { return typeof(LastDaySettingsViewMode
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (LastDaySettingsViewModel)viewModel;
+		var model = (LastDaySettingsViewModel)viewModel;
 		// This is null when the view is missing or when its model is not a CandidateViewModel.
-		converted.Player	 =	_Player == null?	 null	: _Player.ViewModelObject as CandidateViewModel;
-		converted.AI	 =	_AI == null?	 null	: _AI.ViewModelObject as CandidateViewModel;
+		model.Player	 =	_Player == null?	 null	: _Player.ViewModelObject as CandidateViewModel;
+		model.AI	 =	_AI == null?	 null	: _AI.ViewModelObject as CandidateViewModel;
 	}
 	public virtual void ExecuteStartElection()
 	{

@@ -34,10 +34,10 @@ public abstract class LostSupportNotificationViewBase : ViewBase {
 	/// reaches the model unchanged.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((LostSupportNotificationViewModel)viewModel);
-		useCaseViewModel.CandidateId = _CandidateId;
-		useCaseViewModel.DistrictId = _DistrictId;
-		useCaseViewModel.PreviousReputation = _PreviousReputation;
+		var model = ((LostSupportNotificationViewModel)viewModel);
+		model.CandidateId = _CandidateId;
+		model.DistrictId = _DistrictId;
+		model.PreviousReputation = _PreviousReputation;
 	}
 
 		

@@ -30,9 +30,9 @@ public abstract class LostSupportRelationshipNotificationViewBase : ViewBase {
 	/// it is.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((LostSupportRelationshipNotificationViewModel)viewModel);
-		useCaseViewModel.PatronIdentifier = _PatronIdentifier;
-		useCaseViewModel.PreviousInfluence = _PreviousInfluence;
+		var model = ((LostSupportRelationshipNotificationViewModel)viewModel);
+		model.PatronIdentifier = _PatronIdentifier;
+		model.PreviousInfluence = _PreviousInfluence;
 	}
 
 		

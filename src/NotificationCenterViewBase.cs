@@ -28,10 +28,10 @@ public abstract class NotificationCenterViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        NotificationCenterViewModel _viewModel = (NotificationCenterViewModel)viewModel;
+        NotificationCenterViewModel model = (NotificationCenterViewModel)viewModel;
         // Read once here. It is null if no model-center view is linked, or if its model is missing
         // or of another type. A model assigned to that view later is not picked up by this copy.
-        _viewModel.ModelCenter = _ModelCenter == null ? null : _ModelCenter.ViewModelObject as ModelCenterViewModel;
+        model.ModelCenter = _ModelCenter == null ? null : _ModelCenter.ViewModelObject as ModelCenterViewModel;
     }
 
     public virtual void ExecuteAddActionNotification(ActionNotificationViewModel actionNotification)

@@ -29,9 +29,9 @@ public abstract class OpponentEventNotificationViewBase : ViewBase {
 	/// The ids are copied without checking that the candidate or district exists.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((OpponentEventNotificationViewModel)viewModel);
-		useCaseViewModel.CandidateId = _CandidateId;
-		useCaseViewModel.DistrictId = _DistrictId;
+		var model = ((OpponentEventNotificationViewModel)viewModel);
+		model.CandidateId = _CandidateId;
+		model.DistrictId = _DistrictId;
 	}
 
 		

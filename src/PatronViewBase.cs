@@ -36,10 +36,10 @@ public abstract class PatronViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        PatronViewModel _viewModel = (PatronViewModel)viewModel;
-        _viewModel.Name = _Name;
-        _viewModel.AvatarId = _AvatarId;
-        _viewModel.Type = _Type;
+        PatronViewModel model = (PatronViewModel)viewModel;
+        model.Name = _Name;
+        model.AvatarId = _AvatarId;
+        model.Type = _Type;
     }
 
     /// <summary>

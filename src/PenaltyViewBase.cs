@@ -36,14 +36,14 @@ public abstract class PenaltyViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        PenaltyViewModel _viewModel = (PenaltyViewModel)viewModel;
-        _viewModel.CandidateId = _CandidateId;
+        PenaltyViewModel model = (PenaltyViewModel)viewModel;
+        model.CandidateId = _CandidateId;
         // Amounts are copied verbatim. Their sign and range are not checked here, so whether a
         // deduction is stored positive or negative rests on the data.
-        _viewModel.CommandPenalty = _CommandPenalty;
-        _viewModel.ReputationDeducted = _ReputationDeducted;
-        _viewModel.RelationshipDeducted = _RelationshipDeducted;
-        _viewModel.ScandalLevel = _ScandalLevel;
+        model.CommandPenalty = _CommandPenalty;
+        model.ReputationDeducted = _ReputationDeducted;
+        model.RelationshipDeducted = _RelationshipDeducted;
+        model.ScandalLevel = _ScandalLevel;
     }
 
     public virtual void ExecuteDismiss()

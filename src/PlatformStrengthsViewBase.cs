@@ -58,16 +58,16 @@ public abstract class PlatformStrengthsViewBase : ViewBase
     /// </summary>
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        var d = (PlatformStrengthsViewModel)viewModel;
+        var model = (PlatformStrengthsViewModel)viewModel;
         // An unassigned view gives null. A view whose model is not yet set, or is not a
         // DistrictIssuePlatformStrengthViewModel, also gives null through `as`, with no error.
         // That means the linked views must already have their models at this point.
-        d.Employment = _Employment == null ? null : _Employment.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
-        d.Environment = _Environment == null ? null : _Environment.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
-        d.LawOrder = _LawOrder == null ? null : _LawOrder.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
-        d.PublicWorks = _PublicWorks == null ? null : _PublicWorks.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
-        d.Education = _Education == null ? null : _Education.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
-        d.Health = _Health == null ? null : _Health.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
-        d.Religion = _Religion == null ? null : _Religion.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
+        model.Employment = _Employment == null ? null : _Employment.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
+        model.Environment = _Environment == null ? null : _Environment.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
+        model.LawOrder = _LawOrder == null ? null : _LawOrder.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
+        model.PublicWorks = _PublicWorks == null ? null : _PublicWorks.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
+        model.Education = _Education == null ? null : _Education.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
+        model.Health = _Health == null ? null : _Health.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
+        model.Religion = _Religion == null ? null : _Religion.ViewModelObject as DistrictIssuePlatformStrengthViewModel;
     }
 }

@@ -27,10 +27,10 @@ public abstract class RaiseFundsViewBase : StaffActionViewBase
         // Base setup runs first, so the shared staff-action values are in place before the
         // fund-specific one is written.
         base.InitializeViewModel(viewModel);
-        RaiseFundsViewModel _viewModel = (RaiseFundsViewModel)viewModel;
+        RaiseFundsViewModel model = (RaiseFundsViewModel)viewModel;
         // The designer's starting estimate is copied as is. Nothing here recalculates or bounds
         // it.
-        _viewModel.ExpectedFundsRaised = _ExpectedFundsRaised;
+        model.ExpectedFundsRaised = _ExpectedFundsRaised;
     }
 
     public virtual void ExecuteDoRaiseFunds()

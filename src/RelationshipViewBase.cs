@@ -31,12 +31,12 @@ public abstract class RelationshipViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        RelationshipViewModel _viewModel = (RelationshipViewModel)viewModel;
-        _viewModel.CandidateId = _CandidateId;
+        RelationshipViewModel model = (RelationshipViewModel)viewModel;
+        model.CandidateId = _CandidateId;
         // Value and PreviousValue are copied independently. No order or difference between them is
         // enforced here, so a scene may start with any pair.
-        _viewModel.Value = _Value;
-        _viewModel.PreviousValue = _PreviousValue;
+        model.Value = _Value;
+        model.PreviousValue = _PreviousValue;
     }
 
 }

@@ -33,12 +33,12 @@ public override Type ViewModelType { get { return typeof(ReputationViewModel); }
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (ReputationViewModel)viewModel;
+		var model = (ReputationViewModel)viewModel;
 		// The id is copied as text, and an empty or null id is passed through.
-		converted.CandidateId	 =	_CandidateId;
-		converted.Value	 =	_Value;
-		converted.PreviousValue	 =	_PreviousValue;
-		converted.ViewSignal	 =	_ViewSignal;
+		model.CandidateId	 =	_CandidateId;
+		model.Value	 =	_Value;
+		model.PreviousValue	 =	_PreviousValue;
+		model.ViewSignal	 =	_ViewSignal;
 	}
 	public virtual void ExecuteIncrease(int arg)
 

@@ -29,9 +29,9 @@ public abstract class ScandalResultViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        ScandalResultViewModel _viewModel = (ScandalResultViewModel)viewModel;
-        _viewModel.Scandalous = _Scandalous;
-        _viewModel.ScandalRevealed = _ScandalRevealed;
+        ScandalResultViewModel model = (ScandalResultViewModel)viewModel;
+        model.Scandalous = _Scandalous;
+        model.ScandalRevealed = _ScandalRevealed;
     }
 
     /// <summary>

@@ -41,15 +41,15 @@ public abstract class ScandalViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        ScandalViewModel _viewModel = (ScandalViewModel)viewModel;
-        _viewModel.CandidateId = _CandidateId;
-        _viewModel.TokenCount = _TokenCount;
-        _viewModel.State = _State;
-        _viewModel.Index = _Index;
+        ScandalViewModel model = (ScandalViewModel)viewModel;
+        model.CandidateId = _CandidateId;
+        model.TokenCount = _TokenCount;
+        model.State = _State;
+        model.Index = _Index;
         // Index and UncheckedCount are copied without range checks, so negative or out-of-range
         // values reach the model unchanged.
-        _viewModel.UncheckedCount = _UncheckedCount;
-        _viewModel.SetupFinalized = _SetupFinalized;
+        model.UncheckedCount = _UncheckedCount;
+        model.SetupFinalized = _SetupFinalized;
     }
 
     /// <summary>

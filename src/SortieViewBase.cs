@@ -56,17 +56,17 @@ public override Type ViewModelType { get { return typeof(SortieViewModel); } }
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (SortieViewModel)viewModel;
+		var model = (SortieViewModel)viewModel;
 		// Each reference becomes null if the view is missing or holds a model of another type.
-		converted.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
-		converted.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
-		converted.Concern	 =	_Concern;
-		converted.Budget	 =	_Budget;
-		converted.Successful	 =	_Successful;
-		converted.ReputationChange	 =	_ReputationChange;
-		converted.MinReputationChange	 =	_MinReputationChange;
-		converted.MaxReputationChange	 =	_MaxReputationChange;
-		converted.Logistics	 =	_Logistics;
+		model.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
+		model.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
+		model.Concern	 =	_Concern;
+		model.Budget	 =	_Budget;
+		model.Successful	 =	_Successful;
+		model.ReputationChange	 =	_ReputationChange;
+		model.MinReputationChange	 =	_MinReputationChange;
+		model.MaxReputationChange	 =	_MaxReputationChange;
+		model.Logistics	 =	_Logistics;
 	}
 	public virtual void ExecuteSetStaff(StaffViewModel staff)
 

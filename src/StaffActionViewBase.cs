@@ -33,10 +33,10 @@ public override Type ViewModelType { get { return typeof(StaffActionViewModel); 
 	{
 		// Subclasses call this first, so this cast requires their models to be
 		// StaffActionViewModel or derived from it.
-		var converted = (StaffActionViewModel)viewModel;
-		converted.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
-		converted.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
-		converted.Logistics	 =	_Logistics;
+		var model = (StaffActionViewModel)viewModel;
+		model.Staff	 =	_Staff == null?	 null	: _Staff.ViewModelObject as StaffViewModel;
+		model.District	 =	_District == null?	 null	: _District.ViewModelObject as DistrictViewModel;
+		model.Logistics	 =	_Logistics;
 	}
 	public virtual void ExecuteSetStaff(StaffViewModel staff)
 

@@ -27,9 +27,9 @@ public override Type ViewModelType { get { return typeof(StaffSelectionManagerVi
 	
 	protected override void InitializeViewModel(ViewModel viewModel)
 	{
-		var converted = (StaffSelectionManagerViewModel)viewModel;
+		var model = (StaffSelectionManagerViewModel)viewModel;
 		// This is null when no view is set or when its model is not a StaffViewModel.
-		converted.SelectedStaff	 =	_SelectedStaff == null?	 null	: _SelectedStaff.ViewModelObject as StaffViewModel;
+		model.SelectedStaff	 =	_SelectedStaff == null?	 null	: _SelectedStaff.ViewModelObject as StaffViewModel;
 	}
 	public virtual void ExecuteSelectStaff(StaffViewModel staff)
 

@@ -101,26 +101,26 @@ public abstract class StaffViewBase : ViewBase
     protected override void InitializeViewModel(ViewModel viewModel)
     {
         // Every field is written, so editor defaults replace any values already on the view model.
-        var d = (StaffViewModel)viewModel;
-        d.Salary = _Salary;
-        d.SalaryPaid = _SalaryPaid;
-        d.Loyalty = _Loyalty;
-        d.Type = _Type;
-        d.Name = _Name;
-        d.CurrentDistrict = _CurrentDistrict;
-        d.Avatar = _Avatar;
-        d.moveCount = _moveCount;
-        d.actionCount = _actionCount;
-        d.maxMoveCount = _maxMoveCount;
-        d.maxActionCount = _maxActionCount;
-        d.CommandPrice = _CommandPrice;
-        d.TerrorCount = _TerrorCount;
-        d.DisableCount = _DisableCount;
-        d.ActionTurnsCount = _ActionTurnsCount;
-        d.CharacterAvatar = _CharacterAvatar;
-        d.AbilityDescription = _AbilityDescription;
-        d.MoveSoundSignal = _MoveSoundSignal;
-        d.ResponseSoundSignal = _ResponseSoundSignal;
+        var model = (StaffViewModel)viewModel;
+        model.Salary = _Salary;
+        model.SalaryPaid = _SalaryPaid;
+        model.Loyalty = _Loyalty;
+        model.Type = _Type;
+        model.Name = _Name;
+        model.CurrentDistrict = _CurrentDistrict;
+        model.Avatar = _Avatar;
+        model.moveCount = _moveCount;
+        model.actionCount = _actionCount;
+        model.maxMoveCount = _maxMoveCount;
+        model.maxActionCount = _maxActionCount;
+        model.CommandPrice = _CommandPrice;
+        model.TerrorCount = _TerrorCount;
+        model.DisableCount = _DisableCount;
+        model.ActionTurnsCount = _ActionTurnsCount;
+        model.CharacterAvatar = _CharacterAvatar;
+        model.AbilityDescription = _AbilityDescription;
+        model.MoveSoundSignal = _MoveSoundSignal;
+        model.ResponseSoundSignal = _ResponseSoundSignal;
     }
     // Some helpful execution methods
 

@@ -34,11 +34,11 @@ public abstract class TerrorizeViewBase : StaffActionViewBase
         // Base setup runs first, so shared staff-action values exist before the terrorize-specific
         // ones are written.
         base.InitializeViewModel(viewModel);
-        TerrorizeViewModel _viewModel = (TerrorizeViewModel)viewModel;
-        _viewModel.Budget = _Budget;
+        TerrorizeViewModel model = (TerrorizeViewModel)viewModel;
+        model.Budget = _Budget;
         // Null if no target view is linked, or if its model is missing or not a StaffViewModel.
-        _viewModel.TargetStaff = _TargetStaff == null ? null : _TargetStaff.ViewModelObject as StaffViewModel;
-        _viewModel.NumberOfTurns = _NumberOfTurns;
+        model.TargetStaff = _TargetStaff == null ? null : _TargetStaff.ViewModelObject as StaffViewModel;
+        model.NumberOfTurns = _NumberOfTurns;
     }
 
     public virtual void ExecuteSetBudget(int arg)

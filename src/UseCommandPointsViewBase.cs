@@ -30,10 +30,10 @@ public abstract class UseCommandPointsViewBase : ViewBase
 
     protected override void InitializeViewModel(ViewModel viewModel)
     {
-        UseCommandPointsViewModel _viewModel = (UseCommandPointsViewModel)viewModel;
+        UseCommandPointsViewModel model = (UseCommandPointsViewModel)viewModel;
         // Null when no staff view is linked, or when that view's model is missing or not a
         // StaffViewModel, because "as" yields null instead of throwing.
-        _viewModel.Staff = _Staff == null ? null : _Staff.ViewModelObject as StaffViewModel;
+        model.Staff = _Staff == null ? null : _Staff.ViewModelObject as StaffViewModel;
     }
 
     public virtual void ExecuteSetStaff(StaffViewModel staff)

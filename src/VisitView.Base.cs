@@ -26,9 +26,9 @@ public abstract class VisitViewBase : ViewBase {
 	/// starts at zero or a negative value if the editor holds one.
 	/// </summary>
 	protected override void InitializeViewModel(ViewModel viewModel) {
-		var useCaseViewModel = ((VisitViewModel)viewModel);
-		useCaseViewModel.CandidateId = _CandidateId;
-		useCaseViewModel.Count = _Count;
+		var model = ((VisitViewModel)viewModel);
+		model.CandidateId = _CandidateId;
+		model.Count = _Count;
 	}
 
 		
