@@ -65,10 +65,10 @@ public class AchievementCenterController : AchievementCenterControllerBase
 						achievement.Name = reader[COLUMN_NAME].ToString();
 						achievement.Description = reader[COLUMN_DESCRIPTION].ToString();
 						achievement.ApiName = reader[COLUMN_API_NAME].ToString();
-						object val = reader[COLUMN_CURRENT_VALUE];
+						object currentValue = reader[COLUMN_CURRENT_VALUE];
 						// A NULL value reads as empty text and leaves Value at its default.
 						// maxValue and display must parse as integers, or Int32.Parse throws.
-						if (val.ToString() != string.Empty)
+						if (currentValue.ToString() != string.Empty)
 						{
 							achievement.Value = Int32.Parse(reader[COLUMN_CURRENT_VALUE].ToString());
 						}

@@ -69,9 +69,9 @@ public class BribeController : Controller
             return;
         }
         CandidateViewModel candidate = bribe.Staff.ParentCandidate;
-        float result = 1 + CandidateBonusController.GetTotalBonusRate(candidate.Bonuses, Game.CandidateBonusType.BRIBE_RESULT)
+        float resultRate = 1 + CandidateBonusController.GetTotalBonusRate(candidate.Bonuses, Game.CandidateBonusType.BRIBE_RESULT)
             + CandidateBonusController.GetTotalBonusRate(candidate.Bonuses, Game.CandidateBonusType.BRIBE_RESULT_GLOBAL);
-        int voters = SortieController.ComputeVoters(bribe.District, candidate, bribe.Budget, VOTER_PRICE / UnityEngine.Mathf.Max(MIN_RESULT_RATE, result));
+        int voters = SortieController.ComputeVoters(bribe.District, candidate, bribe.Budget, VOTER_PRICE / UnityEngine.Mathf.Max(MIN_RESULT_RATE, resultRate));
         bribe.Chance = bribe.Budget > 0 ? System.Math.Max(MIN_CHANCE, BASE_CHANCE - bribe.District.BribeCount * CHANCE_LOSS_PER_BRIBE) : 0;
         bribe.MinReputationChange = voters / 2;
         bribe.MaxReputationChange = voters;

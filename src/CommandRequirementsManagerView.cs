@@ -37,10 +37,10 @@ public class CommandRequirementsManagerView : CommandRequirementsManagerViewView
     {
         CommandRequirementView view = (CommandRequirementView)InstantiateView(COMMAND_REQUIREMENT_VIEW_PREFAB, district) as CommandRequirementView;
         view.gameObject.name = district.Identifier + ".CommandRequirementView";
-        var argument = GameSignals.ADD_DISTRICT_OVERLAY_UI;
-        argument.ClearParameters();
-        argument.AddParameter("UiElement", view.gameObject);
-        argument.Dispatch();
+        var signal = GameSignals.ADD_DISTRICT_OVERLAY_UI;
+        signal.ClearParameters();
+        signal.AddParameter("UiElement", view.gameObject);
+        signal.Dispatch();
         // Starts hidden; OpenViews shows it.
         view.Hide();
         cpViews.Add(view);
@@ -91,10 +91,10 @@ public class CommandRequirementsManagerView : CommandRequirementsManagerViewView
 
     private void TraverseDistrictViews()
     {
-        var argument = GameSignals.TRAVERSE_DISTRICT_ISLAND_VIEWS;
-        argument.ClearParameters();
-        argument.AddParameter("Visitor", this);
-        argument.Dispatch();
+        var signal = GameSignals.TRAVERSE_DISTRICT_ISLAND_VIEWS;
+        signal.ClearParameters();
+        signal.AddParameter("Visitor", this);
+        signal.Dispatch();
     }
 
     public void Visit(DistrictIslandView view)

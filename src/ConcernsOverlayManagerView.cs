@@ -37,10 +37,10 @@ public class ConcernsOverlayManagerView : ConcernsOverlayManagerViewViewBase, IV
     {
         ConcernsOverlayView view = (ConcernsOverlayView)InstantiateView(CONCERNS_OVERLAY_VIEW_PREFAB, district) as ConcernsOverlayView;
         view.gameObject.name = district.Identifier + ".ConcernsOverlayView";
-        var argument = GameSignals.ADD_DISTRICT_OVERLAY_UI;
-        argument.ClearParameters();
-        argument.AddParameter("UiElement", view.gameObject);
-        argument.Dispatch();
+        var signal = GameSignals.ADD_DISTRICT_OVERLAY_UI;
+        signal.ClearParameters();
+        signal.AddParameter("UiElement", view.gameObject);
+        signal.Dispatch();
         // Starts hidden; OpenViews shows it.
         view.Hide();
         concernsViews.Add(view);
@@ -94,10 +94,10 @@ public class ConcernsOverlayManagerView : ConcernsOverlayManagerViewViewBase, IV
 
     private void TraverseDistrictViews()
     {
-        var argument = GameSignals.TRAVERSE_DISTRICT_ISLAND_VIEWS;
-        argument.ClearParameters();
-        argument.AddParameter("Visitor", this);
-        argument.Dispatch();
+        var signal = GameSignals.TRAVERSE_DISTRICT_ISLAND_VIEWS;
+        signal.ClearParameters();
+        signal.AddParameter("Visitor", this);
+        signal.Dispatch();
     }
 
     public void Visit(DistrictIslandView view)

@@ -95,7 +95,7 @@ public class CurrentCandidateMoneyView : CurrentCandidateMoneyViewViewBase
             // 1,500. Starting from currentMoney keeps an interrupted count-up from jumping.
             previousTween = LeanTween.value(gameObject, ((float tweenValue) => {
                 UpdateDisplay((int)tweenValue);
-            }), (float)currentMoney, (float)candidate.Money, 2);
+            }), currentMoney, candidate.Money, 2);
         }
     }
 

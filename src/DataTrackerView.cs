@@ -46,10 +46,10 @@ public class DataTrackerView : DataTrackerViewViewBase
     /// <summary>
     /// Result is from the first argument's side; equal counts give "Tie".
     /// </summary>
-    private string GetWinner(int candidate, int opponent)
+    private string GetWinner(int candidateVotes, int opponentVotes)
     {
-        if (candidate > opponent) { return "Win"; }
-        if (candidate < opponent) { return "Lose"; }
+        if (candidateVotes > opponentVotes) { return "Win"; }
+        if (candidateVotes < opponentVotes) { return "Lose"; }
         return "Tie";
     }
 

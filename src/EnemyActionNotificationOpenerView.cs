@@ -12,7 +12,7 @@ using UnityEngine;
 [RequireComponent( typeof( SwarmItem ) )]
 public class EnemyActionNotificationOpenerView : EnemyActionNotificationOpenerViewViewBase, IRecyclable, Initializable
 {
-    private const string OPENER_HOVER_FUNDS_DEPLETED = "EnemyActionNotificationTooltip";
+    private const string OPENER_HOVER_TOOLTIP = "EnemyActionNotificationTooltip";
 
     [SerializeField]
     private NotificationOpenerBehaviour behaviour;
@@ -62,8 +62,7 @@ public class EnemyActionNotificationOpenerView : EnemyActionNotificationOpenerVi
     {
         Debug.Log( "Init EnemyActionNotification" );
 
-        string text = LocalizationCenter.GetTranslation( OPENER_HOVER_FUNDS_DEPLETED );
-        hover.ExplicitText = text;
+        hover.ExplicitText = LocalizationCenter.GetTranslation( OPENER_HOVER_TOOLTIP );
 
         behaviour.Begin();
     }

@@ -83,9 +83,9 @@ public class EventWindow : EventWindowViewBase
 				owner.SendEvent(FINISHED);
 			}));
 
-		TimedWaitAction waitState = new TimedWaitAction(wait, "SystemTime", FINISHED);
-		waitState.Init(WAIT_DURATION);
-		wait.AddAction(waitState);
+		TimedWaitAction waitAction = new TimedWaitAction(wait, "SystemTime", FINISHED);
+		waitAction.Init(WAIT_DURATION);
+		wait.AddAction(waitAction);
 
 		closer.AddAction(new FsmDelegateAction(closer, owner =>
 			{
@@ -192,9 +192,9 @@ public class EventWindow : EventWindowViewBase
 		eventRenderer.UpdateDisplays();
 		Show(eventRenderer);
 		// Tutorial hook: the configured signal fires each time the event dialog opens.
-		var selectedDistrictSignal = GameSignals.GetSignal(tutorialSignal);
-		selectedDistrictSignal.ClearParameters();
-		selectedDistrictSignal.Dispatch();
+		var signal = GameSignals.GetSignal(tutorialSignal);
+		signal.ClearParameters();
+		signal.Dispatch();
 	}
 
 	private static void Show(EventRenderer renderer)

@@ -76,10 +76,10 @@ public class EventsMenuView : EventsMenuViewViewBase, GridFilter
 
 	private static int EventIdComparison(GridRow a, GridRow b)
 	{
-		EventRowEntry eventDataA = a.GetComponent<EventRowEntry>();
-		EventRowEntry eventDataB = b.GetComponent<EventRowEntry>();
+		EventRowEntry entryA = a.GetComponent<EventRowEntry>();
+		EventRowEntry entryB = b.GetComponent<EventRowEntry>();
 		// String.Compare without options compares by the current culture, not ordinally.
-		return String.Compare(eventDataA.EventId, eventDataB.EventId);
+		return String.Compare(entryA.EventId, entryB.EventId);
 	}
 	
 	#region GridFilter Members

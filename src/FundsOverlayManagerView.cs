@@ -112,9 +112,9 @@ public class FundsOverlayManagerView : FundsOverlayManagerViewViewBase, IVisitor
 			float totalBonus = CandidateBonusController.GetTotalBonusRate(player.Bonuses, CandidateBonusType.RAISE_FUNDS_RESULT);
 
 			int expectedFunds = RaiseFundsController.ComputeExpectedFunds(districtFunds, districtReputation.Value, relationship.Value, totalBonus);
-			int index = RaiseFundsView.ResolveFundsEffect(expectedFunds);
+			int effect = RaiseFundsView.ResolveFundsEffect(expectedFunds);
 			// An effect outside -2..2 would index outside the five colours.
-			int offsetIndex = index + 2;
+			int offsetIndex = effect + 2;
 
 			view.ShowAsColored(colors[offsetIndex]);
 			view.ShowPlainBorder(ColorUtils.WHITE);

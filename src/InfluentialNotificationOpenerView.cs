@@ -67,10 +67,10 @@ public class InfluentialNotificationOpenerView : InfluentialNotificationOpenerVi
 
 		// The first candidate gets the player icon and anyone else the AI icon. Exactly one of the
 		// two is ever active.
-		bool udateIcons = candidate.IsFirstCandidate();
+		bool showPlayerIcon = candidate.IsFirstCandidate();
 
-		buttonIconPlayer.gameObject.SetActive(udateIcons);
-		buttonIconAI.gameObject.SetActive(!udateIcons);
+		buttonIconPlayer.gameObject.SetActive(showPlayerIcon);
+		buttonIconAI.gameObject.SetActive(!showPlayerIcon);
 		backgroundUpdater.UpdateDisplay(candidate);
 
 		behaviour.Begin();

@@ -73,7 +73,7 @@ public class InfluentialNotificationView : InfluentialNotificationViewViewBase {
 	}
 
 	//REPUTATION
-	private void UpdateReputation(InfluentialNotificationViewModel leading, CandidateViewModel candidate, DistrictViewModel district) {
+	private void UpdateReputation(InfluentialNotificationViewModel model, CandidateViewModel candidate, DistrictViewModel district) {
 		// Values are ordered by candidate index, not by who the notification is about. reputation1
 		// is always the candidate at index 0, so the bars keep the same sides.
 		if (candidate.ParentCandidatesManager.GetCandidateIndex(candidate) == 0) {

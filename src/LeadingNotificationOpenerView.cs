@@ -69,10 +69,10 @@ public class LeadingNotificationOpenerView : LeadingNotificationOpenerViewViewBa
 
 		// The first candidate gets the player icon and anyone else the AI icon. Exactly one of the
 		// two is ever active.
-		bool displayIcon = candidate.IsFirstCandidate();
+		bool showPlayerIcon = candidate.IsFirstCandidate();
 		
-		buttonIconPlayer.gameObject.SetActive(displayIcon);
-		buttonIconAI.gameObject.SetActive(!displayIcon);
+		buttonIconPlayer.gameObject.SetActive(showPlayerIcon);
+		buttonIconAI.gameObject.SetActive(!showPlayerIcon);
 		backgroundUpdater.UpdateDisplay(candidate);
 
 		behaviour.Begin();

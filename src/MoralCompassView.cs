@@ -227,11 +227,11 @@ public class MoralCompassView : MoralCompassViewViewBase {
 
 	private void DeriveCandidateCorruptionMetric() {
 		// This rates Candidates[0], so the candidate list must not be empty.
-		float playerCorruptionnMetric = CandidateController.CandidateCorruptionValue(ModelCenter.CandidatesManager.Candidates[0].CorruptionPoints);
-		if (playerCorruptionnMetric <= 0.33f) {
+		float playerCorruptionMetric = CandidateController.CandidateCorruptionValue(ModelCenter.CandidatesManager.Candidates[0].CorruptionPoints);
+		if (playerCorruptionMetric <= 0.33f) {
 			isUtopian = true;
 			offsetToUse = UTOPIAN_OFFSET;
-		} else if (playerCorruptionnMetric <= 0.66f) {
+		} else if (playerCorruptionMetric <= 0.66f) {
 			isPragmatic = true;
 			offsetToUse = PRAGMATIC_OFFSET;
 		} else {
@@ -256,21 +256,21 @@ public class MoralCompassView : MoralCompassViewViewBase {
 
 	private void AddOnePoint(Text textToAdd, PrefabManager prefabPool) {
 	Color color = ColorUtils.GREEN;
-	GameObject route = prefabPool.Request("GhostFundsLabel");
+	GameObject ghostLabel = prefabPool.Request("GhostFundsLabel");
 	// Setting transform.parent keeps the world transform, so local scale is reset to one below.
-	route.transform.parent = textToAdd.transform.parent.parent.parent;
-	route.transform.localPosition = new Vector3(309.5f, route.transform.localPosition.y, route.transform.localPosition.z);
-	route.transform.localScale = VectorUtils.ONE;
-	Text text = route.GetComponent<Text>();
+	ghostLabel.transform.parent = textToAdd.transform.parent.parent.parent;
+	ghostLabel.transform.localPosition = new Vector3(309.5f, ghostLabel.transform.localPosition.y, ghostLabel.transform.localPosition.z);
+	ghostLabel.transform.localScale = VectorUtils.ONE;
+	Text text = ghostLabel.GetComponent<Text>();
 	text.gameObject.Activate();
 	text.color = color;
 	text.text = TextUtils.AsSignedText(1);
 	// The label must hold an integer, as UpdateTexts leaves it; int.Parse throws on any other
 	// text.
 	textToAdd.text = (int.Parse(textToAdd.text) + 1) + string.Empty;
-	TimedRecycle tr = route.GetComponent<TimedRecycle>();
-	tr.Begin();
-	Animator animator = route.GetComponent<Animator>();
+	TimedRecycle timedRecycle = ghostLabel.GetComponent<TimedRecycle>();
+	timedRecycle.Begin();
+	Animator animator = ghostLabel.GetComponent<Animator>();
 	animator.SetTrigger(ADD);
   }
 }

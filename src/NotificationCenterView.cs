@@ -142,8 +142,8 @@ public class NotificationCenterView : NotificationCenterViewViewBase {
   /// exact key. A missing key or a value of another type reaches the remove command as null.
   /// </summary>
   private void RemoveScandalNotif(ISignalParameters parameters) {
-    ScandalNotificationViewModel ScandalNotificationViewModel = parameters.GetParameter("ScandalNotificationViewModel") as ScandalNotificationViewModel;
-    ExecuteRemoveScandal(ScandalNotificationViewModel);
+    ScandalNotificationViewModel model = parameters.GetParameter("ScandalNotificationViewModel") as ScandalNotificationViewModel;
+    ExecuteRemoveScandal(model);
   }
 
   public override void FundDepletedNotifsAdded(FundsDepletedNotificationViewModel item) {
@@ -227,8 +227,8 @@ public class NotificationCenterView : NotificationCenterViewViewBase {
   }
 
   private void RemoveDistrictAcquisitionNotif(ISignalParameters parameters) {
-    DistrictAcquisitionNotificationViewModel DistrictAcquisitionNotificationViewModel = parameters.GetParameter("DistrictAcquisitionNotificationViewModel") as DistrictAcquisitionNotificationViewModel;
-    ExecuteRemoveDistrictAcquisition(DistrictAcquisitionNotificationViewModel);
+    DistrictAcquisitionNotificationViewModel model = parameters.GetParameter("DistrictAcquisitionNotificationViewModel") as DistrictAcquisitionNotificationViewModel;
+    ExecuteRemoveDistrictAcquisition(model);
   }
 
   /// <summary>
@@ -236,48 +236,48 @@ public class NotificationCenterView : NotificationCenterViewViewBase {
   /// spelling.
   /// </summary>
   private void RemoveFundsDepletedNotif(ISignalParameters parameters) {
-    FundsDepletedNotificationViewModel FundsDepeletedNotificationViewModel = parameters.GetParameter("FundsDepeletedNotificationViewModel") as FundsDepletedNotificationViewModel;
-    ExecuteRemoveFundDepletedNotification(FundsDepeletedNotificationViewModel);
+    FundsDepletedNotificationViewModel model = parameters.GetParameter("FundsDepeletedNotificationViewModel") as FundsDepletedNotificationViewModel;
+    ExecuteRemoveFundDepletedNotification(model);
   }
 
   private void RemoveLeadingNotif(ISignalParameters parameters) {
-    LeadingNotificationViewModel LeadingNotificationViewModel = parameters.GetParameter("LeadingNotificationViewModel") as LeadingNotificationViewModel;
-    ExecuteRemoveLeadingNotification(LeadingNotificationViewModel);
+    LeadingNotificationViewModel model = parameters.GetParameter("LeadingNotificationViewModel") as LeadingNotificationViewModel;
+    ExecuteRemoveLeadingNotification(model);
   }
 
   private void RemovePopularNotif(ISignalParameters parameters) {
-    PopularNotificationViewModel PopularNotificationViewModel = parameters.GetParameter("PopularNotificationViewModel") as PopularNotificationViewModel;
-    ExecuteRemovePopularNotification(PopularNotificationViewModel);
+    PopularNotificationViewModel model = parameters.GetParameter("PopularNotificationViewModel") as PopularNotificationViewModel;
+    ExecuteRemovePopularNotification(model);
   }
 
   private void RemoveInfluentialNotif(ISignalParameters parameters) {
-    InfluentialNotificationViewModel InfluentialNotificationViewModel = parameters.GetParameter("InfluentialNotificationViewModel") as InfluentialNotificationViewModel;
-    ExecuteRemoveInfluentialNotification(InfluentialNotificationViewModel);
+    InfluentialNotificationViewModel model = parameters.GetParameter("InfluentialNotificationViewModel") as InfluentialNotificationViewModel;
+    ExecuteRemoveInfluentialNotification(model);
   }
 
   private void RemoveCapturedNotif(ISignalParameters parameters) {
-    CapturedNotificationViewModel CapturedNotificationViewModel = parameters.GetParameter("CapturedNotificationViewModel") as CapturedNotificationViewModel;
-    ExecuteRemoveCapturedNotification(CapturedNotificationViewModel);
+    CapturedNotificationViewModel model = parameters.GetParameter("CapturedNotificationViewModel") as CapturedNotificationViewModel;
+    ExecuteRemoveCapturedNotification(model);
   }
 
   private void RemoveLostSupportNotif(ISignalParameters parameters) {
-    LostSupportNotificationViewModel LostSupportNotificationViewModel = parameters.GetParameter("LostSupportNotificationViewModel") as LostSupportNotificationViewModel;
-    ExecuteRemoveLostSupportNotification(LostSupportNotificationViewModel);
+    LostSupportNotificationViewModel model = parameters.GetParameter("LostSupportNotificationViewModel") as LostSupportNotificationViewModel;
+    ExecuteRemoveLostSupportNotification(model);
   }
 
   private void RemoveAchievementNotif(ISignalParameters parameters) {
-    AchievementNotificationViewModel AchievementNotificationViewModel = parameters.GetParameter("AchievementNotificationViewModel") as AchievementNotificationViewModel;
-    ExecuteRemoveAchievementNotification(AchievementNotificationViewModel);
+    AchievementNotificationViewModel model = parameters.GetParameter("AchievementNotificationViewModel") as AchievementNotificationViewModel;
+    ExecuteRemoveAchievementNotification(model);
   }
 
   private void RemoveEnemyActionNotif(ISignalParameters parameters) {
-    EnemyActionNotificationViewModel EnemyActionNotificationViewModel = parameters.GetParameter("EnemyActionNotificationViewModel") as EnemyActionNotificationViewModel;
-    ExecuteRemoveEnemyActionNotification(EnemyActionNotificationViewModel);
+    EnemyActionNotificationViewModel model = parameters.GetParameter("EnemyActionNotificationViewModel") as EnemyActionNotificationViewModel;
+    ExecuteRemoveEnemyActionNotification(model);
   }
 
   private void RemoveOpponentEventNotif(ISignalParameters parameters) {
-    OpponentEventNotificationViewModel OpponentEventNotificationViewModel = parameters.GetParameter("OpponentEventNotificationViewModel") as OpponentEventNotificationViewModel;
-    ExecuteRemoveOpponentEventNotification(OpponentEventNotificationViewModel);
+    OpponentEventNotificationViewModel model = parameters.GetParameter("OpponentEventNotificationViewModel") as OpponentEventNotificationViewModel;
+    ExecuteRemoveOpponentEventNotification(model);
   }
 
   /// <summary>

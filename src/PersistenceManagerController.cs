@@ -229,7 +229,7 @@ public class PersistenceManagerController : Controller
         }
         foreach (SavedPatron savedPatron in saved.Patrons)
         {
-            PatronViewModel patron = district.Patrons.First(candidate => candidate.Name == savedPatron.Name);
+            PatronViewModel patron = district.Patrons.First(districtPatron => districtPatron.Name == savedPatron.Name);
             foreach (SavedValue relationship in savedPatron.Relationships)
             {
                 patron.FindRelationship(relationship.Name).Value = relationship.Value;

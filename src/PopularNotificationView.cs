@@ -69,7 +69,7 @@ public class PopularNotificationView : PopularNotificationViewViewBase
         UpdatePatronsDisplay(model, candidate, district);
     }
 
-    private void UpdateReputation(PopularNotificationViewModel leading, CandidateViewModel candidate, DistrictViewModel district)
+    private void UpdateReputation(PopularNotificationViewModel model, CandidateViewModel candidate, DistrictViewModel district)
     {
         // The bar always puts the candidate at manager index 0 first and the other second,
         // whichever one the notification is about.

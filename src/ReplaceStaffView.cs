@@ -157,12 +157,12 @@ public class ReplaceStaffView : ReplaceStaffViewViewBase
         int cost = CandidatesManagerController.ResolveReplacementCost(currentStaff);
         // Go is enabled only when the candidate can pay and the staff member is neither disabled
         // nor busy with an action.
-        bool flag = CandidatesManager.CurrentCandidate.CanAfford(cost) && currentStaff.DisableCount <= 0 && currentStaff.ActionTurnsCount <= 0;
-        goButton.interactable = flag;
+        bool canReplace = CandidatesManager.CurrentCandidate.CanAfford(cost) && currentStaff.DisableCount <= 0 && currentStaff.ActionTurnsCount <= 0;
+        goButton.interactable = canReplace;
         var hoverTextDispatcher = goButton.GetComponent<HoverTextDispatcher>();
         Assertion.AssertNotNull(hoverTextDispatcher);
         // An empty id shows no hover text. When Go is disabled, DISABLED_STAFF explains why.
-        hoverTextDispatcher.TextId = flag ? string.Empty : DISABLED_STAFF;
+        hoverTextDispatcher.TextId = canReplace ? string.Empty : DISABLED_STAFF;
     }
 
     public void ExecuteReplaceStaff()
@@ -242,11 +242,11 @@ public class ReplaceStaffView : ReplaceStaffViewViewBase
     {
         var stringBuilder = new System.Text.StringBuilder();
         var first = true;
-        var list = StaffTypes.CANDIDATE.Equals(staff.Type) ? staff.ParentCandidate.Bonuses : staff.Bonuses;
-        for (int staffIndex = 0; staffIndex < itemsCount; ++staffIndex)
+        var bonuses = StaffTypes.CANDIDATE.Equals(staff.Type) ? staff.ParentCandidate.Bonuses : staff.Bonuses;
+        for (int i = 0; i < itemsCount; ++i)
         {
-            int index = startingIndex + staffIndex;
-            if (index >= list.Count)
+            int index = startingIndex + i;
+            if (index >= bonuses.Count)
             {
                 return stringBuilder.ToString();
             }
@@ -256,10 +256,10 @@ public class ReplaceStaffView : ReplaceStaffViewViewBase
                 stringBuilder.Append(SEPARATOR);
             }
 
-            CandidateBonusViewModel candidateBonusViewModel = list[index];
+            CandidateBonusViewModel candidateBonusViewModel = bonuses[index];
             CandidateBonusData candidateBonusData = candidateBonusViewModel.Data;
-            var localType = CandidateBonusType.Convert(candidateBonusData.Type);
-            var text = localType.GenerateDisplay(candidateBonusData);
+            var bonusType = CandidateBonusType.Convert(candidateBonusData.Type);
+            var text = bonusType.GenerateDisplay(candidateBonusData);
             // Keeps the text up to and including the first "</a>". For example, "+5 <a>x</a> rest"
             // becomes "+5 <a>x</a>".
             var entry = text.Substring(0, text.IndexOf(ENDER) + ENDER.Length);

@@ -95,8 +95,8 @@ public class SortieView :	SortieViewViewBase
 		set
 		{
 			// The view-model gets the floor of the value, so 12.7 becomes 12.
-			valueHolder = (float)value;
-			ExecuteSetBudget((int)Mathf.FloorToInt(valueHolder));
+			valueHolder = value;
+			ExecuteSetBudget(Mathf.FloorToInt(valueHolder));
 		}
 	}
 
@@ -206,15 +206,13 @@ public class SortieView :	SortieViewViewBase
 			// A missing budget is explained before full reputation when both apply.
 			if (budgetHandler.Budget <= 0)
 			{
-				string yourLockIsOld = LocalizationCenter.GetTranslation("YouNeedToBudget");
-				dispatcher.ExplicitText = yourLockIsOld;
+				dispatcher.ExplicitText = LocalizationCenter.GetTranslation("YouNeedToBudget");
 			}
 			else
 			{
 				string isFull = LocalizationCenter.GetTranslation("XIsFull");
 				string reputation = LocalizationCenter.GetTranslation("Reputation");
-				string result = string.Format(isFull, reputation);
-				dispatcher.ExplicitText = result;	
+				dispatcher.ExplicitText = string.Format(isFull, reputation);	
 			}
 		}
 		else

@@ -45,9 +45,9 @@ public class StartingFundsSelectionView : StartingFundsSelectionViewViewBase
 
     public void SelectPrevious()
     {
-        var nextIndex = selectedIndex - 1;
+        var previousIndex = selectedIndex - 1;
         // Wraps backward: from index 0 it jumps to the last entry.
-        selectedIndex = nextIndex  < 0 ? (allData.Length - 1) : nextIndex;
+        selectedIndex = previousIndex  < 0 ? (allData.Length - 1) : previousIndex;
         ApplySelected();
     }
 
