@@ -20,7 +20,7 @@ namespace Game {
             // When even the smallest blockade budget is unaffordable, all of the candidate's money
             // is sent instead. Otherwise the task budget is passed unchanged.
             if (!actor.Staff.ParentCandidate.CanAfford(minBudget)) {
-                budget = (int) actor.Staff.ParentCandidate.Money;
+                budget = actor.Staff.ParentCandidate.Money;
             }
 
             e.AddParameter("Budget", budget);

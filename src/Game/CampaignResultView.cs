@@ -131,7 +131,7 @@ namespace Game {
 
 			// Positive changes and zero get an explicit "+". Negative values already carry "-".
 			if(concernValueChange >= 0) {
-				increaseLabel.text = "+" + ((int)concernValueChange).ToString();
+				increaseLabel.text = "+" + concernValueChange.ToString();
 			} else {
 				increaseLabel.text = concernValueChange.ToString();
 			}

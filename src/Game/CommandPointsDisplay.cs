@@ -28,7 +28,7 @@ namespace Game
 			LTDescr animation = LeanTween.value(this.gameObject, (tweenValue) =>
 			                 			{
 				UpdateLabel((int)tweenValue);
-			}, (float)from, to, duration)
+			}, from, to, duration)
 				.setEase(LeanTweenType.easeOutQuad);
 		}
 

@@ -73,8 +73,7 @@ namespace Game
 		{
 			do
 			{
-				int randomIndex = Random.Range(0, Concern.ALL.Length);
-				selectedIndex = randomIndex;
+				selectedIndex = Random.Range(0, Concern.ALL.Length);
 			}
 			while (otherSelector != null && otherSelector.selectedIndex == selectedIndex);
 			

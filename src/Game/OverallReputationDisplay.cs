@@ -36,11 +36,9 @@ namespace Game
 				
 				// Index 0 is candidate 1 and index 1 is candidate 2, so each district needs at
 				// least two reputation entries.
-				int candidate1 = district.ReputationCollection[0].Value;
-				candidate1Voters += candidate1;
+				candidate1Voters += district.ReputationCollection[0].Value;
 				
-				int candidate2 = district.ReputationCollection[1].Value;
-				candidate2Voters += candidate2;
+				candidate2Voters += district.ReputationCollection[1].Value;
 
 				totalVoters += district.Population;
 			}
@@ -60,11 +58,9 @@ namespace Game
 			{
 				DistrictViewModel district = districtIslandViews[i].District;
 				
-				int candidate1 = district.ReputationCollection[0].Value;
-				candidate1Voters += candidate1;
+				candidate1Voters += district.ReputationCollection[0].Value;
 				
-				int candidate2 = district.ReputationCollection[1].Value;
-				candidate2Voters += candidate2;
+				candidate2Voters += district.ReputationCollection[1].Value;
 
 				totalVoters += district.Population;
 			}

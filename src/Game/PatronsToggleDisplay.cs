@@ -71,8 +71,7 @@ namespace Game
 		{
 			PatronViewModel patron = district.FindPatronByType(type);
 
-			var sprite = SpritePool.ResolveSprite("GetCharacterAvatarSprite", patron.AvatarId);
-			image.sprite = sprite;
+			image.sprite = SpritePool.ResolveSprite("GetCharacterAvatarSprite", patron.AvatarId);
 		}
 
 		public void TogglePatron(int index)

@@ -58,7 +58,7 @@ namespace Game
 
             // The remainder below one unit is not distributed. Example: a population of 1050 gives
             // 10 draws, placing 1000.
-            int populationDistribution = (int)(districtSetData.Population / UNIT_DISTRIBUTION);
+            int populationDistribution = districtSetData.Population / UNIT_DISTRIBUTION;
 
             for (int i = 0; i < populationDistribution; i++)
             {

@@ -167,8 +167,7 @@ namespace Game
 
 			var query = QuerySystem.Start("GetSmallDistrictIconSprite");
 			query.AddParameter("Name", district.Identifier);
-			var sprite = QuerySystem.Complete<Sprite>(query);
-			districtIcon.sprite = sprite;
+			districtIcon.sprite = QuerySystem.Complete<Sprite>(query);
 
 			ReputationViewModel reputation1 = district.ReputationCollection[0];
 			candidate1From = reputation1.PreviousValue;
