@@ -162,21 +162,21 @@ namespace Game {
         public void ExecuteCurrentTask() {
             Assertion.AssertNotNull(currentActor);
             Assertion.AssertNotNull(currentActor.Task);
-            DistrictViewModel task = currentActor.Task.GetParameter("District") as DistrictViewModel;
+            DistrictViewModel taskDistrict = currentActor.Task.GetParameter("District") as DistrictViewModel;
             // Executes at once when the staff is already in the task's district. Otherwise it
             // takes one step toward that district, or hops if allowed, or falls back to the
             // default task.
-            if(task.Identifier.Equals(currentActor.Staff.CurrentDistrict)) {
+            if(taskDistrict.Identifier.Equals(currentActor.Staff.CurrentDistrict)) {
                 Select(currentActor.Staff);
                 executionSystem.Execute(currentActor);
             } else if(currentActor.Staff.CanMove()) {
                 Select(currentActor.Staff);
                 // The move is dispatched a frame later by coroutine, after the selection signal
                 // has gone out.
-                StartCoroutine(MoveLater(currentActor.Staff, task));
+                StartCoroutine(MoveLater(currentActor.Staff, taskDistrict));
             } else if(CurrentActorCanHop()) {
                 Select(currentActor.Staff);
-                StartCoroutine(HopLater(currentActor.Staff, task));
+                StartCoroutine(HopLater(currentActor.Staff, taskDistrict));
             } else {
                 ExecuteDefaultTask();
             }
@@ -250,12 +250,12 @@ namespace Game {
         }
 
         private static void Move(StaffViewModel staff, DistrictViewModel targetDistrict) {
-            DistrictViewModel districtPath = ResolveNextDistrictPath(staff, targetDistrict);
-            Assertion.AssertNotNull(districtPath);
+            DistrictViewModel nextDistrict = ResolveNextDistrictPath(staff, targetDistrict);
+            Assertion.AssertNotNull(nextDistrict);
             Common.Signal.Signal signal = GameSignals.EXECUTE_MOVE;
             signal.ClearParameters();
             signal.AddParameter("StaffViewModel", staff);
-            signal.AddParameter("District", districtPath);
+            signal.AddParameter("District", nextDistrict);
             signal.Dispatch();
         }
 
@@ -265,12 +265,12 @@ namespace Game {
         }
 
         private static void Hop(StaffViewModel staff, DistrictViewModel targetDistrict) {
-            DistrictViewModel districtPath = ResolveNextDistrictPath(staff, targetDistrict);
-            Assertion.AssertNotNull(districtPath);
+            DistrictViewModel nextDistrict = ResolveNextDistrictPath(staff, targetDistrict);
+            Assertion.AssertNotNull(nextDistrict);
             Common.Signal.Signal signal = GameSignals.EXECUTE_HOP;
             signal.ClearParameters();
             signal.AddParameter("StaffViewModel", staff);
-            signal.AddParameter("District", districtPath);
+            signal.AddParameter("District", nextDistrict);
             signal.Dispatch();
         }
 

@@ -18,13 +18,13 @@ namespace Game {
             DistrictViewModel district = (DistrictViewModel) task.GetParameter("District");
             e.AddParameter("District", district);
             
-            int eBudget = (int) task.GetParameter("Budget");
+            int taskBudget = (int) task.GetParameter("Budget");
             CandidateViewModel candidate = actor.Staff.ParentCandidate;
             ReputationViewModel opponent = district.FindReputation(candidate.Opponent.Identifier);
             // The budget covers the undecided voters plus the opponent's reputation, and it is
             // then capped by the task's budget.
             int budget = BribeController.ComputeBudget(district, district.UndecidedVoterCount + opponent.Value);
-            e.AddParameter("Budget", Mathf.Min(budget, eBudget));
+            e.AddParameter("Budget", Mathf.Min(budget, taskBudget));
             e.Dispatch(); 
         }
     }

@@ -104,9 +104,9 @@ namespace Game
 			background.color = GameTheme.ResolveThemeColor(candidate);
 		}
 
-		private void ChangeMaterial(CandidateViewModel candidate, bool flag)
+		private void ChangeMaterial(CandidateViewModel candidate, bool isOn)
 		{
-			if (flag)
+			if (isOn)
 			{
 				if (applyBackgroundThemeColor)
 				{
@@ -120,7 +120,7 @@ namespace Game
 			}
 
 			// With a null material the Image falls back to Unity UI's default material.
-			avatar.material = flag ? null : grayscale;
+			avatar.material = isOn ? null : grayscale;
 		}
 	}
 }

@@ -69,8 +69,8 @@ namespace Game
 		public void ShowAsEmpty()
 		{
 			candidateNameLabel.text = "...";
-			string From = LocalizationCenter.GetTranslation("From");
-			startingDistrictLabel.text = From + "...";
+			string fromText = LocalizationCenter.GetTranslation("From");
+			startingDistrictLabel.text = fromText + "...";
 
 			map.gameObject.Deactivate();
 			startingDistrictStructure.gameObject.Deactivate();
@@ -232,13 +232,13 @@ namespace Game
 
 		public void UpdateStartingDistrictDisplay(CandidateViewModel candidate)
 		{
-			string From = LocalizationCenter.GetTranslation("From");	
+			string fromText = LocalizationCenter.GetTranslation("From");	
 
 			// Without a starting district, the label shows the "From" text with an ellipsis and
 			// the structure icon is hidden.
 			if(string.IsNullOrEmpty(candidate.StartingDistrict))
 			{
-				startingDistrictLabel.text = From +  "...";
+				startingDistrictLabel.text = fromText +  "...";
 				startingDistrictStructure.gameObject.Deactivate();
 			}
 			else
@@ -258,18 +258,18 @@ namespace Game
 				if (aDistrictSetData.IsUnlockedWithAchievement == true
 					&& CheckAchievement(aDistrictSetData.AchievementName) == false)
 				{
-					startingDistrictLabel.text = From + "...";
+					startingDistrictLabel.text = fromText + "...";
 					startingDistrictStructure.gameObject.Deactivate();
 				}
 				else { 
 					// The starting district is hidden while its district set is
 					// achievement-locked. CheckAchievement returns true while locking is off, so
 					// the district then shows.
-					DistrictData destrictData = CoreUtils.GetDistrictData(activeDistrictSet,candidate.StartingDistrict);
-					startingDistrictLabel.text = From +  " " + destrictData.LocalizedDisplayName;
+					DistrictData districtData = CoreUtils.GetDistrictData(activeDistrictSet,candidate.StartingDistrict);
+					startingDistrictLabel.text = fromText +  " " + districtData.LocalizedDisplayName;
 
 					startingDistrictStructure.gameObject.Activate();
-					startingDistrictStructure.UpdateDisplay(destrictData.Id);
+					startingDistrictStructure.UpdateDisplay(districtData.Id);
 				}
 			}
 		}

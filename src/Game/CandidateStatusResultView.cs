@@ -61,22 +61,22 @@ namespace Game
 		{
 			fsm = new Fsm(this.gameObject.name + ".StaffStatisResultView");
 
-			FsmState idle = fsm.AddState(WAIT_BEFORE_KILL);
+			FsmState waitBeforeKill = fsm.AddState(WAIT_BEFORE_KILL);
 			FsmState killState = fsm.AddState("Done");
 
 			// Counts down on the "WorldTime" timer and then fires FINISHED, which moves to the
 			// state that kills the swarm item.
-			TimedWaitAction wait = new TimedWaitAction(idle, "WorldTime", FINISHED);
+			TimedWaitAction wait = new TimedWaitAction(waitBeforeKill, "WorldTime", FINISHED);
 			wait.Init(waitBeforeKillDuration);
 
-			idle.AddAction(wait);
+			waitBeforeKill.AddAction(wait);
 			killState.AddAction(new FsmDelegateAction(killState, (owner) =>
 			{
 				swarm.Kill();
 			}));
 
 
-			idle.AddTransition(FINISHED, killState);
+			waitBeforeKill.AddTransition(FINISHED, killState);
 
 		}
 

@@ -23,17 +23,17 @@ namespace Game
             }
             
             DistrictViewModel district = destination.District;
-            FundsViewModel fvm = district.FindFunds (candidate.Identifier);
-            ReputationViewModel rvm = district.FindReputation (candidate.Identifier);
-            PatronViewModel pvm = district.FindPatronByType (PatronType.Funds);
-            RelationshipViewModel rmv = pvm.FindRelationship (candidate.Identifier);
+            FundsViewModel funds = district.FindFunds (candidate.Identifier);
+            ReputationViewModel reputation = district.FindReputation (candidate.Identifier);
+            PatronViewModel patron = district.FindPatronByType (PatronType.Funds);
+            RelationshipViewModel relationship = patron.FindRelationship (candidate.Identifier);
             
-			int movementRequirement = RaiseFundsController.ComputeExpectedFunds(fvm, rvm.Value, rmv.Value, 0f);
+			int expectedFunds = RaiseFundsController.ComputeExpectedFunds(funds, reputation.Value, relationship.Value, 0f);
             
 			// The guard prevents division by zero. An expected funds value of 4 gives a cost of
 			// 1.25, and larger values move the cost closer to 1.
-			if (movementRequirement == 0) movementRequirement = 1;
-            return 1.0f + (1.0f / movementRequirement);
+			if (expectedFunds == 0) expectedFunds = 1;
+            return 1.0f + (1.0f / expectedFunds);
 		}
 
 		public bool IsReachable()

@@ -86,18 +86,18 @@ namespace Game
 
 		private IEnumerator PlayStructureForACycle()
 		{
-			DistrictStructure ds = lastSelected;
-			if (ds == null)
+			DistrictStructure structure = lastSelected;
+			if (structure == null)
 			{
 				yield break;
 			}
 
 			// A structure that is already animating is skipped, not restarted.
-			if (!ds.IsAnimating())
+			if (!structure.IsAnimating())
 			{
-				ds.Play();
+				structure.Play();
 				yield return new WaitForSeconds(animationTime);
-				ds.Stop();
+				structure.Stop();
 			}
 
 			yield break;

@@ -51,11 +51,11 @@ namespace Game
 			icon.color = TRANSPARENT;
 		}
 
-		public void HideDisplay(bool flag) {
+		public void HideDisplay(bool fadeBackground) {
 			icon.color = TRANSPARENT;
 			
-			// The background is faded only when flag is true, and then it must be assigned.
-			if (flag == true) {
+			// The background is faded only when fadeBackground is true, and then it must be assigned.
+			if (fadeBackground == true) {
 				Color color = background.color;
 				background.color = new Color(color.r, color.g, color.b, 0f);
 			}

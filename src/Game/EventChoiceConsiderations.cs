@@ -337,36 +337,36 @@ namespace Game {
         /// with the name as message.
         /// </summary>
         protected static int ResolveInt(EventData eventData, EventActionData actionData, string varName) {
-            Common.NamedInt splittedNamedInt = actionData.Variables.Integers.Get(varName);
-            Assertion.AssertNotNull(splittedNamedInt, varName);
-            if(splittedNamedInt.UseOtherHolder) {
-                Common.NamedInt namedInt = eventData.Variables.Integers.Get(splittedNamedInt.OtherHolderName);
-                Assertion.AssertNotNull(namedInt, splittedNamedInt.OtherHolderName);
+            Common.NamedInt actionNamedInt = actionData.Variables.Integers.Get(varName);
+            Assertion.AssertNotNull(actionNamedInt, varName);
+            if(actionNamedInt.UseOtherHolder) {
+                Common.NamedInt namedInt = eventData.Variables.Integers.Get(actionNamedInt.OtherHolderName);
+                Assertion.AssertNotNull(namedInt, actionNamedInt.OtherHolderName);
                 return namedInt.Value;
             }
-            return splittedNamedInt.Value;
+            return actionNamedInt.Value;
         }
 
         protected static float ResolveFloat(EventData eventData, EventActionData actionData, string varName) {
-            Common.NamedFloat splittedNamedFloat = actionData.Variables.Floats.Get(varName);
-            Assertion.AssertNotNull(splittedNamedFloat, varName);
-            if(splittedNamedFloat.UseOtherHolder) {
-                Common.NamedFloat namedFloat = eventData.Variables.Floats.Get(splittedNamedFloat.OtherHolderName);
-                Assertion.AssertNotNull(namedFloat, splittedNamedFloat.OtherHolderName);
+            Common.NamedFloat actionNamedFloat = actionData.Variables.Floats.Get(varName);
+            Assertion.AssertNotNull(actionNamedFloat, varName);
+            if(actionNamedFloat.UseOtherHolder) {
+                Common.NamedFloat namedFloat = eventData.Variables.Floats.Get(actionNamedFloat.OtherHolderName);
+                Assertion.AssertNotNull(namedFloat, actionNamedFloat.OtherHolderName);
                 return namedFloat.Value;
             }
-            return splittedNamedFloat.Value;
+            return actionNamedFloat.Value;
         }
 
         protected static string ResolveString(EventData eventData, EventActionData actionData, string varName) {
-            Common.NamedString splittedNamedString = actionData.Variables.Strings.Get(varName);
-            Assertion.AssertNotNull(splittedNamedString, varName);
-            if(splittedNamedString.UseOtherHolder) {
-                Common.NamedString namedString = eventData.Variables.Strings.Get(splittedNamedString.OtherHolderName);
-                Assertion.AssertNotNull(namedString, splittedNamedString.OtherHolderName);
+            Common.NamedString actionNamedString = actionData.Variables.Strings.Get(varName);
+            Assertion.AssertNotNull(actionNamedString, varName);
+            if(actionNamedString.UseOtherHolder) {
+                Common.NamedString namedString = eventData.Variables.Strings.Get(actionNamedString.OtherHolderName);
+                Assertion.AssertNotNull(namedString, actionNamedString.OtherHolderName);
                 return namedString.Value;
             }
-            return splittedNamedString.Value;
+            return actionNamedString.Value;
         }
     }
 

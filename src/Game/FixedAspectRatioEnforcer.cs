@@ -27,9 +27,9 @@ namespace Game {
 		/// running it again compounds.
 		/// </summary>
 		private void Start() {
-			float currentTargetAspectRatio = (float)Screen.width / (float)Screen.height;
-			float aspectRatio = (float)targetScreenWidth / (float)targetScreenHeight;
-			float modifier = currentTargetAspectRatio / aspectRatio;
+			float screenAspectRatio = (float)Screen.width / (float)Screen.height;
+			float targetAspectRatio = (float)targetScreenWidth / (float)targetScreenHeight;
+			float modifier = screenAspectRatio / targetAspectRatio;
 
 			float adjustedHeight = (Screen.height * modifier);
 

@@ -38,10 +38,10 @@ internal class GameMenuHandler: MonoBehaviour
         GameSignals.PAUSE_WORLD.Dispatch();
         SetActiveInGameControls(true);
         if(parameters != null && parameters.HasParameter(OPENED_FROM_KEY)) {
-            string name = parameters.GetParameter(OPENED_FROM_KEY) as string;
+            string openedFrom = parameters.GetParameter(OPENED_FROM_KEY) as string;
             // In-game controls are shown first and then hidden again when the menu was opened from
             // the title or game setup screen.
-            if(TITLE.Equals(name) || GAME_SETUP.Equals(name)) {
+            if(TITLE.Equals(openedFrom) || GAME_SETUP.Equals(openedFrom)) {
                 SetActiveInGameControls(false);
             }
         }

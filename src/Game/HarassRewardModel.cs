@@ -31,8 +31,8 @@ namespace Game {
             if (opponentReputation.Value < data.OpponentReputation) {
                 // Reward grows with the opponent's reputation lost since the previous state, e.g.
                 // a drop of 5000 gives 5000 / 20000 = 0.25.
-                int weight = data.OpponentReputation - opponentReputation.Value;
-                return weight / (float) REPUTATION_DAMAGE_CEILING;
+                int reputationLost = data.OpponentReputation - opponentReputation.Value;
+                return reputationLost / (float) REPUTATION_DAMAGE_CEILING;
             }
 
             if (data.Action.Equals("Blockade")) {

@@ -48,7 +48,7 @@ namespace Game
 		public void RemoveView(ViewModel model)
 		{
 			stored.Remove(model);
-			T view = opened.Find(candidate => candidate.ViewModelObject == model);
+			T view = opened.Find(opener => opener.ViewModelObject == model);
 			if (view != null)
 			{
 				opened.Remove(view);

@@ -110,16 +110,16 @@ namespace Game
 		/// Unlike UpdateDisplay, this needs patronAvatar and effectLabel assigned, and effectLabel
 		/// must carry a HyperText component.
 		/// </summary>
-		public void ChangeMaterial(bool flag)
+		public void ChangeMaterial(bool isOn)
 		{
-			patronAvatar.material = flag ? null : grayscale;
+			patronAvatar.material = isOn ? null : grayscale;
 			
 			var effectLabelHyperText = effectLabel.GetComponent<Candlelight.UI.HyperText>();
-			effectLabelHyperText.QuadMaterial = flag ? null : grayscale;
+			effectLabelHyperText.QuadMaterial = isOn ? null : grayscale;
 
 			if (relationshipBackground != null)
 			{
-				relationshipBackground.color = flag ? GREEN : GREY;
+				relationshipBackground.color = isOn ? GREEN : GREY;
 			}
 		}
 

@@ -67,7 +67,7 @@ namespace Game
 			swarmItem.Kill();
 		}
 
-		public void Select(bool flag)
+		public void Select(bool isOn)
 		{
 			// The signal object is shared, so its parameters are cleared before this row's name
 			// and index are added.

@@ -16,19 +16,19 @@ namespace Game {
         public float ComputeReward(QTableStateData data, CandidateViewModel candidate, DistrictViewModel district) {
             // Target is 90% of the population, truncated, e.g. 1234 voters gives 1110.
             int target = (int) (district.Population * 0.90f);
-            bool rulingBlemishQualified = data.Reputation >= target;
+            bool previousQualified = data.Reputation >= target;
 
             ReputationViewModel reputation = district.FindReputation(candidate.Identifier);
             bool candidateQualified = reputation.Value >= target;
 
-            if (!rulingBlemishQualified && candidateQualified) {
+            if (!previousQualified && candidateQualified) {
                 PatronViewModel influencePatron = district.FindPatronByType(PatronType.Influence);
                 RelationshipViewModel relationship = influencePatron.FindRelationship(candidate.Identifier);
                 // Relationship value is scaled by 100, so a relationship of 50 makes the reward
                 // 1.5.
                 float strength = relationship.Value / (float) 100;
                 return 1 + strength;
-            } else if (rulingBlemishQualified && !candidateQualified) {
+            } else if (previousQualified && !candidateQualified) {
                 return -2;
             }
 

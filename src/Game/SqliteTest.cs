@@ -25,8 +25,8 @@ internal class SqliteTest: MonoBehaviour
             Debug.Log("Created DB file: " + filePath);
         }
 
-        string conn = string.Format("Data Source={0};Version=3;", filePath);
-        SqliteConnection connection = new SqliteConnection(conn);
+        string connectionString = string.Format("Data Source={0};Version=3;", filePath);
+        SqliteConnection connection = new SqliteConnection(connectionString);
         connection.Open();
         Debug.LogFormat("Opened database at {0}", filePath);
 

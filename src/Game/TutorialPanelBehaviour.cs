@@ -130,8 +130,8 @@ internal class TutorialPanelBehaviour: MonoBehaviour
     private float HiddenRightPosition
     {
         get {
-            float halfRoofWidth = preferredScreenWidth >> 1;
-            float positionX = halfRoofWidth + 
+            float halfScreenWidth = preferredScreenWidth >> 1;
+            float positionX = halfScreenWidth + 
                               (graphicRoot.rect.width * 0.5f);
             return positionX;
         }
