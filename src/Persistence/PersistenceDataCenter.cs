@@ -8,19 +8,18 @@ namespace Persistence
 	public class PersistenceDataCenter
 	{
 		/// <summary>
-		/// Logs the value of every public string property of obj, nulls included. obj must not be
+		/// Logs the value of every public string property of data, nulls included. data must not be
 		/// null.
 		/// </summary>
-		public void Execute(object obj)
+		public void Execute(object data)
 		{
-			Type type = obj.GetType();
+			Type type = data.GetType();
 			for (int i = 0; i < type.GetProperties().Length; i++)
 			{
 				PropertyInfo property = type.GetProperties()[i];
 				if (property.PropertyType == typeof(string))
 				{
-					object value = property.GetValue(obj, null);
-					Debug.Log(value);
+					Debug.Log(property.GetValue(data, null));
 				}
 			}
 		}
