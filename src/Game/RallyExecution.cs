@@ -21,9 +21,9 @@ namespace Game {
             
             string concernName = (string) task.GetParameter("ConcernName");
             e.AddParameter("ConcernName", concernName);
-            int cBudget = (int) task.GetParameter("Budget");
+            int taskBudget = (int) task.GetParameter("Budget");
             // The rally budget is capped at 20000.
-            e.AddParameter("Budget", Mathf.Min(cBudget, 20000));
+            e.AddParameter("Budget", Mathf.Min(taskBudget, 20000));
             e.Dispatch(); 
         }
     }
